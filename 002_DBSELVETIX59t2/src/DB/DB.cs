@@ -271,7 +271,7 @@ namespace DB
 			}
 		}
 
-		public bool GetBlock(DBTree.Pen_Class myPen, long Count, out ArrayList arDB)
+		public bool GetBlock(DBTree.Pen_Class myPen, long Count, ref ArrayList arDB)
 		{
 			switch (DBType)
 			{
@@ -293,7 +293,7 @@ namespace DB
 			}
 		}
 
-		public bool GetBlock(DBTree.Ust_Class mySet, int Count, out ArrayList arDB)
+		public bool GetBlock(DBTree.Ust_Class mySet, int Count, ref ArrayList arDB)
 		{
 			switch (DBType)
 			{
@@ -316,7 +316,7 @@ namespace DB
 					}
 		}
 
-		public bool GetBlock(DBTree.Trend_Class mySet, int Count, out ArrayList arDB)
+		public bool GetBlock(DBTree.Trend_Class mySet, int Count, ref ArrayList arDB)
 		{
 			switch (DBType)
 			{
@@ -340,7 +340,7 @@ namespace DB
 		}
 
 
-		public bool GetBlock(DBTree.Event_Class mySet, int Count, out ArrayList arDB)
+		public bool GetBlock(DBTree.Event_Class mySet, int Count, ref ArrayList arDB)
 		{
 			arDB=new ArrayList();
 
@@ -363,7 +363,7 @@ namespace DB
 			}
 		}
 
-		public bool GetBlock(DBTree.Relay_Class mySet, int Count, out ArrayList arDB)
+		public bool GetBlock(DBTree.Relay_Class mySet, int Count, ref ArrayList arDB)
 		{
 			arDB=new ArrayList();
 
@@ -387,7 +387,7 @@ namespace DB
 			}
 		}
 
-		public bool Search(DBTree.Pen_Class myPen, DateTime DT_start, DateTime DT_finish, double Value_start, double Value_finish, byte Err, bool Next, out PenData PD)
+		public bool Search(DBTree.Pen_Class myPen, DateTime DT_start, DateTime DT_finish, double Value_start, double Value_finish, byte Err, bool Next, ref PenData PD)
 		{
 			PD=null;
 			switch (DBType)
@@ -409,7 +409,7 @@ namespace DB
 			}
 		}
 
-		public bool GetFastData(DBTree.Pen_Class myPen, DateTime MinT, DateTime MaxT, uint MaxPointCount,out ArrayList arDB)
+		public bool GetFastData(DBTree.Pen_Class myPen, DateTime MinT, DateTime MaxT, uint MaxPointCount,ref ArrayList arDB)
 		{
 			switch (DBType)
 			{
