@@ -1,22 +1,146 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using DB;
+using DBTree;
 using Xunit;
 
 namespace SELVETIX.Tests
 {
+	// The four archive formats read through DB.BD as the viewer calls it, on the samples of make_archives.py.
 	public class DBReaderTests
 	{
+		static DateTime Time(string s)
+		{
+			return DateTime.ParseExact(s, "yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
+		}
+
+		static List<string[]> Rows(string sample, string kind)
+		{
+			return Samples.Expected(sample).FindAll(r => r[0] == kind && (kind != "point" || r[1] == "0"));
+		}
+
+		static Device_Variables Open(string sample, out BD bd)
+		{
+			bd = new BD();
+			Device_Variables dev = bd.Initiate(Samples.InitPath(sample));
+			Assert.NotNull(dev);
+			return dev;
+		}
+
+		[Theory]
+		[InlineData("s59", "Pen1|Pen2|Pen3", "Flow1")]
+		[InlineData("s69", "Канал 1|Канал 2|Канал 3|Канал 4|Канал 5|Канал 6|Тренд 1|Тренд 2|Тренд 3|Тренд 4|Тренд 5|Тренд 6", "")]
+		[InlineData("s59t2", "Pen1|Pen2|Pen3", "Flow1")]
+		[InlineData("tm51", "Канал 1|Канал 2|Канал 3|Канал 4", "")]
+		public void OpensWithPenAndReportNames(string sample, string pens, string reports)
+		{
+			BD bd;
+			Device_Variables dev = Open(sample, out bd);
+			var names = new List<string>();
+			foreach (Pen_Class p in dev.Pen) names.Add(p.Name);
+			Assert.Equal(pens, string.Join("|", names));
+			names.Clear();
+			foreach (Report_Class r in dev.Report) names.Add(r.Name);
+			Assert.Equal(reports, string.Join("|", names));
+		}
+
+		// All 72 points of pen 0 from the first record's own time (more are asked for than remain),
+		// then the first state of every limit, trend, event and relay.
 		[Theory]
 		[InlineData("s59")]
 		[InlineData("s69")]
 		[InlineData("s59t2")]
 		[InlineData("tm51")]
-		public void OpensSample(string sample)
+		public void ReadsPenAndStatesFromFirstRecord(string sample)
 		{
-			var bd = new BD();
-			var dev = bd.Initiate(Samples.InitPath(sample));
-			Assert.NotNull(dev);
+			BD bd;
+			Device_Variables dev = Open(sample, out bd);
+			Pen_Class pen = (Pen_Class)dev.Pen[0];
+			List<string[]> points = Rows(sample, "point");
+			DateTime first = Time(points[0][2]);
+			var ar = new ArrayList();
+			Assert.True(bd.SetIndex(pen, first, 1));
+			Assert.True(bd.GetBlock(pen, points.Count + 1, ref ar));
+			var got = new List<string>();
+			var want = new List<string>();
+			foreach (PenData d in ar) got.Add(d.DT.ToString("HH:mm:ss") + " " + d.Value.ToString(CultureInfo.InvariantCulture) + " " + d.Error);
+			foreach (string[] r in points)
+				want.Add(Time(r[2]).ToString("HH:mm:ss") + " " + double.Parse(r[3], CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture) + " " + r[4]);
+			Assert.Equal(want, got);
+
+			var seen = new List<string>();
+			foreach (string[] r in Rows(sample, "state"))
+			{
+				if (seen.Contains(r[1] + r[2])) continue;
+				seen.Add(r[1] + r[2]);
+				bool ok = false;
+				ar = new ArrayList();
+				if (r[1] == "ust")
+				{
+					Ust_Class u = pen.Ust.Cast<Ust_Class>().First(x => x.Name == r[2]);
+					ok = bd.SetIndex(u, first, 1) && bd.GetBlock(u, 100, ref ar);
+				}
+				else if (r[1] == "trend")
+				{
+					Trend_Class t = pen.Trend.Cast<Trend_Class>().First(x => x.Name == r[2]);
+					ok = bd.SetIndex(t, first, 1) && bd.GetBlock(t, 100, ref ar);
+				}
+				else if (r[1] == "event")
+				{
+					Event_Class e = dev.Event.Cast<Event_Class>().First(x => x.Name == r[2]);
+					ok = bd.SetIndex(e, first, 1) && bd.GetBlock(e, 100, ref ar);
+				}
+				else
+				{
+					Relay_Class l = dev.Relay.Cast<Relay_Class>().First(x => x.Name == r[2]);
+					ok = bd.SetIndex(l, first, 1) && bd.GetBlock(l, 100, ref ar);
+				}
+				Assert.True(ok, r[2]);
+				Assert.NotEmpty(ar);
+				SetData s = (SetData)ar[0];
+				Assert.Equal(r[2] + " " + r[3] + " " + r[4], r[2] + " " + s.DT.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + (s.State ? 1 : 0));
+			}
+		}
+
+		// Over the exact span, and from before the data up to the last record.
+		[Theory]
+		[InlineData("s59")]
+		[InlineData("s69")]
+		[InlineData("s59t2")]
+		[InlineData("tm51")]
+		public void CountsPointsOverSpan(string sample)
+		{
+			BD bd;
+			Device_Variables dev = Open(sample, out bd);
+			List<string[]> points = Rows(sample, "point");
+			DateTime first = Time(points[0][2]), last = Time(points[points.Count - 1][2]);
+			Assert.Equal(72, bd.GetPointCount((Pen_Class)dev.Pen[0], first, last));
+			Assert.Equal(72, bd.GetPointCount((Pen_Class)dev.Pen[0], first.AddHours(-1), last));
+		}
+
+		// The first search finds 88.25, the next one 99.5 (record 50, on a later page or frame).
+		[Theory]
+		[InlineData("s59")]
+		[InlineData("s69")]
+		[InlineData("s59t2")]
+		[InlineData("tm51")]
+		public void SearchFindsBothPlantedValues(string sample)
+		{
+			BD bd;
+			Device_Variables dev = Open(sample, out bd);
+			Pen_Class pen = (Pen_Class)dev.Pen[0];
+			List<string[]> points = Rows(sample, "point");
+			bool next = false;
+			foreach (string[] r in Rows(sample, "search"))
+			{
+				PenData pd = null;
+				Assert.True(bd.Search(pen, Time(points[0][2]), Time(points[points.Count - 1][2]), 80, 100, 0, next, ref pd), r[1]);
+				Assert.Equal(r[1] + " " + r[2], pd.Value.ToString(CultureInfo.InvariantCulture) + " " + pd.DT.ToString("yyyy-MM-dd HH:mm:ss.fff"));
+				next = true;
+			}
 		}
 	}
 }

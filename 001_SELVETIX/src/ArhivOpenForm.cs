@@ -17,7 +17,6 @@ using C1.Win.C1FlexGrid;
 using C1.Win.C1Input;
 using C1.Win.C1Input.Localization;
 using SELVETIX;
-using SELVETIX.Util;
 
 namespace SELVETIX
 {

@@ -9,7 +9,7 @@ using C1.Win.C1Input;
 using System.Data.SqlClient;
 using DB;
 using SELVETIX.Variables;
-using SELVETIX.Variables.ReportClass;
+using static SELVETIX.Variables.ReportClass;
 using Infragistics.Win.UltraWinToolbars;
 
 namespace SELVETIX

@@ -6,13 +6,6 @@ using C1.Win.C1FlexGrid;
 
 using SELVETIX;
 using SELVETIX.Variables;
-using SELVETIX.API;
-using SELVETIX.Device.EnergyVu;
-using SELVETIX.Device.Multigraph;
-using SELVETIX.Device.Multigraph.SuperGraph;
-using SELVETIX.Device.PMT59;
-using SELVETIX.Device.TechnoSOFT;
-using SELVETIX.Device.PicoLog;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinChart;

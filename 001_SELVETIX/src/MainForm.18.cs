@@ -5,64 +5,6 @@ namespace SELVETIX
 {
     public partial class MainForm : Form
     {
-        private Infragistics.Win.UltraWinChart.UltraChart ultraChart1;
-        private TabControl AxesTabCntrl;
-
-        #region 3й график Done!
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor PercTickInt;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor NumTickInt;
-        private System.Windows.Forms.ComboBox TiksIntType;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor RangeMax;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor RangeMin;
-        private System.Windows.Forms.ComboBox RangeType;
-        private System.Windows.Forms.ComboBox LRaxisPos;
-        #endregion
-
-        #region 4й график Done!
-        private System.Windows.Forms.ComboBox LRaxisPos2;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor RangeMax2;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor RangeMin2;
-        private System.Windows.Forms.ComboBox RangeType2;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor PercTickInt2;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor NumTickInt2;
-        private System.Windows.Forms.ComboBox TiksIntType2;
-        #endregion
-
-        #region 2й график Done!
-        private System.Windows.Forms.ComboBox LRaxisPos3;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor RangeMax3;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor RangeMin3;
-        private System.Windows.Forms.ComboBox RangeType3;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor PercTickInt3;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor NumTickInt3;
-        private System.Windows.Forms.ComboBox TiksIntType3;
-        #endregion
-
-        #region 5й график Done!
-        private System.Windows.Forms.ComboBox LRaxisPos4;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor RangeMax4;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor RangeMin4;
-        private System.Windows.Forms.ComboBox RangeType4;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor PercTickInt4;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor NumTickInt4;
-        private System.Windows.Forms.ComboBox TiksIntType4;
-        #endregion
-
-        #region 1й График Done!
-        private System.Windows.Forms.ComboBox LRaxisPos5;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor RangeMax5;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor RangeMin5;
-        private System.Windows.Forms.ComboBox RangeType5;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor PercTickInt5;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor NumTickInt5;
-        private System.Windows.Forms.ComboBox TiksIntType5;
-        #endregion
-        private double G3L1MaxY = 0;
-        private double G3L1MinY = 0;
-        private double G3L2MinY = 0;
-        private double G3L3MinY = 0;
-        private double G3L4MinY = 0;
-        private double G3L5MinY = 0;
 
         //User specified Axis Y ticks interval type
         private void TiksIntType_ValueChanged(object sender, EventArgs e)

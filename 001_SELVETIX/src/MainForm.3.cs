@@ -25,7 +25,6 @@ using Infragistics.UltraChart.Data;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
-using DBModule;
 
 namespace SELVETIX {
 	public partial class MainForm : Form {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Drawing.Printing;
 using System.Resources;
 using System.Windows.Forms;
-using System.Windows.Interop;
 using C1.Common;
 using C1.Win.C1Input;
 using C1.Win.C1Command;
@@ -16,14 +15,7 @@ using Infragistics.Win.UltraWinChart;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.UltraChart.Core.Events;
 using System.IO.Ports;
-using SELVETIX.Chart;
-using SELVETIX.ExcelWriter;
 using SELVETIX.Variables;
-using SELVETIX.Language;
-using SELVETIX.DataBase;
-using SELVETIX.History;
-using SELVETIX.Resources;
-using SELVETIX.SerialPort;
 
 namespace SELVETIX
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using Infragistics.Win.UltraWinToolbars;
 using C1.Win.C1Chart;
-using SELVETIX.Controls.PrintPreviewControl;
 
 using SELVETIX.Variables;
 

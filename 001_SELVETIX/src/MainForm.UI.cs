@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using Infragistics.Win.UltraWinPrintPreviewDialog;
 using C1.Win.C1Input;
-using SELVETIX.Controls.PrintPreviewControl;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using C1.C1Excel;

@@ -336,7 +336,7 @@ namespace SELVETIX
                     if (pen.ErrChecked) { PensGrid.SetCellCheck(vr, 2, C1.Win.C1FlexGrid.CheckEnum.Checked); }
                     else { PensGrid.SetCellCheck(vr, 2, C1.Win.C1FlexGrid.CheckEnum.Unchecked); }
                     PensGrid.SetCellStyle(vr, 3, "ColorListStyle");
-                    PensGrid.SetData(vr, 3, pen.color.ToArgb());
+                    PensGrid.SetData(vr, 3, (int)pen.color);
                     PensGrid.SetCellStyle(vr, 4, "WidthListStyle");
                     PensGrid.SetData(vr, 4, pen.width - 1);
                     PensGrid.SetCellStyle(vr, 5, "LineStyleStyle");
@@ -629,7 +629,7 @@ namespace SELVETIX
                         EventsGrid.SetCellCheck(vr, 0, C1.Win.C1FlexGrid.CheckEnum.Unchecked);
                     }
                     EventsGrid.SetCellStyle(vr, 1, "ColorListStyle");
-                    EventsGrid.SetData(vr, 1, evt.color.ToArgb());
+                    EventsGrid.SetData(vr, 1, (int)evt.color);
                     EventsGrid[vr, 2] = evt.Comments;
                     EventsGrid.Cols[0].Width = 185;
 

@@ -17,7 +17,7 @@ using System.Data;
 using C1.Win.C1Chart;
 using DB;
 using SELVETIX.Variables;
-using FuncCalc;
+using static SELVETIX.FuncCalc;
 using C1.Win.C1FlexGrid;
 
 namespace SELVETIX

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DB;
-using Model;
 using C1.C1Excel;
 using SELVETIX.Variables;
 using SELVETIX;

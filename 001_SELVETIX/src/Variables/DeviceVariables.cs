@@ -12,6 +12,7 @@ namespace SELVETIX.Variables
         public bool PrjName_New;                                                                // признак, что загрузили новый проект( новое имя проекта)
         public bool LoadBreakFlag;                                                              // разрешение загрузки проекта или подпрограммы
         public byte ScreenType;
+        public static class ScreenTypes { public const byte SuperPMT59 = 1; }   // значения ScreenType: 1 - диаграммная бумага
         public byte DevType;
 
         public System.DateTime Now_Time

@@ -16,6 +16,7 @@ namespace SELVETIX.Variables
 		public uint FileIndex = 0;
 
 		public byte ReportType = 0;
+		public enum RepModeEnum { ByPeriod, Last24hours, LastMonth, LastYear }
 
 		public byte IntegrNegFlow = 0;
 

@@ -76,7 +76,7 @@ namespace DB_SELVETIX59
 
                     for (int i = 0; i < fileD.Length; i++)
                     {
-                        prev_pos = fileD[i].LastIndexOf("\\");
+                        prev_pos = fileD[i].LastIndexOfAny(new char[] { '\\', '/' });
                         cur_pos = fileD[i].LastIndexOf(".");
 
                         if (fileD[i].Length > (prev_pos + 1))
@@ -94,7 +94,7 @@ namespace DB_SELVETIX59
 
                     for (int i = 0; i < fileE.Length; i++)
                     {
-                        prev_pos = fileE[i].LastIndexOf("\\");
+                        prev_pos = fileE[i].LastIndexOfAny(new char[] { '\\', '/' });
                         cur_pos = fileE[i].LastIndexOf(".");
 
                         if (fileE[i].Length > (prev_pos + 1))
@@ -112,7 +112,7 @@ namespace DB_SELVETIX59
 
                     for (int i = 0; i < fileR.Length; i++)
                     {
-                        prev_pos = fileR[i].LastIndexOf("\\");
+                        prev_pos = fileR[i].LastIndexOfAny(new char[] { '\\', '/' });
                         cur_pos = fileR[i].LastIndexOf(".");
 
                         if (fileR[i].Length > (prev_pos + 1))
@@ -137,7 +137,7 @@ namespace DB_SELVETIX59
 
                     for (int j = 0; j < dirRep.Length; j++)
                     {
-                        prev_pos = dirRep[j].LastIndexOf("\\");
+                        prev_pos = dirRep[j].LastIndexOfAny(new char[] { '\\', '/' });
 
                         if (dirRep[j].Length > (prev_pos + 1))
                         {
@@ -205,7 +205,7 @@ namespace DB_SELVETIX59
 
                             for (int i = 0; i < file.Length; i++)
                             {
-                                prev_pos = file[i].LastIndexOf("\\");
+                                prev_pos = file[i].LastIndexOfAny(new char[] { '\\', '/' });
                                 cur_pos = file[i].LastIndexOf(".");
 
                                 if (file[i].Length > (prev_pos + 1))
@@ -223,7 +223,7 @@ namespace DB_SELVETIX59
 
                             for (int i = 0; i < file.Length; i++)
                             {
-                                prev_pos = file[i].LastIndexOf("\\");
+                                prev_pos = file[i].LastIndexOfAny(new char[] { '\\', '/' });
                                 cur_pos = file[i].LastIndexOf(".");
 
                                 if (file[i].Length > (prev_pos + 1))
@@ -560,6 +560,7 @@ namespace DB_SELVETIX59
                     }
                 }
 
+                k1 -= L_pen;//Граница на запись раньше, чтобы поиск проверил и запись k1
                 double dk = k2 - k1; //Начальный размер интервала поиска
                 long i = k2 - L_pen;//Текущий индекс для чтения текущего времени из архива
 
@@ -858,6 +859,7 @@ namespace DB_SELVETIX59
                     }
                 }
 
+               k1 -= L_rec;//Граница на запись раньше, чтобы поиск проверил и запись k1
                double dk = k2 - k1; //Начальный размер интервала поиска
                long i = k2 - (long)(ulong)L_rec;//Текущий индекс для чтения текущего времени из архива
 
@@ -1234,6 +1236,7 @@ namespace DB_SELVETIX59
                     }
                 }
 
+                k1 -= L_set;//Граница на запись раньше, чтобы поиск проверил и запись k1
                 double dk = k2 - k1; //Начальный размер интервала поиска
                 long i = k2 - L_set;//Текущий индекс для чтения текущего времени из архива
 
@@ -1610,6 +1613,7 @@ namespace DB_SELVETIX59
                     }
                 }
 
+                k1 -= L_set;//Граница на запись раньше, чтобы поиск проверил и запись k1
                 double dk = k2 - k1; //Начальный размер интервала поиска
                 long i = k2 - L_set;//Текущий индекс для чтения текущего времени из архива
 
@@ -1986,6 +1990,7 @@ namespace DB_SELVETIX59
                     }
                 }
 
+                k1 -= L_set;//Граница на запись раньше, чтобы поиск проверил и запись k1
                 double dk = k2 - k1; //Начальный размер интервала поиска
                 long i = k2 - L_set;//Текущий индекс для чтения текущего времени из архива
 
@@ -2363,6 +2368,7 @@ namespace DB_SELVETIX59
                     }
                 }
 
+                k1 -= L_set;//Граница на запись раньше, чтобы поиск проверил и запись k1
                 double dk = k2 - k1; //Начальный размер интервала поиска
                 long i = k2 - L_set;//Текущий индекс для чтения текущего времени из архива
 
@@ -2755,7 +2761,7 @@ namespace DB_SELVETIX59
                         {
                             if (myPen.iR < myPen.iW)
                             {
-                                if ((myPen.iR + (((Count - 1) - _Count) * L_pen)) > myPen.iW)
+                                if ((myPen.iR + (((Count - 1) - _Count) * L_pen)) >= myPen.iW)
                                 {
                                     Count1 = ((long)Math.Floor((decimal)
                                         (myPen.iW - myPen.iR)) / L_pen);

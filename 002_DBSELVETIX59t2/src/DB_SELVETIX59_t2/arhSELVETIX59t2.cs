@@ -127,7 +127,7 @@ namespace DB_SELVETIX59_t2
 
                         if (LastFile != null)
                         {
-                            string stemp2 =arD[i].Substring(arD[i].LastIndexOf(@"\") + 1, 6);
+                            string stemp2 =arD[i].Substring(arD[i].LastIndexOfAny(new char[] { '\\', '/' }) + 1, 6);
                             DateTime dc = DateTime.ParseExact(stemp2, "yyMMdd", CultureInfo.InvariantCulture);
                             for (int u = 0; u < 301; u++)
                             {
@@ -216,7 +216,7 @@ namespace DB_SELVETIX59_t2
 
                                 for (int i = 0; i < arDirs.Length; i++)
                                 {
-                                    k = arDirs[i].LastIndexOf(@"\");
+                                    k = arDirs[i].LastIndexOfAny(new char[] { '\\', '/' });
                                     if (arDirs[i].Length > k + 1)
                                         arDirs[i] = arDirs[i].Substring(k + 1);
                                     if (arDir.IndexOf(arDirs[i]) == -1)
@@ -377,6 +377,7 @@ namespace DB_SELVETIX59_t2
                         return false;
                     }
 
+                    StL -= L_obj;//Граница на запись раньше, чтобы поиск проверил и запись StL
                     double Fs = F_size;
                     long CheckSys = 0;
                     
@@ -1335,7 +1336,7 @@ namespace DB_SELVETIX59_t2
                         if (File.Exists(arD[i] + "\\" + filenameData))
                         {
                             readStream = new FileStream(arD[i] + "\\" + filenameData, FileMode.Open, FileAccess.Read);
-                            string stemp2 = arD[i].Substring(arD[i].LastIndexOf(@"\") + 1, 6);
+                            string stemp2 = arD[i].Substring(arD[i].LastIndexOfAny(new char[] { '\\', '/' }) + 1, 6);
                             DateTime dc = DateTime.ParseExact(stemp2, "yyMMdd", CultureInfo.InvariantCulture);
                             for (int u = 0; u < 301; u++)
                             {
@@ -1366,7 +1367,7 @@ namespace DB_SELVETIX59_t2
                             }
                             else
                             {
-                                Start += End - myPen.iR;
+                                Start += End + L_pen - myPen.iR;
                                 readStream.Close();
                                 break;
                             }

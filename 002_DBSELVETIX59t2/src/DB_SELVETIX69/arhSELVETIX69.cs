@@ -1737,9 +1737,10 @@ namespace DB_SELVETIX69
 										SearchCount++;
 										if (SearchSize!=0) myPen.ParentDevice.CopyValue = (byte) Math.Round(100d*((long) Math.Floor((decimal)(SearchCount/8))*L_page+((SearchCount-8d*(long) Math.Floor((decimal)(SearchCount/8)))*L_rec))/SearchSize);
 										iS+=L_rec;
-										if (((iS-(long)Math.Floor((decimal)(iS/8))*512d)/L_rec)>=8) 
+										if (((iS-(long)Math.Floor((decimal)(iS/512))*512d)/L_rec)>=8) 
 										{
 											iS+= 24;
+											readStream.Seek(iS,System.IO.SeekOrigin.Begin);
 										}
 									}
 								}

@@ -808,192 +808,72 @@ namespace DB_TM51xx
 		{
 			PD = new DB.PenData(DateTime.MinValue,double.MinValue,0);
 
-			FrameData FD;
-			Int32 ip = 0;
-			ip = myPen.PenIndex;
-		
-
 			if(DT_start>DT_finish)
 				return(false);
 
 			FileStream readStream = null;
 			if(Err > 1)
 				Err = 1;
-			try
+			if(Value_finish == double.MinValue)
+				Value_finish = double.MaxValue;
+			lock(this)
 			{
-				int iStart = 0;
-				int iFinish = SortedDates.Length-1;
-			
-				int iSt = 0;		// Date Start
-				int iFi = int.MaxValue;		// Date Finish
-
-				if(DT_start != DateTime.MinValue)
+				// Кадры читаются через GetBlock, как при просмотре: указатель чтения, каталог и реле после поиска восстанавливаются
+				long iR = myPen.iR;
+				int iDir = this.DirIntId;
+				ArrayList Relay = this.NewDev.Relay;
+				this.NewDev.Relay = new ArrayList();
+				try
 				{
-
-					iSt = Convert.ToInt32(DT_start.ToString("yyMMdd"));
-				
-					for(int i = 0;i < SortedDates.Length ;i++)
+					if(!Next)
+						myPen.DirIntSch = 0;
+					for(; myPen.DirIntSch < this.NewDev.DirsAr.Count; myPen.DirIntSch++, Next = false)
 					{
-						if(this.SortedDates[i] >= iSt)
+						this.DirIntId = myPen.DirIntSch;
+						if(!Next)
 						{
-							iStart = i; break;
-						}
-						else 
-							if(i == SortedDates.Length - 1)
-							return(false);
-					}
-				}
-				if(DT_finish != DateTime.MinValue)
-				{
-					iFi = Convert.ToInt32(DT_finish.ToString("yyMMdd"));
-					for(int i = SortedDates.Length-1;i >= 0 ;i--)
-					{
-						if(this.SortedDates[i] <= iFi)
-						{
-							iFinish = i; break;
-						}
-						else 
-							if(i == 0)
-							return(false);
-					}
-				}
-
-				int iDir = 0;
-				if(!Next)
-				{
-					iDir = iStart;
-					myPen.DirIntSch = this.SortedDates[iDir];
-				}
-				else
-				{
-					for(int i = iStart; i <= iFinish ;i++)
-					{
-						if(this.SortedDates[i] >= myPen.DirIntSch)
-						{
-							iDir = i; break;
-						}
-						else 
-							if(i == iFinish)
-							return(false);
-					}
-				}
-				long iRS = 0;
-				long iRF = 0;
-				byte[] data = new byte[L_pen];
-				for(int i = iDir; i <= iFinish; i++)
-				{
-					lock(this)
-					{
-						myPen.DirIntSch = this.SortedDates[i];
-						if(readStream != null)
-						{
+							readStream = new FileStream((this.NewDev.DirsAr[this.DirIntId] as DBTree.DirObj).File,FileMode.Open,FileAccess.Read);
+							bool isIndex = this.GetIndex(readStream,this.L_pen,DT_start,1,out myPen.iS);
 							readStream.Close();
+							readStream = null;
+							if(!isIndex)
+								continue;
+							myPen.iDS = 0;	// точек кадра iS уже просмотрено
 						}
-
-						if(!File.Exists(this.arD[i] + "\\" + filenameData))
+						ArrayList arDB;
+						for(myPen.iR = myPen.iS; this.GetBlock(myPen,this.C_pnt,out arDB) && arDB.Count > 0; myPen.iS = myPen.iR, myPen.iDS = 0)
 						{
-							iDir++;
-							continue;
-						}
-
-						readStream = new FileStream(this.arD[i] + "\\" + filenameData,FileMode.Open,FileAccess.Read);
-						if(!Next && i == iDir)
-						{
-							if(DT_start == DateTime.MinValue)
+							for(int i = (int)myPen.iDS; i < arDB.Count; i++)
 							{
-								iRS = 0;
-							}
-							else
-							{
-								if(!this.GetIndex(readStream,L_pen,DT_start,1,out iRS))
+								DB.PenData P = arDB[i] as DB.PenData;
+								if(P.DT > DT_finish)
+									return(false);
+								byte Er = P.Error;
+								if(P.DT >= DT_start && P.Value >= Value_start && P.Value <= Value_finish
+									&& ((Er == Err && Err == 0) || ((Er > 0) && Err == 1 && Er != 190 && Er != 191)))
 								{
-									if(iRS == -1)
-										iRS = 0;
-									else
-									{
-										iDir++;
-										continue;
-									}
-								}
-							}
-							myPen.iS = iRS;
-						}
-
-						if(DT_finish == DateTime.MinValue || i < iFinish)
-						{
-							iRF = readStream.Length;
-						}
-						else
-						{
-							if(!GetIndex(readStream,this.L_pen,DT_finish,-1,out iRF))
-							{
-								if(iRF != -1)
-								{
-									iRF = readStream.Length;
-								}
-								else 
-								{
-									continue;
-								}
-							}
-							iRF = iRF + L_pen;
-						}
-						readStream.Seek(myPen.iS,SeekOrigin.Begin);
-				
-						while(myPen.iS < iRF)
-						{
-							if(this.BreakFlag == true)
-							{
-								readStream.Close();
-								readStream = null;
-								return(this.BreakFlag);
-							}
-							readStream.Read(data,0,data.Length);
-							myPen.iS += L_pen;
-
-							FD = new FrameData(data,myPen.ParentDevice);
-
-							if(Value_finish == double.MinValue)
-								Value_finish = double.MaxValue;
-
-							if(FD.PenDataMass[ip].Value >= Value_start && FD.PenDataMass[ip].Value <= Value_finish)
-							{
-								byte Er = FD.PenDataMass[ip].Error;
-								if((Er == Err && Err == 0) || ((Er > 0) && Err == 1 && Er != 190 && Er != 191))
-								{
-									PD.DT = FD.Date_Time;
-									PD.Value = FD.PenDataMass[ip].Value;
-									PD.Error = Er;
+									PD = P;
+									myPen.iDS = i + 1;
 									return(true);
 								}
 							}
 						}
-						myPen.iS = 0;
-
-						if(BreakFlag == true)
-						{
-							readStream.Close();
-							readStream = null;
-							return(this.BreakFlag);
-						}
 					}
+					return(false);
 				}
-				if(readStream != null)
+				catch(Exception)
 				{
-					readStream.Close();
-					readStream = null;
+					return(false);
 				}
-				return(false);
-			}
-			catch(Exception)
-			{
-				return(false);
-			}
-			finally
-			{
-				if(readStream != null)
+				finally
 				{
-					readStream.Close();
+					if(readStream != null)
+					{
+						readStream.Close();
+					}
+					myPen.iR = iR;
+					this.DirIntId = iDir;
+					this.NewDev.Relay = Relay;
 				}
 			}
 		}
@@ -1131,7 +1011,7 @@ namespace DB_TM51xx
 							else
 							{
 								if(DTmin < minT)
-									myPen.iR = 0;
+									myPen.iR = 256;
 								else
 								{
 									if(!this.GetIndex(readStream,this.L_pen,DTmin,1,out myPen.iR))
@@ -1151,7 +1031,7 @@ namespace DB_TM51xx
 						else
 						{
 							if(iR > myPen.iR)
-								pCount += iR - myPen.iR - 4;
+								pCount += iR - myPen.iR + 256;
 							if(iR < myPen.iR)
 								pCount += (iR-256) + ((readStream.Length) - myPen.iR - 4);
 							readStream.Close();
