@@ -23,6 +23,7 @@
  *                                         a value label on the axis; Value is a number or a date
  *   AlarmZone=Name;BackColor=c;Near=v;Far=v;Lower=v;Upper=v;Visible=True
  *                                         a rectangular alarm zone; missing extents span the plot
+ *   Series=Label;Color=c                  a series added to ChartGroups[0] (SeriesList[i] in order)
  *   PointStyle=n                          n point styles (PointStylesList[0..n-1])
  *   Action=Rotate|Scale|Translate|Zoom;Modifier=None|Control|Shift|Alt
  *                                         interaction actions in order (Interaction.Actions[i]);
@@ -412,7 +413,7 @@ namespace C1.Win.C1Chart
 
 		public C1Chart()
 		{
-			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
+			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
 			ChartGroups = new ChartGroupsCollection(this);
 			ChartArea = new Area(this);
 			ChartLabels = new ChartLabelsCollection();
@@ -501,6 +502,11 @@ namespace C1.Win.C1Chart
 							if (o.TryGetValue("Upper", out v)) z.UpperExtent = C1.PropText.ParseValue(v);
 							if (o.TryGetValue("Visible", out v)) z.Visible = bool.Parse(v);
 							ChartArea.PlotArea.AlarmZones.Add(z);
+							break;
+						case "Series":
+							ChartDataSeries ser = ChartGroups[0].ChartData.SeriesList.AddNewSeries();
+							ser.Label = name;
+							if (o.TryGetValue("Color", out v)) ser.LineStyle.Color = ser.SymbolStyle.Color = C1.PropText.ParseColor(v);
 							break;
 						case "PointStyle":
 							for (int i = int.Parse(name); i > 0; i--) ChartGroups[0].ChartData.PointStylesList.Add(new PointStyle());

@@ -952,7 +952,7 @@ namespace C1.Win.C1FlexGrid
 				};
 				object cur = cell == null ? null : cell.Data;
 				if (cur != null) cb.SelectedItem = cur;
-				cb.SelectionChangeCommitted += delegate { EndEdit(true); };
+				cb.SelectionChangeCommitted += delegate { BeginInvoke((MethodInvoker)delegate { EndEdit(true); }); };
 				editor = cb;
 			}
 			else

@@ -4,6 +4,7 @@
  * a text box whose Value is the typed number.
  */
 using System;
+using System.ComponentModel;
 using System.Globalization;
 using System.Windows.Forms;
 
@@ -37,8 +38,10 @@ namespace C1.Win.C1Input
 		public DateTime MaxDate { get { return edit.MaxDate; } set { edit.MaxDate = value; } }
 	}
 
-	public class C1DateEdit : DateTimePicker
+	public class C1DateEdit : DateTimePicker, ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
 		public C1DateEdit() { Format = DateTimePickerFormat.Custom; Calendar = new DateEditCalendar(this); DisplayFormat = new FormatInfo(); }
 		public bool AllowDbNull, ShowContextMenu, TrimStart;
 		public BorderStyle BorderStyle;
@@ -60,8 +63,10 @@ namespace C1.Win.C1Input
 		}
 	}
 
-	public class C1NumericEdit : C1TextBox
+	public class C1NumericEdit : C1TextBox, ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
 		public Type DataType = typeof(double);
 		public FormatTypeEnum FormatType;
 		public NumericInputKeyFlags NumericInputKeys;

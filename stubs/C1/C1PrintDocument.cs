@@ -42,7 +42,7 @@ namespace C1.C1PrintDocument
 
 	public class C1PrintDocument : PrintDocument
 	{
-		internal readonly List<Action<Graphics>> items = new List<Action<Graphics>>();
+		internal readonly List<Action<Graphics, float>> items = new List<Action<Graphics, float>>();
 
 		public C1PrintDocument()
 		{
@@ -67,13 +67,16 @@ namespace C1.C1PrintDocument
 		/// <summary>Text at (x, y) mm in a column width mm wide, wrapped and aligned within it.</summary>
 		public void RenderDirectText(double x, double y, string text, double width, Font font, Color color, AlignHorzEnum align)
 		{
-			items.Add(g =>
+			items.Add((g, k) =>
 			{
-				using (StringFormat f = new StringFormat())
 				using (SolidBrush b = new SolidBrush(color))
 				{
-					f.Alignment = align == AlignHorzEnum.Center ? StringAlignment.Center : StringAlignment.Near;
-					g.DrawString(text, font, b, new RectangleF((float)x, (float)y, (float)width, 1000f), f);
+					SizeF size = g.MeasureString(text, font);
+					float w = (float)width * k;
+					if (size.Width > w)
+						g.DrawString(text, font, b, new RectangleF((float)x * k, (float)y * k, w, 10000f));
+					else
+						g.DrawString(text, font, b, (float)x * k + (align == AlignHorzEnum.Center ? (w - size.Width) / 2 : 0), (float)y * k);
 				}
 			});
 		}
@@ -82,13 +85,13 @@ namespace C1.C1PrintDocument
 		public void RenderDirectImage(double x, double y, Image image, double width, double height, ImageAlignDef align)
 		{
 			Image img = (Image)image.Clone();
-			items.Add(g =>
+			items.Add((g, k) =>
 			{
 				float w = (float)width, h = (float)height;
 				if (align.KeepAspectRatio && img.Width > 0 && img.Height > 0)
 				{
-					float k = Math.Min(w / img.Width, h / img.Height);
-					w = img.Width * k; h = img.Height * k;
+					float f = Math.Min(w / img.Width, h / img.Height);
+					w = img.Width * f; h = img.Height * f;
 				}
 				else if (!align.StretchHorz && !align.StretchVert)
 				{
@@ -97,7 +100,7 @@ namespace C1.C1PrintDocument
 				}
 				float left = (float)x + ((float)width - w) / 2;
 				float top = (float)y + (float)height - h;
-				g.DrawImage(img, left, top, w, h);
+				g.DrawImage(img, left * k, top * k, w * k, h * k);
 			});
 		}
 
@@ -106,9 +109,9 @@ namespace C1.C1PrintDocument
 			base.OnPrintPage(e);
 			Graphics g = e.Graphics;
 			var state = g.Save();
-			g.PageUnit = GraphicsUnit.Millimeter;
-			g.TranslateTransform(e.MarginBounds.Left * 0.254f, e.MarginBounds.Top * 0.254f);
-			foreach (Action<Graphics> item in items) item(g);
+			// the page is drawn in hundredths of an inch from the margins' corner; k turns mm into them
+			g.TranslateTransform(e.MarginBounds.Left, e.MarginBounds.Top);
+			foreach (Action<Graphics, float> item in items) item(g, 100f / 25.4f);
 			g.Restore(state);
 			e.HasMorePages = false;
 		}
