@@ -215,14 +215,12 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		public NumericTimeDataPoint(DateTime timeValue, double? value) { TimeValue = timeValue; Value = value; }
 	}
 
-	public class PaintElementCollection : IEnumerable<PaintElement>
+	public class PaintElementCollection
 	{
 		readonly List<PaintElement> list = new List<PaintElement>();
 		public int Count { get { return list.Count; } }
 		public PaintElement this[int index] { get { return list[index]; } }
 		public void Add(PaintElement pe) { list.Add(pe); }
-		public IEnumerator<PaintElement> GetEnumerator() { return list.GetEnumerator(); }
-		IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
 	}
 
 	/// <summary>Values over time, filled from a table by DataBind; empty values leave gaps.</summary>
@@ -344,7 +342,6 @@ namespace Infragistics.Win.UltraWinChart
 	public class ChartAreaCollection : IEnumerable<ChartArea>
 	{
 		readonly List<ChartArea> list = new List<ChartArea>();
-		public int Count { get { return list.Count; } }
 		public ChartArea this[int index] { get { return list[index]; } }
 		public void Add(ChartArea area) { list.Add(area); }
 		public IEnumerator<ChartArea> GetEnumerator() { return list.GetEnumerator(); }

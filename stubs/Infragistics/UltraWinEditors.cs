@@ -191,7 +191,7 @@ namespace Infragistics.Win.UltraWinEditors
 	public delegate void EditorButtonEventHandler(object sender, EditorButtonEventArgs e);
 
 	/// <summary>A text box with buttons at its right; clicking one raises EditorButtonClick.</summary>
-	public class UltraTextEditor : TextBox
+	public class UltraTextEditor : TextBox, ISupportInitialize
 	{
 		public DefaultableBoolean UseFlatMode;
 		public DefaultableBoolean UseOsThemes;
@@ -209,6 +209,9 @@ namespace Infragistics.Win.UltraWinEditors
 			if (ValueChanged != null)
 				ValueChanged(this, e);
 		}
+
+		void ISupportInitialize.BeginInit() { }
+		void ISupportInitialize.EndInit() { }
 
 		internal void AddButton(EditorButton button)
 		{

@@ -167,9 +167,6 @@ namespace Infragistics.Win.UltraWinToolbars
 	{
 		readonly List<ToolBase> list = new List<ToolBase>();
 
-		public int Count { get { return list.Count; } }
-		public ToolBase this[int index] { get { return list[index]; } }
-
 		/// <summary>The tool with this key (compared without case), or null.</summary>
 		public ToolBase this[string key]
 		{
@@ -228,8 +225,6 @@ namespace Infragistics.Win.UltraWinToolbars
 	public class UltraToolbarsCollection : IEnumerable<UltraToolbar>
 	{
 		readonly List<UltraToolbar> list = new List<UltraToolbar>();
-
-		public UltraToolbar this[int index] { get { return list[index]; } }
 
 		public UltraToolbar this[string key]
 		{
@@ -404,7 +399,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				ToolStripDropDownItem dropDown;
 				if (menu)
 					dropDown = new ToolStripMenuItem();
-				else if (popup.DropDownArrowStyle == DropDownArrowStyle.Segmented || ((PopupMenuTool)instance).DropDownArrowStyle == DropDownArrowStyle.Segmented)
+				else if (popup.DropDownArrowStyle == DropDownArrowStyle.Segmented || (instance as PopupMenuTool ?? popup).DropDownArrowStyle == DropDownArrowStyle.Segmented)
 				{
 					ToolStripSplitButton split = new ToolStripSplitButton();
 					split.ButtonClick += delegate { OnToolClick(root); };
