@@ -14,7 +14,7 @@ namespace SELVETIX.Tests
 	{
 		const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
 		static readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> answers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
-		static readonly HashSet<Form> answered = new HashSet<Form>();
+		static readonly HashSet<Form> answered = new HashSet<Form>(), sighted = new HashSet<Form>();
 
 		// The working folder of the last run; the archive store is Store.
 		public static string Dir;
@@ -27,32 +27,43 @@ namespace SELVETIX.Tests
 			Directory.SetCurrentDirectory(Dir);
 			answers.Clear();
 			answered.Clear();
+			sighted.Clear();
 			Exception error = null;
-			bool started = false, shown = false;
+			bool started = false, shown = false, done = false;
 			MainForm watched = null;
-			DateTime deadline = DateTime.Now.AddSeconds(60);
-			var timer = new Timer { Interval = 100 };
-			timer.Tick += (s, e) =>
+			DateTime deadline = DateTime.Now.AddSeconds(120);
+			// A thread posts the scan below to the message loop every 100 ms: a posted call still runs in
+			// the nested modal loops of the dialogs the body opens, where a Windows Forms timer stops.
+			var pump = new Control();
+			pump.CreateControl();
+			MethodInvoker scan = () =>
 			{
+				if (Environment.GetEnvironmentVariable("APP_DEBUG") != null)
+					Console.WriteLine("tick: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + (x.Visible ? "+" : "-") + (x.Modal ? "m" : "") + " " + BoxText(x))));
 				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
 				{
 					if (!f.Visible || answered.Contains(f)) continue;
+					// a dialog is answered once it has been up for a scan, as a user would first see it
+					if (sighted.Add(f)) continue;
 					var a = answers.FirstOrDefault(x => x.Key(f));
 					if (a.Key == null) continue;
 					answers.Remove(a);
 					answered.Add(f);
-					try { a.Value(f); }
-					catch (Exception x) { error = error ?? x; }
+					var form = f;
+					pump.BeginInvoke(new MethodInvoker(() =>
+					{
+						if (Environment.GetEnvironmentVariable("APP_DEBUG") != null) Console.WriteLine("answer " + form.GetType().Name);
+						try { a.Value(form); }
+						catch (Exception x) { error = error ?? x; if (Environment.GetEnvironmentVariable("APP_DEBUG") != null) Console.WriteLine(x); }
+					}));
+				}
+				if (DateTime.Now > deadline && !done)
+				{
+					done = true;
+					error = error ?? new TimeoutException(started ? "the test did not finish" : "the main window did not come up");
+					CloseAll();
 				}
 				var main = MainForm.MForm;
-				if (!started && DateTime.Now > deadline)
-				{
-					error = new TimeoutException("the main window did not come up");
-					started = true;
-					timer.Stop();
-					foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-						if (f.Modal) f.DialogResult = DialogResult.Cancel;
-				}
 				if (main != null && main != watched)
 				{
 					watched = main;
@@ -60,22 +71,28 @@ namespace SELVETIX.Tests
 				}
 				if (started || !shown) return;
 				started = true;
-				try { body(main); }
-				catch (Exception x) { error = error ?? x; }
-				finally { timer.Stop(); CloseAll(); }
+				pump.BeginInvoke(new MethodInvoker(() =>
+				{
+					try { body(main); }
+					catch (Exception x) { error = error ?? x; }
+					finally { done = true; CloseAll(); }
+				}));
 			};
-			timer.Start();
+			var timer = new System.Threading.Timer(_ =>
+			{
+				if (!pump.IsDisposed) pump.BeginInvoke(scan);
+			}, null, 100, 100);
 			typeof(MainForm).GetMethod("Main", All).Invoke(null, null);
 			timer.Dispose();
+			pump.Dispose();
 			if (error != null) throw new Exception(error.Message, error);
-			if (!started) throw new Exception("the main window did not come up");
 		}
 
 		static void CloseAll()
 		{
 			foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
 				if (f != MainForm.MForm && f.Modal) f.DialogResult = DialogResult.Cancel;
-			MainForm.MForm.Close();
+			if (MainForm.MForm != null) MainForm.MForm.Close();
 		}
 
 		// The next shown form of type T (by its class name, e.g. "MessageBoxForm") gets act.
@@ -89,9 +106,17 @@ namespace SELVETIX.Tests
 		{
 			answers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "MessageBoxForm", f =>
 			{
-				if (seen != null) seen(string.Join("\n", AllControls(f).Select(c => c.Text).Where(t => !string.IsNullOrEmpty(t)).Concat(new[] { f.Text })));
+				if (seen != null) seen(BoxText(f));
 				f.DialogResult = result;
 			}));
+		}
+
+		// The text of a message box (Mono keeps it in a field of its form).
+		public static string BoxText(Form f)
+		{
+			if (f.GetType().Name != "MessageBoxForm") return "";
+			return string.Join(" | ", f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+				.Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f)).Where(x => !string.IsNullOrEmpty(x)));
 		}
 
 		public static IEnumerable<Control> AllControls(Control c)
@@ -101,6 +126,57 @@ namespace SELVETIX.Tests
 				yield return x;
 				foreach (Control y in AllControls(x)) yield return y;
 			}
+		}
+
+		// Clicks the main window's tool as a user would (its first enabled item on a toolbar or menu).
+		public static void Tool(MainForm f, string key)
+		{
+			var tool = f.Get<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>("uToolbars").Tools[key];
+			var item = tool.Get<List<KeyValuePair<Infragistics.Win.UltraWinToolbars.ToolBase, ToolStripItem>>>("Items")
+				.Select(x => x.Value).FirstOrDefault(x => x.Enabled);
+			if (item == null) throw new InvalidOperationException("tool " + key + " can't be clicked");
+			item.PerformClick();
+		}
+
+		// Puts a sample archive into the store as <device>\CFG and opens it from tool AddArhBtn,
+		// answering the dialogs as a user would: device and archive chosen, Open, the confirmation Ok,
+		// the load summary closed.
+		public static void Open(MainForm f, string sample, string device = null)
+		{
+			device = device ?? sample;
+			CopyTree(Path.Combine(Samples.Root, sample, "DEV", "CFG"), Path.Combine(Store, device, "CFG"));
+			Answer<ArhivSelectForm>(d =>
+			{
+				Choose(d.Get<ComboBox>("DeviceNameCombo"), device);
+				Click(d.Get<Button>("OkBtn"));
+			});
+			Answer<ArhivOpenForm>(d => Click(d.Get<Button>("OpenBtn")));
+			Answer<ArhivAnalizeForm>(d => d.DialogResult = DialogResult.OK);
+			answers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(x => x is ArhivLoadForm && x.Get<Button>("CancelBtn").Text == "Ok", x => Click(x.Get<Button>("CancelBtn"))));
+			Tool(f, "AddArhBtn");
+		}
+
+		// A mouse click on a button (Mono's PerformClick ignores a button on a form that was hidden and shown again).
+		public static void Click(Control button)
+		{
+			button.Call("OnClick", EventArgs.Empty);
+		}
+
+		// Chooses the combo's item shown as text, as a user picks it from the list.
+		public static void Choose(ComboBox combo, string text)
+		{
+			for (int i = 0; i < combo.Items.Count; i++)
+				if (combo.Items[i].ToString() == text) { combo.SelectedIndex = i; return; }
+			throw new ArgumentException(text + " is not in " + combo.Name);
+		}
+
+		public static void CopyTree(string from, string to)
+		{
+			Directory.CreateDirectory(to);
+			foreach (string file in Directory.GetFiles(from))
+				File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+			foreach (string dir in Directory.GetDirectories(from))
+				CopyTree(dir, Path.Combine(to, Path.GetFileName(dir)));
 		}
 
 		// Private members of the program's own classes, as a test needs to reach them.

@@ -45,6 +45,8 @@ namespace SELVETIX
             }
             else
             {
+                // Mono keeps a form that was shown and hidden before up under ShowDialog on Hide alone
+                this.DialogResult = DialogResult.OK;
                 base.Hide();
             }
         }
