@@ -22,6 +22,7 @@ namespace SELVETIX.Tests
 				var p = Process.Start(new ProcessStartInfo("python3", "\"" + script + "\" \"" + dir + "\"") { UseShellExecute = false });
 				p.WaitForExit();
 				if (p.ExitCode != 0) throw new Exception("make_archives.py failed");
+				AppDomain.CurrentDomain.ProcessExit += (s, e) => Directory.Delete(dir, true);
 				return root = dir;
 			}
 		}
