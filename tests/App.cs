@@ -40,6 +40,9 @@ namespace SELVETIX.Tests
 			{
 				if (Environment.GetEnvironmentVariable("APP_DEBUG") != null)
 					Console.WriteLine("tick: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + (x.Visible ? "+" : "-") + (x.Modal ? "m" : "") + " " + BoxText(x))));
+				// a dialog that was closed or hidden may be shown again, and is answered again then
+				answered.RemoveWhere(x => !x.Visible);
+				sighted.RemoveWhere(x => !x.Visible);
 				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
 				{
 					if (!f.Visible || answered.Contains(f)) continue;
@@ -57,10 +60,11 @@ namespace SELVETIX.Tests
 						catch (Exception x) { error = error ?? x; if (Environment.GetEnvironmentVariable("APP_DEBUG") != null) Console.WriteLine(x); }
 					}));
 				}
-				if (DateTime.Now > deadline && !done)
+				if (DateTime.Now > deadline)
 				{
-					done = true;
+					// past the deadline every scan closes what is open, until Main returns
 					error = error ?? new TimeoutException(started ? "the test did not finish" : "the main window did not come up");
+					done = true;
 					CloseAll();
 				}
 				var main = MainForm.MForm;
@@ -80,11 +84,20 @@ namespace SELVETIX.Tests
 			};
 			var timer = new System.Threading.Timer(_ =>
 			{
-				if (!pump.IsDisposed) pump.BeginInvoke(scan);
+				try { if (!pump.IsDisposed) pump.BeginInvoke(scan); }
+				catch (InvalidOperationException) { }
 			}, null, 100, 100);
 			typeof(MainForm).GetMethod("Main", All).Invoke(null, null);
 			timer.Dispose();
 			pump.Dispose();
+			// The dialogs the main window holds are disposed here, on their thread, not by Mono's finalizers later.
+			foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+			if (MainForm.MForm != null)
+				foreach (var field in typeof(MainForm).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+				{
+					var dialog = field.GetValue(MainForm.MForm) as Form;
+					if (dialog != null && !dialog.IsDisposed) dialog.Dispose();
+				}
 			if (error != null) throw new Exception(error.Message, error);
 		}
 

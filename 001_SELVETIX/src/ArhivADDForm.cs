@@ -455,8 +455,8 @@ namespace SELVETIX
                 string DB_Dest = "";
                 // SelectedIndex indexes DevMass, which ShowBrowser filled in step with the combo.
                 // In automatic mode the path is a drive root ending in a backslash; in manual mode
-                // it is the editor text. The substring offsets below count on that trailing
-                // backslash.
+                // it is the editor text, with or without a trailing separator. The folder names
+                // below are cut from the end of each listed path, so either form works.
                 if (AutoRB.Checked) SelectedPath = (string) DevMass[DeviceNameCombo.SelectedIndex];
                 else SelectedPath = ArhPathEditor.Text;
 
@@ -511,7 +511,7 @@ namespace SELVETIX
                         // only when it is present beside SLOW_DAT.SELVETIX.
                         File.Copy(SelectedPath + "\\SLOW_DAT.SELVETIX", DB_Dest + "\\SLOW_DAT.SELVETIX", true); 
                         LoadList.Items.Add("SLOW_DAT.SELVETIX");
-                        if (File.Exists(SelectedPath + "\\Fast_DAT.SELVETIX"))
+                        if (File.Exists(SelectedPath + "\\FAST_DAT.SELVETIX"))
                         {
                             File.Copy(SelectedPath + "\\FAST_DAT.SELVETIX", DB_Dest + "\\FAST_DAT.SELVETIX", true); 
                             LoadList.Items.Add("FAST_DAT.SELVETIX");
@@ -544,12 +544,11 @@ namespace SELVETIX
                             LoadList.Visible = true;
                             LoadList.BringToFront();
                             Refresh();
-                            // Splits the folder name into device and extension parts. Example:
-                            // SelectedPath is E:\ (length 3) and TM is E:\TM123456.789. WorkDev is
-                            // the 8 characters from index 3, TM123456, and DB_SrcDir is the 3
-                            // characters from index 12, 789.
-                            WorkDev = TM.Substring(SelectedPath.Length, 8);
-                            DB_SrcDir = TM.Substring(SelectedPath.Length + 9, 3);
+                            // Splits the 12-character folder name at the end of TM into device
+                            // and extension parts. Example: TM is E:\TM123456.789. WorkDev is
+                            // TM123456, and DB_SrcDir is 789.
+                            WorkDev = TM.Substring(TM.Length - 12, 8);
+                            DB_SrcDir = TM.Substring(TM.Length - 3, 3);
                             // Only .AR4 files directly inside the folder are copied; a folder
                             // without them adds nothing to the log.
                             string[] ARFiles = Directory.GetFiles(TM, "*.AR4");
@@ -596,11 +595,10 @@ namespace SELVETIX
                         #region КП140-ТВМ-11
                         case 1:
                             // continue skips the rest of this case, including the stop label, when
-                            // there is no KP140.Arh folder. Appending KP140.Arh directly relies on
-                            // the trailing backslash of SelectedPath.
-                            if (!Directory.Exists(SelectedPath + "KP140.Arh")) continue;
+                            // there is no KP140.Arh folder.
+                            if (!Directory.Exists(SelectedPath + "\\KP140.Arh")) continue;
                             // Every subfolder of KP140.Arh is taken, with no name pattern.
-                            TMDir = Directory.GetDirectories(SelectedPath + "KP140.Arh");
+                            TMDir = Directory.GetDirectories(SelectedPath + "\\KP140.Arh");
                             if (TMDir.Length > 0)
                             {
                                 LoadList.Items.Add(Variables.Constants_Enums.ArhASelStartLabel);
@@ -611,11 +609,10 @@ namespace SELVETIX
                             LoadList.Visible = true;
                             LoadList.BringToFront();
                             Refresh();
-                            // Skips SelectedPath plus KP140.Arh and a backslash (9 + 1 = 10
-                            // characters) and takes the next 8. With SelectedPath E:\ and TM
+                            // Takes the first 8 characters of the subfolder name. With TM
                             // E:\KP140.Arh\ABCDEFGH, WorkDev is ABCDEFGH. A shorter subfolder name
                             // makes Substring throw, and the outer catch reports it.
-                            WorkDev = TM.Substring(SelectedPath.Length + 10, 8);
+                            WorkDev = TM.Substring(TM.LastIndexOfAny(new char[] { '\\', '/' }) + 1, 8);
                             string[] ARFiles = Directory.GetFiles(TM, "*.AR4");
                             if (ARFiles.Length > 0)
                             {
@@ -672,8 +669,8 @@ namespace SELVETIX
                             LoadList.Visible = true;
                             LoadList.BringToFront();
                             Refresh();
-                            WorkDev = TM.Substring(SelectedPath.Length, 8);
-                            DB_SrcDir = TM.Substring(SelectedPath.Length + 9, 3);
+                            WorkDev = TM.Substring(TM.Length - 12, 8);
+                            DB_SrcDir = TM.Substring(TM.Length - 3, 3);
                             string[] ARFiles = Directory.GetFiles(TM, "*.AR4");
                             if (ARFiles.Length > 0)
                             {

@@ -404,17 +404,18 @@ namespace SELVETIX
 						LoadArhList(DevMass[0]);	
 
 						string[] DrivesNames = Directory.GetLogicalDrives();
-						// At least two drives are needed because index 1 is preselected; with
-						// drives C:\ and D:\ the default target is D:\. With a single drive the
+						// Index 1 is preselected when there is a second drive; with drives C:\
+						// and D:\ the default target is D:\. With a single drive it is
+						// preselected, and a folder can be chosen instead. With no drive the
 						// dialog is never shown and false is returned.
-						if(DrivesNames.Length > 1)
+						if(DrivesNames.Length > 0)
 						{							
                             DriveListCombo.Items.Clear();
 							foreach(string str in DrivesNames)
 							{
                                 DriveListCombo.Items.Add(str);
 							}
-                            DriveListCombo.SelectedIndex = 1;
+                            DriveListCombo.SelectedIndex = DrivesNames.Length > 1 ? 1 : 0;
 						}
 						else
 						{

@@ -37,7 +37,7 @@ namespace SELVETIX
         private void menuItem3_Click(object sender, System.EventArgs e)
         {
             // Проверяем количество уже сделанных линий
-            if (LinesGrid.Rows.Count > L5ColNum)
+            if (LinesGrid.Rows.Count > L4ColNum)
             {
                 System.Windows.Forms.MessageBox.Show(Constants_Enums.LinAddErrText, Constants_Enums.WarningCaption);
                 return;

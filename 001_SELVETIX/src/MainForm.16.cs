@@ -130,7 +130,7 @@ namespace SELVETIX
 						}
 						XLBook.Save(SaveFileDialog.FileName);
 						UpdateDialog.Hide();
-						System.Diagnostics.Process.Start(SaveFileDialog.FileName);	//try to open Excel file
+						try { System.Diagnostics.Process.Start(SaveFileDialog.FileName); } catch (System.ComponentModel.Win32Exception) { }	//try to open Excel file (no program for .xls: the file stays saved)
 					}
 				}
 
@@ -238,7 +238,7 @@ namespace SELVETIX
 							}
 							UpdateDialog.Hide();
 							XLBook.Save(filename);
-							System.Diagnostics.Process.Start(SaveFileDialog.FileName);	//try to open Excel file
+							try { System.Diagnostics.Process.Start(SaveFileDialog.FileName); } catch (System.ComponentModel.Win32Exception) { }	//try to open Excel file (no program for .xls: the file stays saved)
 						}
 					}
 				}
@@ -250,6 +250,8 @@ namespace SELVETIX
 		}
 		private void AddPenFunc() 
 		{
+			if (Device == null)
+				return;
 			PenClass NewPen = Device.AddPen(Constants_Enums.PenAddNewText);
 			if (!PenAddDialog.ShowDialog(Device, NewPen)) 
 			{

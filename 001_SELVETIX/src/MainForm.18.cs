@@ -37,7 +37,7 @@ namespace SELVETIX
                     if ((double)RangeMin2.Value < item2.RangeMax)
                         item2.RangeMin = G3L2MinY = (double)RangeMin2.Value;
                     if ((double)RangeMax2.Value > item2.RangeMin)
-                        item2.RangeMax = G3L2MinY = (double)RangeMax2.Value;
+                        item2.RangeMax = G3L2MaxY = (double)RangeMax2.Value;
                 }
                 Infragistics.UltraChart.Resources.Appearance.AxisItem item3;
                 if (AxesTabCntrl.SelectedIndex == 2)
@@ -48,7 +48,7 @@ namespace SELVETIX
                     if ((double)RangeMin3.Value < item3.RangeMax)
                         item3.RangeMin = G3L3MinY = (double)RangeMin3.Value;
                     if ((double)RangeMax3.Value > item3.RangeMin)
-                        item3.RangeMax = G3L3MinY = (double)RangeMax3.Value;
+                        item3.RangeMax = G3L3MaxY = (double)RangeMax3.Value;
                 }
                 Infragistics.UltraChart.Resources.Appearance.AxisItem item4;
                 if (AxesTabCntrl.SelectedIndex == 3)
@@ -59,7 +59,7 @@ namespace SELVETIX
                     if ((double)RangeMin4.Value < item4.RangeMax)
                         item4.RangeMin = G3L4MinY = (double)RangeMin4.Value;
                     if ((double)RangeMax4.Value > item4.RangeMin)
-                        item4.RangeMax = G3L4MinY = (double)RangeMax4.Value;
+                        item4.RangeMax = G3L4MaxY = (double)RangeMax4.Value;
                 }
                 Infragistics.UltraChart.Resources.Appearance.AxisItem item5;
                 if (AxesTabCntrl.SelectedIndex == 4)
@@ -70,7 +70,7 @@ namespace SELVETIX
                     if ((double)RangeMin5.Value < item5.RangeMax)
                         item5.RangeMin = G3L5MinY = (double)RangeMin5.Value;
                     if ((double)RangeMax5.Value > item5.RangeMin)
-                        item5.RangeMax = G3L5MinY = (double)RangeMax5.Value;
+                        item5.RangeMax = G3L5MaxY = (double)RangeMax5.Value;
                 }
             }
             catch { }

@@ -183,12 +183,12 @@ namespace SELVETIX
 						DBTree.Device_Variables DBDevice = Dev.DataBase.Initiate(ArhiveSelectDialog.SelectedPath);
 						UpdateDialog.Hide();
 
-						n = ArhiveSelectDialog.SelectedPath.LastIndexOf("\\");
+						n = ArhiveSelectDialog.SelectedPath.LastIndexOfAny(new char[] { '\\', '/' });
 						if (ArhiveSelectDialog.SelectedPath.Length > n + 1)
 							Dev.KonfName = ArhiveSelectDialog.SelectedPath.Substring(n + 1);
 						
 						Dev.DevName = ArhiveSelectDialog.SelectedPath.Substring(0, n);
-						n = Dev.DevName.LastIndexOf("\\");
+						n = Dev.DevName.LastIndexOfAny(new char[] { '\\', '/' });
 						if (Dev.DevName.Length > n + 1)
 							Dev.DevName = Dev.DevName.Substring(n + 1);
 

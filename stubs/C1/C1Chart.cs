@@ -244,14 +244,14 @@ namespace C1.Win.C1Chart
 	public class AxisScrollBar
 	{
 		readonly Axis axis;
-		double min, max, scale = 1, value;
+		double min, max, scale = 1, value = 0.5;
 		bool visible;
 		internal AxisScrollBar(Axis a) { axis = a; }
 		public double Min { get { return min; } set { min = value; Apply(); } }
 		public double Max { get { return max; } set { max = value; Apply(); } }
 		/// <summary>Part of Min..Max shown, 0..1.</summary>
 		public double Scale { get { return scale; } set { scale = Math.Max(1e-9, Math.Min(1, value)); Apply(); } }
-		/// <summary>Position of the shown part, 0 (at Min) .. 1 (at Max).</summary>
+		/// <summary>Centre of the shown part, 0 (at Min) .. 1 (at Max); the shown part keeps within Min..Max.</summary>
 		public double Value { get { return value; } set { this.value = Math.Max(0, Math.Min(1, value)); Apply(); } }
 		public bool Visible { get { return visible; } set { visible = value; axis.chart.Layout(); } }
 		internal bool HasRange { get { return max > min; } }
@@ -259,7 +259,8 @@ namespace C1.Win.C1Chart
 		{
 			if (!HasRange) return;
 			double span = max - min;
-			axis.SetRange(min + value * span * (1 - scale), min + value * span * (1 - scale) + scale * span);
+			double lo = Math.Max(min, Math.Min(max - scale * span, min + (value - scale / 2) * span));
+			axis.SetRange(lo, lo + scale * span);
 			axis.chart.Layout();
 		}
 		/// <summary>Shows the part lo..hi of the scroll range.</summary>
@@ -267,7 +268,7 @@ namespace C1.Win.C1Chart
 		{
 			double span = max - min;
 			scale = Math.Max(1e-9, Math.Min(1, (hi - lo) / span));
-			value = scale >= 1 ? 0 : Math.Max(0, Math.Min(1, (lo - min) / (span * (1 - scale))));
+			value = Math.Max(0, Math.Min(1, ((lo + hi) / 2 - min) / span));
 			Apply();
 		}
 	}
@@ -423,8 +424,8 @@ namespace C1.Win.C1Chart
 			ToolTip = new ChartToolTip();
 			Interaction = new ChartInteraction();
 			hsb.Dock = DockStyle.Bottom; vsb.Dock = DockStyle.Right;
-			hsb.ValueChanged += delegate { ScrollMoved(hsb.Value); };
-			vsb.ValueChanged += delegate { ScrollMoved(1000 - vsb.Value); };
+			hsb.ValueChanged += delegate { if (!Inverted) ScrollMoved(hsb.Value); };
+			vsb.ValueChanged += delegate { if (Inverted) ScrollMoved(1000 - vsb.Value); };
 			Controls.Add(hsb); Controls.Add(vsb);
 		}
 
@@ -617,7 +618,7 @@ namespace C1.Win.C1Chart
 			hsb.Visible = show && !Inverted;
 			vsb.Visible = show && Inverted;
 			syncing = true;
-			int v = (int)Math.Round(sb.Value * 1000);
+			int v = sb.Scale >= 1 ? 0 : (int)Math.Round((sb.Value - sb.Scale / 2) / (1 - sb.Scale) * 1000);
 			hsb.LargeChange = vsb.LargeChange = Math.Max(1, (int)(sb.Scale * 1000));
 			hsb.Value = Math.Max(0, Math.Min(1000, v));
 			vsb.Value = Math.Max(0, Math.Min(1000, 1000 - v));
@@ -629,7 +630,8 @@ namespace C1.Win.C1Chart
 		{
 			if (syncing) return;
 			int room = 1000 - (Inverted ? vsb.LargeChange : hsb.LargeChange) + 1;
-			ChartArea.AxisX.ScrollBar.Value = room <= 0 ? 0 : (Inverted ? 1 - (double)(1000 - v) / room : (double)v / room);
+			double f = room <= 0 ? 0 : (Inverted ? 1 - (double)(1000 - v) / room : (double)v / room);
+			ChartArea.AxisX.ScrollBar.Value = f * (1 - ChartArea.AxisX.ScrollBar.Scale) + ChartArea.AxisX.ScrollBar.Scale / 2;
 			if (Transform != null) Transform(this, new TransformEventArgs());
 		}
 

@@ -2,7 +2,9 @@
  * Stand-in for the C1.C1PrintDocument document, written from the calls in 001_SELVETIX only.
  * It collects what the code renders directly (text and pictures placed in millimetres from the
  * top-left corner of the margins) between StartDoc and EndDoc, and prints it as one page of a
- * System.Drawing.Printing.PrintDocument, so a print preview shows it.
+ * System.Drawing.Printing.PrintDocument, so a print preview shows it. RenderPage draws that page
+ * onto an image itself, as the preview shows it where no printer is installed (Mono asks for one
+ * in PageSettings and in Print).
  */
 using System;
 using System.Collections.Generic;
@@ -40,6 +42,13 @@ namespace C1.C1PrintDocument
 		public void Clear() { doc.items.Clear(); }
 	}
 
+	/// <summary>Paper orientation and margins (1/100 inch) of the document, kept without a printer.</summary>
+	public class PageSetup
+	{
+		public bool Landscape;
+		public Margins Margins = new Margins(100, 100, 100, 100);
+	}
+
 	public class C1PrintDocument : PrintDocument
 	{
 		internal readonly List<Action<Graphics, float>> items = new List<Action<Graphics, float>>();
@@ -50,6 +59,7 @@ namespace C1.C1PrintDocument
 			ColumnSpacingUnit = new UnitInfo();
 			DocumentInfo = new DocInfo();
 			UIStrings = new UIStringsInfo();
+			PageSettings = new PageSetup();
 		}
 
 		public bool AutoDisposeRenderObjects;
@@ -59,7 +69,7 @@ namespace C1.C1PrintDocument
 		public DocInfo DocumentInfo { get; private set; }
 		public UIStringsInfo UIStrings { get; private set; }
 		public DocEngineInfo DocEngine { get; private set; }
-		public PageSettings PageSettings { get { return DefaultPageSettings; } }
+		public PageSetup PageSettings { get; private set; }
 
 		public void StartDoc() { items.Clear(); }
 		public void EndDoc() { }
@@ -102,6 +112,26 @@ namespace C1.C1PrintDocument
 				float top = (float)y + (float)height - h;
 				g.DrawImage(img, left * k, top * k, w * k, h * k);
 			});
+		}
+
+		/// <summary>The page on an A4 sheet image, a pixel for 1/100 inch.</summary>
+		public Bitmap RenderPage()
+		{
+			Bitmap page = PageSettings.Landscape ? new Bitmap(1169, 827) : new Bitmap(827, 1169);
+			using (Graphics g = Graphics.FromImage(page))
+			{
+				g.Clear(Color.White);
+				g.TranslateTransform(PageSettings.Margins.Left, PageSettings.Margins.Top);
+				foreach (Action<Graphics, float> item in items) item(g, 100f / 25.4f);
+			}
+			return page;
+		}
+
+		protected override void OnQueryPageSettings(QueryPageSettingsEventArgs e)
+		{
+			base.OnQueryPageSettings(e);
+			e.PageSettings.Landscape = PageSettings.Landscape;
+			e.PageSettings.Margins = PageSettings.Margins;
 		}
 
 		protected override void OnPrintPage(PrintPageEventArgs e)

@@ -2,7 +2,8 @@
  * Stand-in for the C1.Win.C1PrintPreview preview control, written from the calls in 001_SELVETIX
  * only. A PrintPreviewControl shows the document's pages; the tool bar above it has the buttons
  *   [0] Печать  [1] Увеличить  [2] Уменьшить  [3] Параметры страницы  [4] Предыдущая  [5] Следующая
- * which the program may hide or show.
+ * which the program may hide or show. A C1PrintDocument's page is shown as the image it renders
+ * itself, with no printer asked for.
  */
 using System.Drawing.Printing;
 using System.Windows.Forms;
@@ -12,6 +13,8 @@ namespace C1.Win.C1PrintPreview
 	public class C1PrintPreview : Panel
 	{
 		readonly PrintPreviewControl view = new PrintPreviewControl { Dock = DockStyle.Fill, AutoZoom = true };
+		readonly PictureBox page = new PictureBox { Dock = DockStyle.Fill, SizeMode = PictureBoxSizeMode.Zoom, Visible = false };
+		PrintDocument document;
 
 		public C1PrintPreview()
 		{
@@ -20,6 +23,7 @@ namespace C1.Win.C1PrintPreview
 				ToolBar.Buttons.Add(new ToolBarButton(t));
 			ToolBar.ButtonClick += ButtonClick;
 			Controls.Add(view);
+			Controls.Add(page);
 			Controls.Add(ToolBar);
 		}
 
@@ -27,13 +31,21 @@ namespace C1.Win.C1PrintPreview
 
 		public PrintDocument Document
 		{
-			get { return view.Document; }
-			set { view.Document = value; view.StartPage = 0; view.AutoZoom = true; view.InvalidatePreview(); }
+			get { return document; }
+			set
+			{
+				document = value;
+				C1.C1PrintDocument.C1PrintDocument c1 = value as C1.C1PrintDocument.C1PrintDocument;
+				page.Visible = c1 != null;
+				view.Visible = c1 == null;
+				if (c1 != null) { page.Image = c1.RenderPage(); return; }
+				view.Document = value; view.StartPage = 0; view.AutoZoom = true; view.InvalidatePreview();
+			}
 		}
 
 		void ButtonClick(object sender, ToolBarButtonClickEventArgs e)
 		{
-			PrintDocument doc = view.Document;
+			PrintDocument doc = document;
 			if (doc == null) return;
 			switch (ToolBar.Buttons.IndexOf(e.Button))
 			{

@@ -770,6 +770,15 @@ namespace SELVETIX.Variables
 						workTable.Rows.Add(new object[] { pd.DT, null });
 					}
 				}
+				if (countofConnect > 0) {// остаток последних (меньше 11) точек
+					if (tmpT1 < tmpT2) {
+						workTable.Rows.Add(new object[] { tmpT1, tmpV1 });
+						workTable.Rows.Add(new object[] { tmpT2, tmpV2 });
+					} else {
+						workTable.Rows.Add(new object[] { tmpT2, tmpV2 });
+						workTable.Rows.Add(new object[] { tmpT1, tmpV1 });
+					}
+				}
 				//показываем INFRAgestic
 				INFRAserie.DataBind(workTable, "Time", "Value");
 				INFRAserie.PEs.Add(new PaintElement(this.wPen.Color));

@@ -164,7 +164,7 @@ namespace DB_SELVETIX59
                 Device.ReportDIR = SelectedPath + "\\Reports";
                 String strDevName = "";
                 String strIDName = "";
-                prev_pos = SelectedPath.LastIndexOf("\\");
+                prev_pos = SelectedPath.LastIndexOfAny(new char[] { '\\', '/' });
 
                 if (this.Name.Length > (prev_pos + 1))
                 {
@@ -172,7 +172,7 @@ namespace DB_SELVETIX59
                 }
 
                 strIDName = SelectedPath.Substring(0, prev_pos);
-                prev_pos = strIDName.LastIndexOf("\\");
+                prev_pos = strIDName.LastIndexOfAny(new char[] { '\\', '/' });
 
                 if (strIDName.Length > (prev_pos + 1))
                 {

@@ -178,12 +178,12 @@ namespace DB_SELVETIX69
 				Device_Variables Mydevice = new Device_Variables("111");
 				// отсечь номер базы
 				string Selectlabel = "";
-				k = SelectedPath.LastIndexOf("\\");
+				k = SelectedPath.LastIndexOfAny(new char[] { '\\', '/' });
 				if (Name.Length>k+1) Selectlabel = SelectedPath.Substring(k+1);  
 				// отсечь им€ контейнера
 				string ContLabel = SelectedPath.Substring(0,k);
 				// отсечь им€ контейнера
-				k = ContLabel.LastIndexOf("\\");
+				k = ContLabel.LastIndexOfAny(new char[] { '\\', '/' });
 				if (ContLabel.Length>k+1) ContLabel = ContLabel.Substring(k+1); 
 				// записать им€ устройства
 				Mydevice.Name = ContLabel+" - "+Selectlabel;
