@@ -7,4 +7,4 @@ cd "$(dirname "$0")"
 dotnet build SELVETIX.slnx -nologo -v q
 cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* bin/
 export LANG=ru_RU.UTF-8 LD_PRELOAD="$PWD/bin/winpath.so"
-xvfb-run -a mono bin/xunit.console.exe bin/SELVETIX.Tests.dll -noshadow -parallel none "$@"
+xvfb-run -a mono bin/xunit.console.exe bin/SELVETIX.Tests.dll -noshadow -parallel none -appdomains denied "$@"

@@ -92,13 +92,20 @@ namespace SELVETIX.Tests
 			pump.Dispose();
 			// The dialogs the main window holds are disposed here, on their thread, not by Mono's finalizers later.
 			foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
-			if (MainForm.MForm != null)
-				foreach (var field in typeof(MainForm).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
-				{
-					var dialog = field.GetValue(MainForm.MForm) as Form;
-					if (dialog != null && !dialog.IsDisposed) dialog.Dispose();
-				}
+			if (MainForm.MForm != null) DisposeDialogs(MainForm.MForm, 0);
 			if (error != null) throw new Exception(error.Message, error);
+		}
+
+		// The forms a form holds in its fields (the dialogs and their own dialogs), disposed on their thread.
+		static void DisposeDialogs(Form owner, int depth)
+		{
+			foreach (var field in owner.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+			{
+				var dialog = field.GetValue(owner) as Form;
+				if (dialog == null || dialog == owner || dialog.IsDisposed) continue;
+				if (depth < 2) DisposeDialogs(dialog, depth + 1);
+				dialog.Dispose();
+			}
 		}
 
 		static void CloseAll()
