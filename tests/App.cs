@@ -148,6 +148,13 @@ namespace SELVETIX.Tests
 			}
 		}
 
+		// Lets the message loop run for ms milliseconds (timers, repaints), as time passes for a user.
+		public static void Wait(int ms)
+		{
+			for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; System.Threading.Thread.Sleep(20))
+				Application.DoEvents();
+		}
+
 		// Clicks the main window's tool as a user would (its first enabled item on a toolbar or menu).
 		public static void Tool(MainForm f, string key)
 		{

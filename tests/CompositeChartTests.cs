@@ -19,13 +19,7 @@ namespace SELVETIX.Tests
 		{
 			App.Open(f, "s59");
 			f.Get<TabControl>("GraphDockingTab").SelectedIndex = 2;
-			Wait(300);
-		}
-
-		static void Wait(int ms)
-		{
-			for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; System.Threading.Thread.Sleep(20))
-				Application.DoEvents();
+			App.Wait(300);
 		}
 
 		static AxisItem Axis(MainForm f, string key)
@@ -125,7 +119,7 @@ namespace SELVETIX.Tests
 				var pen = (PenClass)f.Get<DeviceVariables>("Device").Pen[0];
 				DateTime first = pen.INFRAserie.Points[0].TimeValue;
 				f.Get<TabControl>("GraphDockingTab").SelectedIndex = 2;
-				Wait(300);
+				App.Wait(300);
 				DateTime zero = f.Get<DateTime>("dTime");
 				Assert.Equal(first.Ticks - zero.Ticks, pen.INFRAserie.Points[0].TimeValue.Ticks);
 				Assert.Equal(0, Axis(f, "axisX").RangeMin);
@@ -157,7 +151,7 @@ namespace SELVETIX.Tests
 				Enter(f, "RangeMax2", 50);
 				Enter(f, "RangeMin2", 0);
 				chart.Refresh();
-				Wait(200);
+				App.Wait(200);
 				Rectangle inner = area.InnerBounds;
 				Assert.True(inner.Height > 0);
 				chart.Call("OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, inner.X + inner.Width / 2, inner.Y + inner.Height / 4, 120));

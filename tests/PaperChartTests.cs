@@ -17,17 +17,11 @@ namespace SELVETIX.Tests
 		{
 			App.Open(f, "s59");
 			f.Get<TabControl>("GraphDockingTab").SelectedIndex = 1;
-			Wait(500);
+			App.Wait(500);
 			return f.Get<DeviceVariables>("Device").SelectedScreen();
 		}
 
 		// Lets the paper's timer and the message loop run for ms milliseconds.
-		static void Wait(int ms)
-		{
-			for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; System.Threading.Thread.Sleep(20))
-				Application.DoEvents();
-		}
-
 		// J21: the speed bar sets the scroll speed the paper's timer takes up; back scrolls the paper into
 		// older data (read through DB.BD), stop holds it, forward moves it on.
 		[Fact]
@@ -44,18 +38,18 @@ namespace SELVETIX.Tests
 				Assert.Equal(90, scr.ScrollSpeed);
 
 				App.Tool(f, "LeftScrollToolBtn");
-				Wait(1500);
+				App.Wait(1500);
 				Assert.False(scr.New_ScrollSpeed);
 				App.Tool(f, "StopScrollToolBtn");
-				Wait(300);
+				App.Wait(300);
 				DateTime back = scr.TimeToShow;
 				Assert.True(back < shown, back + " !< " + shown);
 				Assert.Contains(pen.TmpArray.Cast<PenData>(), p => p.DT < bottom);
-				Wait(500);
+				App.Wait(500);
 				Assert.Equal(back, scr.TimeToShow);
 
 				App.Tool(f, "RightScrollToolBtn");
-				Wait(1000);
+				App.Wait(1000);
 				App.Tool(f, "StopScrollToolBtn");
 				Assert.True(scr.TimeToShow > back, scr.TimeToShow + " !> " + back);
 			});
@@ -72,7 +66,7 @@ namespace SELVETIX.Tests
 
 				f.Get<ComboBox>("PaperColorCombo").SelectedIndex = 3;
 				f.Get<ComboBox>("GridColorCombo").SelectedIndex = 5;
-				Wait(300);
+				App.Wait(300);
 				Assert.Equal(3, scr.Graphic.PaperColor);
 				Assert.Equal(5, scr.Graphic.GridColor);
 				Assert.Equal(Constants_Enums.ColorList[3], paper.BackColor);
@@ -121,7 +115,7 @@ namespace SELVETIX.Tests
 				var when = new DateTime(2024, 3, 15, 12, 4, 0);
 				edit.Text = when.ToString();
 				edit.Call("OnKeyUp", new KeyEventArgs(Keys.Return));
-				Wait(300);
+				App.Wait(300);
 				Assert.False(edit.Visible);
 				Assert.Equal(when, scr.TimeToShow);
 			});
