@@ -14,7 +14,7 @@ namespace SELVETIX.Tests
 	{
 		const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
 		static readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> answers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
-		static readonly HashSet<Form> answered = new HashSet<Form>(), sighted = new HashSet<Form>();
+		static readonly HashSet<Form> answered = new HashSet<Form>(), sighted = new HashSet<Form>(), hooked = new HashSet<Form>();
 
 		// The working folder of the last run; the archive store is Store.
 		public static string Dir;
@@ -28,6 +28,7 @@ namespace SELVETIX.Tests
 			answers.Clear();
 			answered.Clear();
 			sighted.Clear();
+			hooked.Clear();
 			Exception error = null;
 			bool started = false, shown = false, done = false;
 			MainForm watched = null;
@@ -45,6 +46,9 @@ namespace SELVETIX.Tests
 				sighted.RemoveWhere(x => !x.Visible);
 				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
 				{
+					// (also when it is hidden and shown again between two scans)
+					if (hooked.Add(f))
+						f.VisibleChanged += (o, e) => { if (!((Form)o).Visible) { answered.Remove((Form)o); sighted.Remove((Form)o); } };
 					if (!f.Visible || answered.Contains(f)) continue;
 					// a dialog is answered once it has been up for a scan, as a user would first see it
 					if (sighted.Add(f)) continue;

@@ -55,7 +55,7 @@ namespace SELVETIX.Tests
 
 		// J6: a narrower window typed in the open dialog loads fewer points; Cancel in the analysis box keeps the
 		// dialog open; MoveTimeTool brings the dialog back with the current window, and its shift button loads the next one.
-		[Fact(Skip = "hangs under the harness at 12:58; not yet found where")]
+		[Fact]
 		public void WindowChoiceLimitsPoints()
 		{
 			App.Run(f =>
@@ -92,12 +92,13 @@ namespace SELVETIX.Tests
 
 		// J8: with two archives open a tab click switches the view; DelArhBtn closes the current one after Yes,
 		// the view shows the other, and closing the last hides the data tabs.
-		[Fact(Skip = "hangs under the harness at 12:58; not yet found where")]
+		[Fact]
 		public void SwitchAndCloseArchives()
 		{
 			App.Run(f =>
 			{
 				Open(f, "s59", "A", d => { });
+				string a = f.Device.Name;
 				Open(f, "tm51", "B", d => { });
 				var tabs = f.Get<TabControl>("DataArrTabCntrl");
 				var grid = f.Get<C1FlexGrid>("PensGrid");
@@ -112,9 +113,9 @@ namespace SELVETIX.Tests
 				string asked = null;
 				App.AnswerBox(DialogResult.Yes, t => asked = t);
 				App.Tool(f, "DelArhBtn");
-				Assert.Contains("B - CFG", asked);
+				Assert.Contains("Arhives/B/CFG", asked);
 				Assert.Single(f.Get<ArrayList>("DevicesList"));
-				Assert.Equal("A - CFG", f.Device.Name);
+				Assert.Equal(a, f.Device.Name);
 				Assert.Equal("Pen1", grid[1, 0]);
 				Assert.True(tabs.Visible);
 
@@ -123,6 +124,37 @@ namespace SELVETIX.Tests
 				Assert.Empty(f.Get<ArrayList>("DevicesList"));
 				Assert.Null(f.Device);
 				Assert.False(tabs.Visible);
+			});
+		}
+
+		// J5's checks: an empty store gives ArhSSelNoDataLabel, the same archive twice WarningOpenDBText, and a folder
+		// with no archive an error; none of them adds a device.
+		[Fact]
+		public void OpenChecks()
+		{
+			App.Run(f =>
+			{
+				var texts = new List<string>();
+				App.AnswerBox(DialogResult.OK, texts.Add);
+				App.Tool(f, "AddArhBtn");
+				Assert.Contains(Constants_Enums.ArhSSelNoDataLabel, texts[0]);
+
+				Open(f, "s59", "A", d => { });
+				Directory.CreateDirectory(Path.Combine(App.Store, "E", "CFG"));
+				foreach (string device in new[] { "A", "E" })
+				{
+					App.Answer<ArhivSelectForm>(d =>
+					{
+						App.Choose(d.Get<ComboBox>("DeviceNameCombo"), device);
+						App.Click(d.Get<Button>("OkBtn"));
+					});
+					App.AnswerBox(DialogResult.OK, texts.Add);
+					App.Tool(f, "AddArhBtn");
+				}
+				Assert.Contains(Constants_Enums.WarningOpenDBText, texts[1]);
+				Assert.StartsWith(Constants_Enums.ErrorCaption, texts[2]);
+				Assert.Single(f.Get<ArrayList>("DevicesList"));
+				Assert.Single(f.Get<TabControl>("DataArrTabCntrl").TabPages);
 			});
 		}
 

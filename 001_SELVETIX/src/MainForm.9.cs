@@ -451,6 +451,9 @@ namespace SELVETIX
 			}
 			catch(Exception ex)
 			{
+				// архив, который не открылся (нет вкладки), убираем из списка
+				if (DevicesList.Count > DataArrTabCntrl.TabPages.Count)
+					DevicesList.RemoveAt(DevicesList.Count - 1);
 				MessageBox.Show(Constants_Enums.ErrorCaption + ": " + ex.Message, Constants_Enums.ErrorCaption);
 			}
 			finally
