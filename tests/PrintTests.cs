@@ -11,7 +11,7 @@ namespace SELVETIX.Tests
 {
 	public class PrintTests
 	{
-		// J33: ImageFileTool saves the chart into ImagesDIR as an image of the chart's size.
+		// J33: ImageFileTool saves the chart into ImagesDIR as an image of the chart's size; the chart menu copies it.
 		[Fact]
 		public void ChartImageSavedWithChartSize()
 		{
@@ -30,6 +30,10 @@ namespace SELVETIX.Tests
 				var chart = f.Get<C1.Win.C1Chart.C1Chart>("SuperChart");
 				using (var img = Image.FromFile(file))
 					Assert.Equal(chart.Size, img.Size);
+				// "Копировать" puts an image on the clipboard (Mono's clipboard gives no image back to its own process)
+				Clipboard.Clear();
+				f.Get<MenuItem>("CopyItem").PerformClick();
+				Assert.True(Clipboard.ContainsImage());
 			});
 		}
 

@@ -648,7 +648,8 @@ namespace C1.Win.C1Chart
 		/// <summary>Puts a picture of the chart on the clipboard.</summary>
 		public void SaveImage(ImageFormat format)
 		{
-			using (Image img = GetImage()) Clipboard.SetImage(img);
+			// not disposed: Mono's clipboard keeps the image and hands it out when it is pasted
+			Clipboard.SetImage(GetImage());
 		}
 
 		public void SaveImage(string fileName, ImageFormat format)
