@@ -90,6 +90,40 @@ namespace SELVETIX.Tests
 			});
 		}
 
+		// J6: dragging the "min" label of the open dialog moves the view zone and the date edit with it and loads from
+		// there; a drag past "max" is undone.
+		[Fact]
+		public void DraggedBoundLimitsPoints()
+		{
+			App.Run(f =>
+			{
+				double dragged = 0;
+				Open(f, "s59", "s59", d =>
+				{
+					var chart = d.Get<C1.Win.C1Chart.C1Chart>("GanttChart");
+					var labels = chart.ChartArea.AxisY.ValueLabels;
+					Func<string, System.Drawing.Point> at = n => { var r = labels[n].MarkerRectangle; return new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2); };
+					Action<System.Drawing.Point, int> drag = (from, x) =>
+					{
+						chart.Call("OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+						chart.Call("OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, x, from.Y, 0));
+						chart.Call("OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x, from.Y, 0));
+					};
+					var min = at("min");
+					var max = at("max");
+					drag(min, (min.X + max.X) / 2);
+					dragged = labels["min"].NumericValue;
+					Assert.True(dragged > DateTime.FromOADate(chart.ChartArea.AxisY.Min).AddMinutes(2).ToOADate());
+					Assert.Equal(dragged, chart.ChartArea.PlotArea.AlarmZones["ViewZone"].LowerExtent);
+					Assert.Equal(labels["min"].DateTimeValue, d.Get<C1.Win.C1Input.C1DateEdit>("minDateEdit").Value);
+					drag(at("min"), max.X + 5);
+					Assert.Equal(dragged, labels["min"].NumericValue);
+				});
+				var points = (f.Device.Pen[0] as PenClass).SerieArray.Cast<DB.PenData>().Select(p => p.DT).ToList();
+				Assert.True(points.Count > 0 && points.Min() >= DateTime.FromOADate(dragged).AddSeconds(-1));
+			});
+		}
+
 		// J8: with two archives open a tab click switches the view; DelArhBtn closes the current one after Yes,
 		// the view shows the other, and closing the last hides the data tabs.
 		[Fact]
