@@ -158,21 +158,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		public Infragistics.UltraChart.Core.Layers.SetLabelAxisType SetLabelAxisType;
 	}
 
-	public class AxisCollection : IEnumerable<AxisItem>
+	public class AxisCollection : List<AxisItem>
 	{
-		readonly List<AxisItem> list = new List<AxisItem>();
-		public void Add(AxisItem axis) { list.Add(axis); }
-
-		public AxisItem FromKey(string key)
-		{
-			foreach (AxisItem axis in list)
-				if (axis.Key == key)
-					return axis;
-			return null;
-		}
-
-		public IEnumerator<AxisItem> GetEnumerator() { return list.GetEnumerator(); }
-		IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
+		public AxisItem FromKey(string key) { return Find(axis => axis.Key == key); }
 	}
 
 	/// <summary>A plotting area; Bounds in BoundsMeasureType units, InnerBounds the plot inside the axes as last laid out.</summary>
@@ -188,19 +176,10 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		public Rectangle InnerBounds { get { return inner; } }
 	}
 
-	public class ChartLayerCollection : IEnumerable<ChartLayerAppearance>
-	{
-		readonly List<ChartLayerAppearance> list = new List<ChartLayerAppearance>();
-		public void Add(ChartLayerAppearance layer) { list.Add(layer); }
-		public void Clear() { list.Clear(); }
-		public IEnumerator<ChartLayerAppearance> GetEnumerator() { return list.GetEnumerator(); }
-		IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
-	}
-
 	/// <summary>A legend of the series of its ChartLayers.</summary>
 	public class CompositeLegend
 	{
-		public readonly ChartLayerCollection ChartLayers = new ChartLayerCollection();
+		public readonly List<ChartLayerAppearance> ChartLayers = new List<ChartLayerAppearance>();
 		public Rectangle Bounds;
 		public MeasureType BoundsMeasureType;
 		public readonly LabelStyle LabelStyle = new LabelStyle();
@@ -215,19 +194,11 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		public NumericTimeDataPoint(DateTime timeValue, double? value) { TimeValue = timeValue; Value = value; }
 	}
 
-	public class PaintElementCollection
-	{
-		readonly List<PaintElement> list = new List<PaintElement>();
-		public int Count { get { return list.Count; } }
-		public PaintElement this[int index] { get { return list[index]; } }
-		public void Add(PaintElement pe) { list.Add(pe); }
-	}
-
 	/// <summary>Values over time, filled from a table by DataBind; empty values leave gaps.</summary>
 	public class NumericTimeSeries
 	{
 		public string Label = "";
-		public readonly PaintElementCollection PEs = new PaintElementCollection();
+		public readonly List<PaintElement> PEs = new List<PaintElement>();
 		public readonly List<NumericTimeDataPoint> Points = new List<NumericTimeDataPoint>();
 
 		public void DataBind(DataTable table, string timeColumn, string valueColumn)
@@ -241,16 +212,6 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		}
 	}
 
-	public class SeriesCollection : IEnumerable
-	{
-		readonly List<NumericTimeSeries> list = new List<NumericTimeSeries>();
-		public void Add(NumericTimeSeries series) { list.Add(series); }
-		public bool Remove(NumericTimeSeries series) { return list.Remove(series); }
-		public int IndexOf(NumericTimeSeries series) { return list.IndexOf(series); }
-		public void Clear() { list.Clear(); }
-		public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
-	}
-
 	public class LineChartAppearance
 	{
 		public NullHandling NullHandling;
@@ -261,7 +222,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 	{
 		ChartType chartType;
 		object chartTypeAppearance;
-		public readonly SeriesCollection Series = new SeriesCollection();
+		public readonly List<NumericTimeSeries> Series = new List<NumericTimeSeries>();
 		public ChartArea ChartArea;
 		public AxisItem AxisX, AxisY;
 		public bool Visible = true;
@@ -339,28 +300,11 @@ namespace Infragistics.Win.UltraWinChart
 		public Annotation this[int index] { get { return Annotations[index]; } }
 	}
 
-	public class ChartAreaCollection : IEnumerable<ChartArea>
-	{
-		readonly List<ChartArea> list = new List<ChartArea>();
-		public ChartArea this[int index] { get { return list[index]; } }
-		public void Add(ChartArea area) { list.Add(area); }
-		public IEnumerator<ChartArea> GetEnumerator() { return list.GetEnumerator(); }
-		IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
-	}
-
-	public class LegendCollection
-	{
-		readonly List<CompositeLegend> list = new List<CompositeLegend>();
-		public int Count { get { return list.Count; } }
-		public CompositeLegend this[int index] { get { return list[index]; } }
-		public void Add(CompositeLegend legend) { list.Add(legend); }
-	}
-
 	public class CompositeChartAppearance
 	{
-		public readonly ChartAreaCollection ChartAreas = new ChartAreaCollection();
-		public readonly ChartLayerCollection ChartLayers = new ChartLayerCollection();
-		public readonly LegendCollection Legends = new LegendCollection();
+		public readonly List<ChartArea> ChartAreas = new List<ChartArea>();
+		public readonly List<ChartLayerAppearance> ChartLayers = new List<ChartLayerAppearance>();
+		public readonly List<CompositeLegend> Legends = new List<CompositeLegend>();
 	}
 
 	public class LineStyleAppearance

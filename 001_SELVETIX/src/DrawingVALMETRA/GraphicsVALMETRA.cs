@@ -96,24 +96,12 @@ namespace DrawingVALMETRA
 				Swap(ref x1, ref y1);
 				Swap(ref x2, ref y2);
 			}
-			lock (pen)
+			WithPen(pen, p =>
 			{
-				Pen p = GDIPlus.PenFromHandle(pen.hPen);
-				if (p == null)
-				{
-					return;
-				}
-				lock (sync)
-				{
-					if (graphics == null)
-					{
-						return;
-					}
-					graphics.DrawLine(p, x1, y1, x2, y2);
-					int w = (int)p.Width + 1;
-					Changed(Rectangle.FromLTRB(Math.Min(x1, x2) - w, Math.Min(y1, y2) - w, Math.Max(x1, x2) + w + 1, Math.Max(y1, y2) + w + 1));
-				}
-			}
+				graphics.DrawLine(p, x1, y1, x2, y2);
+				int w = (int)p.Width + 1;
+				Changed(Rectangle.FromLTRB(Math.Min(x1, x2) - w, Math.Min(y1, y2) - w, Math.Max(x1, x2) + w + 1, Math.Max(y1, y2) + w + 1));
+			});
 		}
 
 		/// <summary>
@@ -125,24 +113,12 @@ namespace DrawingVALMETRA
 			{
 				return;
 			}
-			lock (pen)
+			WithPen(pen, p =>
 			{
-				Pen p = GDIPlus.PenFromHandle(pen.hPen);
-				if (p == null)
-				{
-					return;
-				}
-				lock (sync)
-				{
-					if (graphics == null)
-					{
-						return;
-					}
-					graphics.DrawRectangle(p, x, y, width - 1, height - 1);
-					int w = (int)p.Width + 1;
-					Changed(new Rectangle(x - w, y - w, width + w + w, height + w + w));
-				}
-			}
+				graphics.DrawRectangle(p, x, y, width - 1, height - 1);
+				int w = (int)p.Width + 1;
+				Changed(new Rectangle(x - w, y - w, width + w + w, height + w + w));
+			});
 		}
 
 		public void DrawRectangle(PenVALMETRA pen, Rectangle rect)
@@ -213,6 +189,22 @@ namespace DrawingVALMETRA
 			{
 				points = new Point[] { new Point(x, y), new Point(x - width / 2, y - height), new Point(x + width / 2, y - height) };
 			}
+			WithPen(pen, p =>
+			{
+				using (SolidBrush brush = new SolidBrush(p.Color))
+				{
+					graphics.FillPolygon(brush, points);
+				}
+				Changed(Rectangle.FromLTRB(Math.Min(points[0].X, points[1].X) - 1, Math.Min(points[0].Y, points[1].Y) - 1,
+					Math.Max(points[0].X, points[2].X) + 2, Math.Max(points[0].Y, points[2].Y) + 2));
+			});
+		}
+
+		/// <summary>
+		/// Рисует пером под замками пера и буфера; без пера или буфера ничего не делает.
+		/// </summary>
+		private void WithPen(PenVALMETRA pen, Action<Pen> draw)
+		{
 			lock (pen)
 			{
 				Pen p = GDIPlus.PenFromHandle(pen.hPen);
@@ -226,12 +218,7 @@ namespace DrawingVALMETRA
 					{
 						return;
 					}
-					using (SolidBrush brush = new SolidBrush(p.Color))
-					{
-						graphics.FillPolygon(brush, points);
-					}
-					Changed(Rectangle.FromLTRB(Math.Min(points[0].X, points[1].X) - 1, Math.Min(points[0].Y, points[1].Y) - 1,
-						Math.Max(points[0].X, points[2].X) + 2, Math.Max(points[0].Y, points[2].Y) + 2));
+					draw(p);
 				}
 			}
 		}
