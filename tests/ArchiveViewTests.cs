@@ -124,33 +124,38 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J8: with two archives open a tab click switches the view; DelArhBtn closes the current one after Yes,
-		// the view shows the other, and closing the last hides the data tabs.
+		// J8: with three archives open a tab click switches the view; DelArhBtn closes the current one after Yes and
+		// the view shows the tab that takes its place (the next one, then the one before); closing the last hides the data tabs.
 		[Fact]
 		public void SwitchAndCloseArchives()
 		{
 			App.Run(f =>
 			{
-				Open(f, "s59", "A", d => { });
+				Open(f, "tm51", "A", d => { });
 				string a = f.Device.Name;
-				Open(f, "tm51", "B", d => { });
+				Open(f, "s59", "B", d => { });
+				Open(f, "s69", "C", d => { });
+				string c = f.Device.Name;
 				var tabs = f.Get<TabControl>("DataArrTabCntrl");
 				var grid = f.Get<C1FlexGrid>("PensGrid");
-				Assert.Equal(2, tabs.TabPages.Count);
+				Assert.Equal(3, tabs.TabPages.Count);
 				Assert.Equal("Канал 1", grid[1, 0]);
 
-				tabs.SelectedIndex = 0;
-				Assert.Equal(0, f.CurDevIndex);
+				tabs.SelectedIndex = 1;
+				Assert.Equal(1, f.CurDevIndex);
 				Assert.Equal("Pen1", grid[1, 0]);
 
-				tabs.SelectedIndex = 1;
 				string asked = null;
 				App.AnswerBox(DialogResult.Yes, t => asked = t);
 				App.Tool(f, "DelArhBtn");
-				Assert.Contains("Arhives/B/CFG", asked);
-				Assert.Single(f.Get<ArrayList>("DevicesList"));
+				Assert.Contains("<B - CFG>", asked);
+				Assert.Equal(2, f.Get<ArrayList>("DevicesList").Count);
+				Assert.Equal(c, f.Device.Name);
+				Assert.Equal("Канал 1", grid[1, 0]);
+
+				App.AnswerBox(DialogResult.Yes);
+				App.Tool(f, "DelArhBtn");
 				Assert.Equal(a, f.Device.Name);
-				Assert.Equal("Pen1", grid[1, 0]);
 				Assert.True(tabs.Visible);
 
 				App.AnswerBox(DialogResult.Yes);

@@ -511,6 +511,12 @@ namespace SELVETIX
 						CurDevIndex = 0;
 					}
 				}
+				else
+				{
+					// вкладка могла остаться с тем же номером: показываем её архив
+					pCurDevIndex = -1;
+					CurDevIndex = DataArrTabCntrl.SelectedIndex;
+				}
 			}
 		}
 
