@@ -41,12 +41,9 @@ namespace SELVETIX.Tests
 			{
 				if (Environment.GetEnvironmentVariable("APP_DEBUG") != null)
 					Console.WriteLine("tick: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + (x.Visible ? "+" : "-") + (x.Modal ? "m" : "") + " " + BoxText(x))));
-				// a dialog that was closed or hidden may be shown again, and is answered again then
-				answered.RemoveWhere(x => !x.Visible);
-				sighted.RemoveWhere(x => !x.Visible);
 				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
 				{
-					// (also when it is hidden and shown again between two scans)
+					// a dialog that is closed or hidden may be shown again, even before the next scan, and is answered again then
 					if (hooked.Add(f))
 						f.VisibleChanged += (o, e) => { if (!((Form)o).Visible) { answered.Remove((Form)o); sighted.Remove((Form)o); } };
 					if (!f.Visible || answered.Contains(f)) continue;

@@ -55,10 +55,9 @@ namespace SELVETIX.Tests
 				Assert.Equal(1169, page.Width);
 				// mm from the margins' corner (0.6 inch, 0.3 inch) to a pixel row
 				Func<double, int> row = mm => 30 + (int)(mm * 100 / 25.4);
-				Func<int, int, int> inked = (top, bottom) => Enumerable.Range(top, bottom - top).Sum(y => Enumerable.Range(60, 1080).Count(x => page.GetPixel(x, y).ToArgb() != Color.White.ToArgb()));
-				Assert.True(inked(row(5), row(10)) > 100, "title");
-				Assert.True(inked(row(20), row(170)) > 10000, "chart");
-				Assert.True(inked(row(190), row(194)) > 50, "footer");
+				Assert.True(Inked(page, row(5), row(10), 60, 1140) > 100, "title");
+				Assert.True(Inked(page, row(20), row(170), 60, 1140) > 10000, "chart");
+				Assert.True(Inked(page, row(190), row(194), 60, 1140) > 50, "footer");
 			});
 		}
 
@@ -87,14 +86,13 @@ namespace SELVETIX.Tests
 					d.Close();
 				});
 				App.Tool(f, "PrintPenGridTool");
-				Func<int, int, int> inked = (top, bottom) => Enumerable.Range(top, bottom - top).Sum(y => Enumerable.Range(0, page.Width).Count(x => page.GetPixel(x, y).ToArgb() != Color.White.ToArgb()));
 				int gridBottom = m.Top + 25 + grid.Rows.Count * grid.Rows.Get<int>("Height");
-				Assert.Equal(0, inked(0, m.Top));
-				Assert.True(inked(m.Top, m.Top + 20) > 300, "name line");
-				Assert.True(inked(m.Top + 20, gridBottom) > 3000, "grid");
-				Assert.Equal(0, inked(gridBottom, m.Bottom - 20));
-				Assert.True(inked(m.Bottom - 20, m.Bottom) > 300, "footer");
-				Assert.Equal(0, inked(m.Bottom, page.Height));
+				Assert.Equal(0, Inked(page, 0, m.Top, 0, page.Width));
+				Assert.True(Inked(page, m.Top, m.Top + 20, 0, page.Width) > 300, "name line");
+				Assert.True(Inked(page, m.Top + 20, gridBottom, 0, page.Width) > 3000, "grid");
+				Assert.Equal(0, Inked(page, gridBottom, m.Bottom - 20, 0, page.Width));
+				Assert.True(Inked(page, m.Bottom - 20, m.Bottom, 0, page.Width) > 300, "footer");
+				Assert.Equal(0, Inked(page, m.Bottom, page.Height, 0, page.Width));
 
 				var reports = f.Get<C1.Win.C1FlexGrid.C1FlexGrid>("ReportsGrid");
 				reports.Select(Enumerable.Range(1, reports.Rows.Count - 1).First(r => reports.Rows[r].UserData is SELVETIX.Variables.ReportClass.ReportPageClass), 0);
@@ -105,8 +103,14 @@ namespace SELVETIX.Tests
 					d.Close();
 				});
 				f.Get<MenuItem>("PrintPageItem").PerformClick();
-				Assert.True(inked(0, page.Height) > 5000);
+				Assert.True(Inked(page, 0, page.Height, 0, page.Width) > 5000);
 			});
+		}
+
+		// The pixels of the page's rows top..bottom-1, columns left..right-1, that are not white.
+		static int Inked(Bitmap page, int top, int bottom, int left, int right)
+		{
+			return Enumerable.Range(top, bottom - top).Sum(y => Enumerable.Range(left, right - left).Count(x => page.GetPixel(x, y).ToArgb() != Color.White.ToArgb()));
 		}
 	}
 }
