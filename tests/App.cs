@@ -18,6 +18,8 @@ namespace SELVETIX.Tests
 
 		// The working folder of the last run; the archive store is Store.
 		public static string Dir;
+		// The first control the test pressed, chose or typed into where a user can't: the run goes on, and fails with it.
+		static Exception refused;
 		public static string Store { get { return Path.Combine(Dir, "C:", "Zalvorio", "DataViewStudio", "Arhives"); } }
 
 		public static void Run(Action<MainForm> body)
@@ -29,6 +31,7 @@ namespace SELVETIX.Tests
 			answered.Clear();
 			sighted.Clear();
 			hooked.Clear();
+			refused = null;
 			Exception error = null;
 			bool started = false, shown = false, done = false;
 			MainForm watched = null;
@@ -57,7 +60,7 @@ namespace SELVETIX.Tests
 					pump.BeginInvoke(new MethodInvoker(() =>
 					{
 						if (Environment.GetEnvironmentVariable("APP_DEBUG") != null) Console.WriteLine("answer " + form.GetType().Name);
-						try { a.Value(form); }
+						try { Reachable(form); a.Value(form); }
 						catch (Exception x) { error = error ?? x; if (Environment.GetEnvironmentVariable("APP_DEBUG") != null) Console.WriteLine(x); }
 					}));
 				}
@@ -94,6 +97,7 @@ namespace SELVETIX.Tests
 			// The dialogs the main window holds are disposed here, on their thread, not by Mono's finalizers later.
 			foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
 			if (MainForm.MForm != null) DisposeDialogs(MainForm.MForm, 0);
+			error = refused ?? error;
 			if (error != null) throw new Exception(error.Message, error);
 		}
 
@@ -120,6 +124,12 @@ namespace SELVETIX.Tests
 		public static void Answer<T>(Action<T> act) where T : Form
 		{
 			answers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T, f => act((T)f)));
+		}
+
+		// The next shown form that which picks gets act.
+		public static void Answer(Func<Form, bool> which, Action<Form> act)
+		{
+			answers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(which, act));
 		}
 
 		// Answers the next message box with the given result; its text is passed to seen.
@@ -161,9 +171,33 @@ namespace SELVETIX.Tests
 		{
 			var tool = f.Get<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>("uToolbars").Tools[key];
 			var item = tool.Get<List<KeyValuePair<Infragistics.Win.UltraWinToolbars.ToolBase, ToolStripItem>>>("Items")
-				.Select(x => x.Value).FirstOrDefault(x => x.Enabled);
+				.Select(x => x.Value).FirstOrDefault(x => Reachable(x));
 			if (item == null) throw new InvalidOperationException("tool " + key + " can't be clicked");
 			item.PerformClick();
+		}
+
+		// An item a user can click: shown and enabled, as are the menus above it and its toolbar or menu bar.
+		static bool Reachable(ToolStripItem item)
+		{
+			for (; item.OwnerItem != null; item = item.OwnerItem)
+				if (!item.Available || !item.Enabled) return false;
+			return item.Available && item.Enabled && item.Owner != null && Blocker(item.Owner) == null;
+		}
+
+		// A user reaches only a control that is shown and enabled, with every parent up to its form.
+		static void Reachable(Control c)
+		{
+			var x = Blocker(c);
+			if (x != null)
+				refused = refused ?? new InvalidOperationException((c.Name == "" ? c.GetType().Name : c.Name) + " can't be reached by a user: " + (x == c ? "it" : x.Name) + " is " + (x.Visible ? "disabled" : "hidden"));
+		}
+
+		// The control itself or the first parent that is hidden or disabled, or null.
+		static Control Blocker(Control c)
+		{
+			for (Control x = c; x != null; x = x.Parent)
+				if (!x.Visible || !x.Enabled) return x;
+			return null;
 		}
 
 		// Puts a sample archive into the store as <device>\CFG and opens it from tool AddArhBtn,
@@ -187,12 +221,14 @@ namespace SELVETIX.Tests
 		// A mouse click on a button (Mono's PerformClick ignores a button on a form that was hidden and shown again).
 		public static void Click(Control button)
 		{
+			Reachable(button);
 			button.Call("OnClick", EventArgs.Empty);
 		}
 
 		// Chooses the combo's item shown as text, as a user picks it from the list.
 		public static void Choose(ComboBox combo, string text)
 		{
+			Reachable(combo);
 			for (int i = 0; i < combo.Items.Count; i++)
 				if (combo.Items[i].ToString() == text) { combo.SelectedIndex = i; return; }
 			throw new ArgumentException(text + " is not in " + combo.Name);

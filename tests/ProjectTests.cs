@@ -12,7 +12,7 @@ namespace SELVETIX.Tests
 		// Answers the next file dialog of the main window as a user would: the path typed into its name box, then Save/Open.
 		static void AnswerFile(MainForm f, string field, string path)
 		{
-			App.Answer<Form>(d =>
+			App.Answer(d => d.GetType().Name == "DialogForm", d =>
 			{
 				var fd = f.Get<FileDialog>(field);
 				fd.Get<ComboBox>("fileNameComboBox").Text = path;

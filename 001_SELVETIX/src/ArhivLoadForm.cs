@@ -29,6 +29,8 @@ namespace SELVETIX
         public ArhivLoadForm()
         {
             this.InitializeComponent();
+            // Mono brings a form shown and hidden before up disabled under ShowDialog
+            this.VisibleChanged += delegate { if (this.Visible && this.Modal) this.Enabled = true; };
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -120,8 +122,8 @@ namespace SELVETIX
             this.progressBr.Value = 10;
             base.AutoScale = false;
             base.AutoScaleBaseSize = new Size(6, 15);
-            base.ClientSize = new Size(0x1e2, 0x212);
             base.ControlBox = false;
+            base.ClientSize = new Size(0x1e2, 0x212);
             base.Controls.Add(this.progressBr);
             base.Controls.Add(this.ProgressLabel);
             base.Controls.Add(this.CancelBtn);

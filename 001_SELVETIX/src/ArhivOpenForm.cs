@@ -338,8 +338,8 @@ namespace SELVETIX
 			// ArhivOpenForm
 			// 
 			this.BackColor = System.Drawing.Color.DarkGray;
-			this.ClientSize = new System.Drawing.Size(794, 709);
 			this.ControlBox = false;
+			this.ClientSize = new System.Drawing.Size(794, 709);
 			this.Controls.Add(this.RightShiftBtn);
 			this.Controls.Add(this.LeftShiftBtn);
 			this.Controls.Add(this.FindBtn);

@@ -304,8 +304,8 @@ namespace SELVETIX
             // ArhiveFind
             // 
             this.BackColor = System.Drawing.Color.Lavender;
-            this.ClientSize = new System.Drawing.Size(344, 172);
             this.ControlBox = false;
+            this.ClientSize = new System.Drawing.Size(344, 172);
             this.Controls.Add(this.CancelBtn);
             this.Controls.Add(this.ProgressBar1);
             this.Controls.Add(this.FindBtn);

@@ -41,8 +41,8 @@ namespace SELVETIX
 			// 
 			// DataUpdate
 			// 
-			this.ClientSize = new System.Drawing.Size(316, 78);
 			this.ControlBox = false;
+			this.ClientSize = new System.Drawing.Size(316, 78);
 			this.Controls.Add(this.TextLbl);
 			this.Controls.Add(this.ProgressBar);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

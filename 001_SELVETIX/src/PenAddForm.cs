@@ -377,8 +377,8 @@ namespace SELVETIX
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.BackColor = System.Drawing.Color.Gainsboro;
-			this.ClientSize = new System.Drawing.Size(671, 493);
 			this.ControlBox = false;
+			this.ClientSize = new System.Drawing.Size(671, 493);
 			this.Controls.Add(this.TypeCB);
 			this.Controls.Add(this.TypeLabel);
 			this.Controls.Add(this.ValuesGrid);
