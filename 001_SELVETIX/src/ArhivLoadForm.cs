@@ -122,8 +122,9 @@ namespace SELVETIX
             this.progressBr.Value = 10;
             base.AutoScale = false;
             base.AutoScaleBaseSize = new Size(6, 15);
-            base.ControlBox = false;
+            this.Text = "ArhivLoadForm";
             base.ClientSize = new Size(0x1e2, 0x212);
+            base.ControlBox = false;
             base.Controls.Add(this.progressBr);
             base.Controls.Add(this.ProgressLabel);
             base.Controls.Add(this.CancelBtn);
@@ -135,7 +136,6 @@ namespace SELVETIX
             base.Name = "ArhivLoadForm";
             base.ShowInTaskbar = false;
             base.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "ArhivLoadForm";
             base.TopMost = true;
             base.ResumeLayout(false);
         }

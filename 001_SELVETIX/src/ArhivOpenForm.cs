@@ -338,8 +338,9 @@ namespace SELVETIX
 			// ArhivOpenForm
 			// 
 			this.BackColor = System.Drawing.Color.DarkGray;
-			this.ControlBox = false;
+			this.Text = "Архив";
 			this.ClientSize = new System.Drawing.Size(794, 709);
+			this.ControlBox = false;
 			this.Controls.Add(this.RightShiftBtn);
 			this.Controls.Add(this.LeftShiftBtn);
 			this.Controls.Add(this.FindBtn);
@@ -358,7 +359,6 @@ namespace SELVETIX
 			this.Name = "ArhivOpenForm";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Text = "Архив";
 			((System.ComponentModel.ISupportInitialize)(this.GanttChart)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.EventGrid)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.PenGrid)).EndInit();

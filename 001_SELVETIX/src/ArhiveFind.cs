@@ -304,8 +304,9 @@ namespace SELVETIX
             // ArhiveFind
             // 
             this.BackColor = System.Drawing.Color.Lavender;
-            this.ControlBox = false;
+            this.Text = "Поиск в архиве";
             this.ClientSize = new System.Drawing.Size(344, 172);
+            this.ControlBox = false;
             this.Controls.Add(this.CancelBtn);
             this.Controls.Add(this.ProgressBar1);
             this.Controls.Add(this.FindBtn);
@@ -328,7 +329,6 @@ namespace SELVETIX
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "Поиск в архиве";
             ((System.ComponentModel.ISupportInitialize)(this.valMaxValEdit)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.valMinValEdit)).EndInit();
             this.ResumeLayout(false);

@@ -41,8 +41,9 @@ namespace SELVETIX
 			// 
 			// DataUpdate
 			// 
-			this.ControlBox = false;
+			this.Text = "DataUpdate";
 			this.ClientSize = new System.Drawing.Size(316, 78);
+			this.ControlBox = false;
 			this.Controls.Add(this.TextLbl);
 			this.Controls.Add(this.ProgressBar);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

@@ -377,8 +377,9 @@ namespace SELVETIX
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.BackColor = System.Drawing.Color.Gainsboro;
-			this.ControlBox = false;
+			this.Text = "PenAddForm";
 			this.ClientSize = new System.Drawing.Size(671, 493);
+			this.ControlBox = false;
 			this.Controls.Add(this.TypeCB);
 			this.Controls.Add(this.TypeLabel);
 			this.Controls.Add(this.ValuesGrid);
@@ -395,7 +396,6 @@ namespace SELVETIX
 			this.MinimizeBox = false;
 			this.Name = "PenAddForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "PenAddForm";
 			this.DataFromBox.ResumeLayout(false);
 			this.DataFromBox.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.SuperChart)).EndInit();
