@@ -105,7 +105,7 @@ namespace SELVETIX.Tests
 			}
 		}
 
-		// Over the exact span, and from before the data up to the last record.
+		// Over the exact span, and from before the data up to the last record; the pen's own count.
 		[Theory]
 		[InlineData("s59")]
 		[InlineData("s69")]
@@ -119,6 +119,29 @@ namespace SELVETIX.Tests
 			DateTime first = Time(points[0][2]), last = Time(points[points.Count - 1][2]);
 			Assert.Equal(72, bd.GetPointCount((Pen_Class)dev.Pen[0], first, last));
 			Assert.Equal(72, bd.GetPointCount((Pen_Class)dev.Pen[0], first.AddHours(-1), last));
+			Assert.Equal(72, ((Pen_Class)dev.Pen[0]).PointCount);
+		}
+
+		// A window from between two records up to a record's own time loads just the points written in it, and GetPointCount counts them (none between two records).
+		[Theory]
+		[InlineData("s59")]
+		[InlineData("s69")]
+		[InlineData("s59t2")]
+		[InlineData("tm51")]
+		public void LoadsAndCountsWindow(string sample)
+		{
+			BD bd;
+			Device_Variables dev = Open(sample, out bd);
+			Pen_Class pen = (Pen_Class)dev.Pen[0];
+			DateTime min = Time("2024-03-15 12:08:24.000"), max = Time("2024-03-15 12:09:30.000");
+			List<string> want = Rows(sample, "point").Where(r => Time(r[2]) >= min && Time(r[2]) <= max)
+				.Select(r => Time(r[2]).ToString("HH:mm:ss") + " " + double.Parse(r[3], CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture)).ToList();
+			var ar = new ArrayList();
+			Assert.True(bd.SetIndex(pen, min, 1));
+			bd.GetBlock(pen, 100, ref ar);
+			Assert.Equal(want, ar.Cast<PenData>().Where(d => d.DT <= max).Select(d => d.DT.ToString("HH:mm:ss") + " " + d.Value.ToString(CultureInfo.InvariantCulture)).ToList());
+			Assert.Equal(want.Count, bd.GetPointCount(pen, min, max));
+			Assert.Equal(0, bd.GetPointCount(pen, min, min.AddSeconds(5)));
 		}
 
 		// The first search finds 88.25, the next one 99.5 (record 50, on a later page or frame).

@@ -720,19 +720,19 @@ namespace SELVETIX
                                 string ArhDir = "", GroupT = "", BlockT = "";
                                 foreach (string tdir in TMDir)
                                 {
-                                    // The text after the last backslash is the folder's own name.
-                                    start_i = tdir.LastIndexOf('\\');
+                                    // The text after the last '\' or '/' is the folder's own name.
+                                    start_i = tdir.LastIndexOfAny(new char[] { '\\', '/' });
                                     ArhDir = tdir.Substring(start_i + 1);
                                     Refresh();
                                     string[] tdir1 = Directory.GetDirectories(tdir);
                                     foreach (string tdir2 in tdir1)
                                     {
-                                        start_i = tdir2.LastIndexOf('\\');
+                                        start_i = tdir2.LastIndexOfAny(new char[] { '\\', '/' });
                                         GroupT = tdir2.Substring(start_i + 1);
                                         string[] tdir3 = Directory.GetDirectories(tdir2);
                                         foreach (string tdir4 in tdir3)
                                         {
-                                            start_i = tdir4.LastIndexOf('\\');
+                                            start_i = tdir4.LastIndexOfAny(new char[] { '\\', '/' });
                                             BlockT = tdir4.Substring(start_i + 1);
 
                                             // The target is ArhivesDIR, then the selvetix folder name,
@@ -775,18 +775,18 @@ namespace SELVETIX
                                 string ArhDir = "", GroupT = "", BlockT = "";
                                 foreach (string tdir in TMDir)
                                 {
-                                    start_i = tdir.LastIndexOf('\\');
+                                    start_i = tdir.LastIndexOfAny(new char[] { '\\', '/' });
                                     ArhDir = tdir.Substring(start_i + 1);
                                     Refresh();
                                     string[] tdir1 = Directory.GetDirectories(tdir);
                                     foreach (string tdir2 in tdir1)
                                     {
-                                        start_i = tdir2.LastIndexOf('\\');
+                                        start_i = tdir2.LastIndexOfAny(new char[] { '\\', '/' });
                                         GroupT = tdir2.Substring(start_i + 1);
                                         string[] tdir3 = Directory.GetDirectories(tdir2);
                                         foreach (string tdir4 in tdir3)
                                         {
-                                            start_i = tdir4.LastIndexOf('\\');
+                                            start_i = tdir4.LastIndexOfAny(new char[] { '\\', '/' });
                                             BlockT = tdir4.Substring(start_i + 1);
 
                                             // Example: E:\selvetix79-A\1\2 goes to

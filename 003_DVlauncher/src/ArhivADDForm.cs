@@ -706,7 +706,7 @@ namespace DVlauncher
 					{
 
 						// Only the last path segment is kept, so E:\selvetix19-5 gives selvetix19-5.
-						index = d.LastIndexOf('\\');
+						index = d.LastIndexOfAny(new char[] { '\\', '/' });
 						count = d.Substring(index + 1);
 						
 						this.Refresh();
@@ -715,14 +715,14 @@ namespace DVlauncher
 						{
 
 
-							index = gr.LastIndexOf('\\');
+							index = gr.LastIndexOfAny(new char[] { '\\', '/' });
 							group = gr.Substring(index + 1);
 
 							string[] trackDirs = System.IO.Directory.GetDirectories(gr);
 							foreach (string tr in trackDirs)
 							{
 
-								index = tr.LastIndexOf('\\');
+								index = tr.LastIndexOfAny(new char[] { '\\', '/' });
 								track = tr.Substring(index + 1);
 
 								string trName = tr;
@@ -776,7 +776,7 @@ namespace DVlauncher
 					foreach (string d in Directories)
 					{
 
-						index = d.LastIndexOf('\\');
+						index = d.LastIndexOfAny(new char[] { '\\', '/' });
 						count = d.Substring(index + 1);
 						this.Refresh();
 						string[] groupDirs = System.IO.Directory.GetDirectories(d);
@@ -784,14 +784,14 @@ namespace DVlauncher
 						{
 
 
-							index = gr.LastIndexOf('\\');
+							index = gr.LastIndexOfAny(new char[] { '\\', '/' });
 							group = gr.Substring(index + 1);
 
 							string[] trackDirs = System.IO.Directory.GetDirectories(gr);
 							foreach (string tr in trackDirs)
 							{
 
-								index = tr.LastIndexOf('\\');
+								index = tr.LastIndexOfAny(new char[] { '\\', '/' });
 								track = tr.Substring(index + 1);
 
 								string trName = tr;

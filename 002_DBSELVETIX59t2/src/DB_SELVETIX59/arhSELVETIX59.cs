@@ -5996,20 +5996,20 @@ namespace DB_SELVETIX59
                             {
                                 if (myPen.ar_iW[i] != -1)
                                 {
-                                    if (n2 >= n1)
+                                    if (n2 + L_pen >= n1)
                                     {
                                         count += (uint)Math.Floor(((decimal)
-                                            (n2 - n1) / L_pen));
+                                            (n2 - n1 + L_pen) / L_pen));
                                     }
                                     else
                                     {
                                         count += (uint)Math.Floor(((decimal)
-                                            (readStream.Length - n1 + n2) / L_pen));
+                                            (readStream.Length - n1 + n2 + L_pen) / L_pen));
                                     }
                                 }
                                 else
                                 {
-                                    count += (uint)Math.Floor(((decimal)(n2 - n1) / L_pen));
+                                    count += (uint)Math.Floor(((decimal)(n2 - n1 + L_pen) / L_pen));
                                 }
                             }
 

@@ -55,7 +55,7 @@ namespace DB_TM51xx
 		public DBTree.Device_Variables AddArhive(string SelectedPath)
 		{
 			string Arh_Dir;
-			Arh_Dir = SelectedPath.Substring(SelectedPath.LastIndexOf('\\') + 1);
+			Arh_Dir = SelectedPath.Substring(SelectedPath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 			string szPath = SelectedPath + "\\DB";
 			string  msArh = "";
 			this.Name = szPath;
@@ -159,7 +159,6 @@ namespace DB_TM51xx
 				NewDev.SecondGraphEnable = false;
 				NewDev.DevName = "ТМ51хх";
 				long CountFr;
-				long PointCount;
 
 				for(int i_dir = 0;i_dir<arD.Length;i_dir++)
 				{
@@ -171,8 +170,6 @@ namespace DB_TM51xx
 
 					fi = new FileInfo(msArh);
 					CountFr = (long)Math.Floor((decimal)(fi.Length - l_frame_hdr-4)/256);
-					PointCount = CountFr * C_pnt ;
-					p += PointCount;
 
 					readStream = new FileStream(msArh,FileMode.Open,FileAccess.Read);
 					if(readStream != null)
@@ -184,6 +181,7 @@ namespace DB_TM51xx
 							this.GetDT(readStream,l_frame_hdr + i * 256, out MinT);
 							if(MinT != DateTime.MinValue)
 							{
+								p += C_pnt;
 								if(MinT < lastDTofBlock)
 								{
 									if(tmpDir.LastDataIndex == 0)
@@ -341,7 +339,7 @@ namespace DB_TM51xx
 							{
 								if(DT >= DT_index)
 								{
-									Index = (long)(256 + i * 256 );
+									Index = (long)(256 + i * 256 + iT * L_obj);
 									return(true);
 								}
 							}
@@ -412,6 +410,9 @@ namespace DB_TM51xx
 
 					if(myPen.iR >= lenF || myPen.iR < 0)
 						return(false);
+					// указатель стоит на точке кадра: кадр читается целиком, точки до указателя пропускаются
+					long skip = (myPen.iR - 256) % 256 / L_pen;
+					myPen.iR -= (myPen.iR - 256) % 256;
 
 					Count = (long)Math.Ceiling((double)Math.Abs(Count)/(double)C_pnt);
 					long N1 = Math.Abs(Count);
@@ -517,7 +518,7 @@ namespace DB_TM51xx
 					byte devRazm = 0;
 
 					for(int i = 0; i < N1*256; i+=256)
-						for(int iT=0 ; iT < C_pnt; iT++)
+						for(int iT = (i == 0 ? (int)skip : 0) ; iT < C_pnt; iT++)
 						{
 							for(int j= 0;j < L_pen;j++)
 								data[j] = fb[i + j + iT * L_pen];
@@ -1024,23 +1025,24 @@ namespace DB_TM51xx
 						}
 						if(!this.GetIndex(readStream,this.L_pen,DTmax,-1,out iR))
 						{
-							pCount += readStream.Length - myPen.iR - 4;
-							myPen.iR = 0;
+							pCount += PointNo(readStream.Length - 4) - PointNo(myPen.iR);
+							myPen.iR = 256;
 							readStream.Close();
 						}
 						else
 						{
+							if(this.GetDT(readStream,iR,out maxT) && maxT == DTmax)
+								iR += this.L_pen;	// точка на самой границе входит в окно
 							if(iR > myPen.iR)
-								pCount += iR - myPen.iR + 256;
+								pCount += PointNo(iR) - PointNo(myPen.iR);
 							if(iR < myPen.iR)
-								pCount += (iR-256) + ((readStream.Length) - myPen.iR - 4);
+								pCount += PointNo(iR) + PointNo(readStream.Length - 4) - PointNo(myPen.iR);
 							readStream.Close();
 							break;
 						}
 					}
 				}
 
-				pCount = (long)Math.Floor((decimal)(pCount / 256)) * this.C_pnt;
 				this.Pcount = pCount;
 				return(pCount);
 			}
@@ -1107,6 +1109,12 @@ namespace DB_TM51xx
 			ArDB = arDBNew;
 			return;
 
+		}
+
+		// Номер точки, на которую указывает iR
+		private long PointNo(long iR)
+		{
+			return (iR - 256) / 256 * C_pnt + (iR - 256) % 256 / L_pen;
 		}
 
 		private bool GetDT(FileStream readStream, long k, out DateTime DT)
