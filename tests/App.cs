@@ -166,13 +166,13 @@ namespace SELVETIX.Tests
 			item.PerformClick();
 		}
 
-		// Puts a sample archive into the store as <device>\CFG and opens it from tool AddArhBtn,
-		// answering the dialogs as a user would: device and archive chosen, Open, the confirmation Ok,
-		// the load summary closed.
+		// Puts a sample archive into the store as <device>\CFG (none for a null sample: the device's first
+		// archive there is opened) and opens it from tool AddArhBtn, answering the dialogs as a user
+		// would: device and archive chosen, Open, the confirmation Ok, the load summary closed.
 		public static void Open(MainForm f, string sample, string device = null)
 		{
 			device = device ?? sample;
-			CopyTree(Path.Combine(Samples.Root, sample, "DEV", "CFG"), Path.Combine(Store, device, "CFG"));
+			if (sample != null) CopyTree(Path.Combine(Samples.Root, sample, "DEV", "CFG"), Path.Combine(Store, device, "CFG"));
 			Answer<ArhivSelectForm>(d =>
 			{
 				Choose(d.Get<ComboBox>("DeviceNameCombo"), device);

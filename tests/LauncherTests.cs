@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -48,7 +49,9 @@ namespace SELVETIX.Tests
 					main.Close();
 					return;
 				}
-				if (message != null)
+				if (message is DVlauncher.PMT69SelectForm)
+					Click(Find<Button>(message, "OkBtn"));
+				else if (message != null)
 				{
 					MessageCaptions.Add(message.Text);
 					message.Close();
@@ -87,6 +90,8 @@ namespace SELVETIX.Tests
 				CopyTree(d, Path.Combine(to, Path.GetFileName(d)));
 		}
 
+		// The folder is typed with no trailing separator; besides ARHrep it holds the upper-case device
+		// layouts of the viewer's J1 (TM51xx, KP140, PMT69), which land in the same store tree.
 		[Fact]
 		public void LoadingAFolderInManualModeCopiesItsArchivesIntoTheStore()
 		{
@@ -94,6 +99,14 @@ namespace SELVETIX.Tests
 			string drive = Path.Combine(work, "drive");
 			// A recorder's drive keeps its archives under ARHrep\<device>\<configuration>.
 			CopyTree(Path.Combine(Samples.Root, "s59t2", "DEV"), Path.Combine(drive, "ARHrep", "DEV"));
+			string ar4 = Path.Combine(Samples.Root, "tm51", "DEV", "CFG", "DB", "000000", "ARH0001.AR4");
+			string fast = Directory.GetFiles(Path.Combine(Samples.Root, "s69"), "fast_dat.selvetix", SearchOption.AllDirectories)[0];
+			Directory.CreateDirectory(Path.Combine(drive, "TM123456.789"));
+			Directory.CreateDirectory(Path.Combine(drive, "KP140.Arh", "ABCDEFGH"));
+			File.Copy(ar4, Path.Combine(drive, "TM123456.789", "654321.AR4"));
+			File.Copy(ar4, Path.Combine(drive, "KP140.Arh", "ABCDEFGH", "12345678.AR4"));
+			File.Copy(fast, Path.Combine(drive, "SLOW_DAT.SELVETIX"));
+			File.Copy(fast, Path.Combine(drive, "FAST_DAT.SELVETIX"));
 			string cwd = Environment.CurrentDirectory;
 			// The store path starts with C:\, which the Windows-path stand-in resolves under the current folder.
 			Environment.CurrentDirectory = work;
@@ -118,6 +131,9 @@ namespace SELVETIX.Tests
 					copied.Add(rel);
 				}
 				Assert.NotEmpty(copied);
+				Assert.Equal(File.ReadAllBytes(ar4), File.ReadAllBytes(Path.Combine(store, "TM123456", "2789.654321", "DB", "000000", "data.AR4")));
+				Assert.True(File.Exists(Path.Combine(store, "КП140-ABCDEFGH", "2012.345678", "DB", "000000", "data.AR4")));
+				Assert.Equal(new[] { "fast_dat.selvetix", "slow_dat.selvetix" }, Directory.GetFiles(Path.Combine(store, "_Архивы PMT69_"), "*", SearchOption.AllDirectories).Select(Path.GetFileName).OrderBy(x => x).ToArray());
 				Assert.Contains("Ok", user.MessageCaptions);
 			}
 			finally

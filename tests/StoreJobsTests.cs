@@ -33,8 +33,9 @@ namespace SELVETIX.Tests
 		}
 
 		// J1: a drive folder with an ARHrep tree of two archives, a TM51xx TM??????.??? folder, a
-		// KP140.Arh folder and a SLOW_DAT/FAST_DAT pair (its path typed with no trailing separator)
-		// is copied into the store;
+		// KP140.Arh folder and a SLOW_DAT/FAST_DAT pair (its path typed with no trailing separator),
+		// named in upper case as a device writes them, is copied into the store, and the imported
+		// TM51xx and PMT69 archives open with their pens;
 		// a folder with none of the layouts gives the "no data" message.
 		[Fact]
 		public void LoadCopiesArhrepAndTmFoldersIntoTheStore()
@@ -69,10 +70,15 @@ namespace SELVETIX.Tests
 					Assert.Equal(Directory.GetFiles(Path.Combine(drive, "ARHrep", "dev", arh), "*", SearchOption.AllDirectories).Length,
 						Directory.GetFiles(Path.Combine(App.Store, "dev", arh), "*", SearchOption.AllDirectories).Length);
 				Assert.Equal(File.ReadAllBytes(Path.Combine(drive, "TM123456.789", "654321.AR4")),
-					File.ReadAllBytes(Path.Combine(App.Store, "TM123456", "2789.654321", "DB", "000000", "data.ar4")));
-				Assert.True(File.Exists(Path.Combine(App.Store, "КП140-ABCDEFGH", "2012.345678", "DB", "000000", "data.ar4")));
+					File.ReadAllBytes(Path.Combine(App.Store, "TM123456", "2789.654321", "DB", "000000", "data.AR4")));
+				Assert.True(File.Exists(Path.Combine(App.Store, "КП140-ABCDEFGH", "2012.345678", "DB", "000000", "data.AR4")));
 				string pmt = Directory.GetDirectories(Path.Combine(App.Store, "_Архивы PMT69_", "РМТ69_1", "DB"))[0];
-				Assert.Equal(new[] { "FAST_DAT.SELVETIX", "SLOW_DAT.SELVETIX" }, Directory.GetFiles(pmt).Select(Path.GetFileName).OrderBy(x => x).ToArray());
+				Assert.Equal(new[] { "fast_dat.selvetix", "slow_dat.selvetix" }, Directory.GetFiles(pmt).Select(Path.GetFileName).OrderBy(x => x).ToArray());
+				Func<string> pens = () => string.Join("|", f.Device.Pen.Cast<Variables.PenClass>().Select(p => p.Name));
+				App.Open(f, null, "TM123456");
+				Assert.Equal("Канал 1|Канал 2|Канал 3|Канал 4", pens());
+				App.Open(f, null, "_Архивы PMT69_");
+				Assert.Equal("Канал 1|Канал 2|Канал 3|Канал 4|Канал 5|Канал 6|Тренд 1|Тренд 2|Тренд 3|Тренд 4|Тренд 5|Тренд 6", pens());
 			});
 		}
 

@@ -509,11 +509,11 @@ namespace SELVETIX
                         Directory.CreateDirectory(DB_Dest);
                         // Existing files are overwritten. FAST_DAT.SELVETIX is optional and is copied
                         // only when it is present beside SLOW_DAT.SELVETIX.
-                        File.Copy(SelectedPath + "\\SLOW_DAT.SELVETIX", DB_Dest + "\\SLOW_DAT.SELVETIX", true); 
+                        File.Copy(SelectedPath + "\\SLOW_DAT.SELVETIX", DB_Dest + "\\slow_dat.selvetix", true); 
                         LoadList.Items.Add("SLOW_DAT.SELVETIX");
                         if (File.Exists(SelectedPath + "\\FAST_DAT.SELVETIX"))
                         {
-                            File.Copy(SelectedPath + "\\FAST_DAT.SELVETIX", DB_Dest + "\\FAST_DAT.SELVETIX", true); 
+                            File.Copy(SelectedPath + "\\FAST_DAT.SELVETIX", DB_Dest + "\\fast_dat.selvetix", true); 
                             LoadList.Items.Add("FAST_DAT.SELVETIX");
                         }
                         State = true;
@@ -570,9 +570,9 @@ namespace SELVETIX
                                         {
                                             Directory.CreateDirectory(DB_Path);
                                         }
-                                        // The file is always stored as data.ar4, so importing the
+                                        // The file is always stored as data.AR4, so importing the
                                         // same file again overwrites the earlier copy.
-                                        DB_Path += "data.ar4";
+                                        DB_Path += "data.AR4";
                                         DB_Dest = ARFile;
                                         File.Copy(DB_Dest, DB_Path, true);
                                         LoadList.Items.Add(DB_Dest);
@@ -634,7 +634,7 @@ namespace SELVETIX
                                         {
                                             Directory.CreateDirectory(DB_Path);
                                         }
-                                        DB_Path += "data.ar4";
+                                        DB_Path += "data.AR4";
                                         DB_Dest = ARFile;
                                         File.Copy(DB_Dest, DB_Path, true);
                                         LoadList.Items.Add(DB_Dest);
@@ -657,7 +657,7 @@ namespace SELVETIX
                         case 2:
                             // Same scheme as case 0, for MT??????.??? folders. With
                             // E:\MT123456.789 and file 123456.AR4, the target is
-                            // ArhivesDIR\MT123456\2789.123456\DB\000000\data.ar4.
+                            // ArhivesDIR\MT123456\2789.123456\DB\000000\data.AR4.
                             TMDir = Directory.GetDirectories(SelectedPath, "MT??????.???");
                             if (TMDir.Length > 0)
                             {
@@ -683,7 +683,7 @@ namespace SELVETIX
                                         {
                                             Directory.CreateDirectory(DB_Path);
                                         }
-                                        DB_Path += "data.ar4";
+                                        DB_Path += "data.AR4";
                                         DB_Dest = ARFile;
                                         File.Copy(DB_Dest, DB_Path, true);
                                         LoadList.Items.Add(DB_Dest);

@@ -490,11 +490,11 @@ namespace DVlauncher
 						// imports under the same DB folder are not overwritten.
 						string dbName = PMT69SelectDialog.SelectedPath+"\\DB\\"+System.DateTime.Now.Ticks.ToString();
 						System.IO.Directory.CreateDirectory(dbName);
-						System.IO.File.Copy(SelectedPath+"\\SLOW_DAT.SELVETIX", dbName+"\\SLOW_DAT.SELVETIX",true);
+						System.IO.File.Copy(SelectedPath+"\\SLOW_DAT.SELVETIX", dbName+"\\slow_dat.selvetix",true);
 						LoadList.Items.Add("SLOW_DAT.SELVETIX");
-						if (System.IO.File.Exists(SelectedPath+"\\Fast_DAT.SELVETIX")==true)
+						if (System.IO.File.Exists(SelectedPath+"\\FAST_DAT.SELVETIX")==true)
 						{
-							System.IO.File.Copy(SelectedPath+"\\FAST_DAT.SELVETIX", dbName+"\\FAST_DAT.SELVETIX",true);
+							System.IO.File.Copy(SelectedPath+"\\FAST_DAT.SELVETIX", dbName+"\\fast_dat.selvetix",true);
 							LoadList.Items.Add("FAST_DAT.SELVETIX");
 						}
 						State = true;
@@ -519,11 +519,10 @@ namespace DVlauncher
 						LoadList.BringToFront();
 						this.Refresh();
 
-						// For the drive root E:\ and the folder E:\TM123456.789, these offsets
-						// give CountPath TM123456 and GroupPath 789, since index 9 skips the
-						// eight-character name and the dot.
-						CountPath = s.Substring(SelectedPath.Length, 8);
-						GroupPath = s.Substring(SelectedPath.Length+9, 3);
+						// For the folder E:\TM123456.789, the 12-character name at the end of s
+						// gives CountPath TM123456 and GroupPath 789.
+						CountPath = s.Substring(s.Length-12, 8);
+						GroupPath = s.Substring(s.Length-3, 3);
 						
 						string[] FileDir = System.IO.Directory.GetFiles(s,"*.AR4");
 						if (FileDir.Length>0)
@@ -534,15 +533,15 @@ namespace DVlauncher
 								{
 									// For a file ending 123456.AR4, the six characters before the
 									// extension are 123456, so the target becomes
-									// ArhivesDIR\TM123456\2789.123456\DB\000000\data.ar4; every
-									// file needs its own folder because each is renamed data.ar4.
+									// ArhivesDIR\TM123456\2789.123456\DB\000000\data.AR4; every
+									// file needs its own folder because each is renamed data.AR4.
 									FilePath = Constants_Enums.ArhivesDIR+"\\"+CountPath+"\\2"+GroupPath+"."+s1.Substring(s1.Length-10,6)+"\\DB\\000000\\";
 									if (!Directory.Exists(FilePath))
 									{
 										Directory.CreateDirectory(FilePath);
 									}
 									
-									FilePath+="data.ar4";
+									FilePath+="data.AR4";
 									MPath = s1;
 									System.IO.File.Copy(MPath, FilePath, true);
 									LoadList.Items.Add(MPath);
@@ -566,9 +565,9 @@ namespace DVlauncher
 				
 				// kp140
 
-				if (System.IO.Directory.Exists(SelectedPath+"KP140.Arh")==true)
+				if (System.IO.Directory.Exists(SelectedPath+"\\KP140.Arh")==true)
 				{
-					Directories = System.IO.Directory.GetDirectories(SelectedPath+"KP140.Arh");
+					Directories = System.IO.Directory.GetDirectories(SelectedPath+"\\KP140.Arh");
 					if (Directories.Length > 0) 
 					{
 						LoadList.Items.Add(Constants_Enums.ArhASelStartLabel);
@@ -580,10 +579,8 @@ namespace DVlauncher
 							LoadList.Visible = true;
 							LoadList.BringToFront();
 							this.Refresh();
-							// The offset of 10 skips the nine-character name KP140.Arh plus one
-							// separator, then takes the first eight characters of each child
-							// folder name.
-							CountPath = s.Substring(SelectedPath.Length+10, 8);
+							// Takes the first eight characters of each child folder name.
+							CountPath = s.Substring(s.LastIndexOfAny(new char[] { '\\', '/' })+1, 8);
 							string[] FileDir = System.IO.Directory.GetFiles(s,"*.AR4");
 						
 							if (FileDir.Length>0)
@@ -607,7 +604,7 @@ namespace DVlauncher
 											Directory.CreateDirectory(FilePath);
 										}
 									
-										FilePath+="data.ar4";
+										FilePath+="data.AR4";
 										MPath = s1;
 										System.IO.File.Copy(MPath, FilePath, true);
 										LoadList.Items.Add(MPath);
@@ -641,8 +638,8 @@ namespace DVlauncher
 						LoadList.BringToFront();
 						this.Refresh();
 
-						CountPath = s.Substring(SelectedPath.Length, 8);
-						GroupPath = s.Substring(SelectedPath.Length+9, 3);
+						CountPath = s.Substring(s.Length-12, 8);
+						GroupPath = s.Substring(s.Length-3, 3);
 						
 						string[] FileDir = System.IO.Directory.GetFiles(s,"*.AR4");
 						if (FileDir.Length>0)
@@ -657,7 +654,7 @@ namespace DVlauncher
 										Directory.CreateDirectory(FilePath);
 									}
 									
-									FilePath+="data.ar4";
+									FilePath+="data.AR4";
 									MPath = s1;
 									System.IO.File.Copy(MPath, FilePath, true);
 									LoadList.Items.Add(MPath);
