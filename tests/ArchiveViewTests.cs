@@ -118,6 +118,13 @@ namespace SELVETIX.Tests
 					Assert.Equal(labels["min"].DateTimeValue, d.Get<C1.Win.C1Input.C1DateEdit>("minDateEdit").Value);
 					drag(at("min"), max.X + 5);
 					Assert.Equal(dragged, labels["min"].NumericValue);
+					// an hour before the archive's start typed into the min box (a click on the day, Right to the hour) is put back on Enter
+					var edit = d.Get<C1.Win.C1Input.C1DateEdit>("minDateEdit");
+					edit.Call("OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, edit.Height / 2, 0));
+					for (int k = 0; k < 3; k++) edit.Call("OnKeyDown", new KeyEventArgs(Keys.Right));
+					foreach (char c in "11") edit.Call("OnKeyPress", new KeyPressEventArgs(c));
+					edit.Call("OnKeyUp", new KeyEventArgs(Keys.Return));
+					Assert.Equal(labels["min"].DateTimeValue, edit.Value);
 				});
 				var points = (f.Device.Pen[0] as PenClass).SerieArray.Cast<DB.PenData>().Select(p => p.DT).ToList();
 				Assert.True(points.Count > 0 && points.Min() >= DateTime.FromOADate(dragged).AddSeconds(-1));

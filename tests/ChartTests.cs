@@ -83,6 +83,16 @@ namespace SELVETIX.Tests
 				pens.SetData(row, 4, 3);
 				f.Call("PensGrid_AfterEdit", pens, new RowColEventArgs(row, 4));
 				Assert.Equal(4, pen.width);
+				// a line style picked in its cell's list repaints the chart
+				int painted = 0;
+				f.Get<C1Chart>("SuperChart").Invalidated += (o, e) => painted++;
+				System.Drawing.Rectangle cell = pens.GetCellRect(row, 5, true);
+				pens.Call("OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, cell.X + 5, cell.Y + 5, 0));
+				var list = App.AllControls(pens).OfType<ComboBox>().Single();
+				list.SelectedItem = 2;
+				list.Call("OnKeyDown", new KeyEventArgs(Keys.Enter));
+				Assert.Equal(LinePatternEnum.None, pen.Serie.LineStyle.Pattern);
+				Assert.True(painted > 0);
 				pens.SetCellCheck(row, 0, CheckEnum.Unchecked);
 				f.Call("PensGrid_AfterEdit", pens, new RowColEventArgs(row, 0));
 				Assert.False(pen.Checked);
@@ -122,6 +132,14 @@ namespace SELVETIX.Tests
 				lines[1, 1] = "Пуск";
 				f.Call("LinesGrid_AfterEdit", lines, new RowColEventArgs(1, 1));
 				Assert.Equal("Пуск", chart.ChartArea.AxisX.ValueLabels[0].Text);
+				// the line's time retyped in its cell moves the line and reads the pens there: at point i-1, its value
+				System.Drawing.Rectangle cell = lines.GetCellRect(1, 2, true);
+				lines.Call("OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, cell.X + 5, cell.Y + 5, 0));
+				var box = App.AllControls(lines).OfType<TextBox>().Single();
+				box.Text = ((DateTime)pen.Serie.X[i - 1]).ToString("dd.MM.yyyy HH:mm:ss");
+				box.Call("OnKeyDown", new KeyEventArgs(Keys.Enter));
+				Assert.Equal(((double)pen.Serie.Y[i - 1]).ToString("#.0000"), lines[1, 4]);
+				Assert.Equal(lines[1, 4], pens[row, 7]);
 				for (int n = 1; n < 10; n++) App.Tool(f, "AddLineTool");
 				Assert.Equal(10, chart.ChartArea.AxisX.ValueLabels.Count);
 				string seen = null;

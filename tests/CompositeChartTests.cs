@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Infragistics.UltraChart.Resources.Appearance;
@@ -30,9 +31,10 @@ namespace SELVETIX.Tests
 		// Types value into a number box of the axes panel and presses Enter.
 		static void Enter(MainForm f, string box, double value)
 		{
-			var edit = f.Get<UltraNumericEditor>(box);
-			edit.Value = value;
-			edit.Call("OnKeyUp", new KeyEventArgs(Keys.Return));
+			var text = App.AllControls(f.Get<UltraNumericEditor>(box)).OfType<TextBox>().Single();
+			text.Text = value.ToString();
+			text.Call("OnKeyPress", new KeyPressEventArgs('\r'));
+			text.Call("OnKeyUp", new KeyEventArgs(Keys.Return));
 		}
 
 		// J24: entering the tab applies the presets; a click on a pen's Y2 check puts its series on layer 2

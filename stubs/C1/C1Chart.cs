@@ -130,18 +130,30 @@ namespace C1.Win.C1Chart
 		public void Clear() { s.X.Clear(); s.Y.Clear(); s.Y1.Clear(); }
 	}
 
+	/// <summary>A series' line; a change repaints the chart that shows the series.</summary>
 	public class LineStyle
 	{
-		public Color Color = Color.Black;
-		public LinePatternEnum Pattern;
-		public int Thickness = 1;
+		internal ChartDataSeries series;
+		Color color = Color.Black;
+		LinePatternEnum pattern;
+		int thickness = 1;
+		public Color Color { get { return color; } set { color = value; ChartDataSeries.Repaint(series); } }
+		public LinePatternEnum Pattern { get { return pattern; } set { pattern = value; ChartDataSeries.Repaint(series); } }
+		public int Thickness { get { return thickness; } set { thickness = value; ChartDataSeries.Repaint(series); } }
 	}
 
+	/// <summary>A series' point symbols; a change repaints the chart that shows the series.</summary>
 	public class SymbolStyle
 	{
-		public SymbolShapeEnum Shape;
-		public Color Color = Color.Black, OutlineColor = Color.Black;
-		public int Size = 5, OutlineWidth = 1;
+		internal ChartDataSeries series;
+		SymbolShapeEnum shape;
+		Color color = Color.Black, outlineColor = Color.Black;
+		int size = 5, outlineWidth = 1;
+		public SymbolShapeEnum Shape { get { return shape; } set { shape = value; ChartDataSeries.Repaint(series); } }
+		public Color Color { get { return color; } set { color = value; ChartDataSeries.Repaint(series); } }
+		public Color OutlineColor { get { return outlineColor; } set { outlineColor = value; ChartDataSeries.Repaint(series); } }
+		public int Size { get { return size; } set { size = value; ChartDataSeries.Repaint(series); } }
+		public int OutlineWidth { get { return outlineWidth; } set { outlineWidth = value; ChartDataSeries.Repaint(series); } }
 	}
 
 	public class ChartDataSeries
@@ -154,6 +166,8 @@ namespace C1.Win.C1Chart
 		public SymbolStyle SymbolStyle = new SymbolStyle();
 		public ChartDataArray X = new ChartDataArray(), Y = new ChartDataArray(), Y1 = new ChartDataArray();
 		public PointDataAccess PointData { get { return new PointDataAccess(this); } }
+		public ChartDataSeries() { LineStyle.series = SymbolStyle.series = this; }
+		internal static void Repaint(ChartDataSeries s) { if (s != null && s.owner != null) s.owner.chart.Invalidate(); }
 		public bool IsHole(double y) { return owner != null && y == owner.Hole; }
 		public double MinY { get { return Extreme(true); } }
 		public double MaxY { get { return Extreme(false); } }
@@ -284,7 +298,9 @@ namespace C1.Win.C1Chart
 		public ValueLabelAppearanceEnum Appearance;
 		public event EventHandler ValueChanged;
 		public double NumericValue { get { return val; } set { val = value; if (axis != null) axis.chart.Invalidate(); } }
-		public DateTime DateTimeValue { get { return DateTime.FromOADate(val); } set { NumericValue = value.ToOADate(); } }
+		/// <summary>A date set here raises ValueChanged, as a drag does (the lines grid's time column relies on it);
+		/// NumericValue, with which the open dialog places its bounds and puts them back, raises none.</summary>
+		public DateTime DateTimeValue { get { return DateTime.FromOADate(val); } set { NumericValue = value.ToOADate(); if (ValueChanged != null) ValueChanged(this, EventArgs.Empty); } }
 		/// <summary>Where the marker is drawn, in client pixels.</summary>
 		public Rectangle MarkerRectangle { get { return axis == null ? Rectangle.Empty : axis.chart.MarkerRect(this); } }
 		internal void Moved(double v) { val = v; if (ValueChanged != null) ValueChanged(this, EventArgs.Empty); }

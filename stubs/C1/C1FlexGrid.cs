@@ -105,7 +105,9 @@ namespace C1.Win.C1FlexGrid
 		internal C1FlexGrid grid;
 		public object UserData;
 		public CellStyle Style;
-		public bool Visible = true;
+		bool visible = true;
+		/// <summary>Showing or hiding a row or column lays the grid out and repaints it.</summary>
+		public bool Visible { get { return visible; } set { visible = value; grid.Changed(); } }
 		public bool AllowEditing = true;
 		public int Index { get { return this is Row ? grid.rows.list.IndexOf((Row)this) : grid.cols.list.IndexOf((Column)this); } }
 	}

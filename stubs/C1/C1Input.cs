@@ -28,21 +28,19 @@ namespace C1.Win.C1Input
 	{
 	}
 
-	/// <summary>Limits of the drop-down calendar; they bound the picker's value.</summary>
+	/// <summary>Limits of the drop-down calendar; they bound a Value set in code. They are not the picker's own
+	/// MinDate/MaxDate, which would throw at a date typed outside them before the program's KeyUp checks it.</summary>
 	public class DateEditCalendar
 	{
-		readonly C1DateEdit edit;
-		internal DateEditCalendar(C1DateEdit e) { edit = e; }
 		public bool ShowClearButton, ShowToday, ShowTodayButton;
-		public DateTime MinDate { get { return edit.MinDate; } set { edit.MinDate = value; } }
-		public DateTime MaxDate { get { return edit.MaxDate; } set { edit.MaxDate = value; } }
+		public DateTime MinDate = DateTimePicker.MinimumDateTime, MaxDate = DateTimePicker.MaximumDateTime;
 	}
 
 	public class C1DateEdit : DateTimePicker, ISupportInitialize
 	{
 		public void BeginInit() { }
 		public void EndInit() { }
-		public C1DateEdit() { Format = DateTimePickerFormat.Custom; Calendar = new DateEditCalendar(this); DisplayFormat = new FormatInfo(); }
+		public C1DateEdit() { Format = DateTimePickerFormat.Custom; Calendar = new DateEditCalendar(); DisplayFormat = new FormatInfo(); }
 		public bool AllowDbNull, ShowContextMenu, TrimStart;
 		public BorderStyle BorderStyle;
 		public HorizontalAlignment TextAlign;
@@ -54,7 +52,7 @@ namespace C1.Win.C1Input
 		public new DateTime Value
 		{
 			get { return base.Value; }
-			set { base.Value = value < MinDate ? MinDate : value > MaxDate ? MaxDate : value; }
+			set { base.Value = value < Calendar.MinDate ? Calendar.MinDate : value > Calendar.MaxDate ? Calendar.MaxDate : value; }
 		}
 		public override string Text
 		{

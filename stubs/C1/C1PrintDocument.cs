@@ -127,11 +127,12 @@ namespace C1.C1PrintDocument
 			return page;
 		}
 
-		protected override void OnQueryPageSettings(QueryPageSettingsEventArgs e)
+		/// <summary>Mono sizes the printed sheet by DefaultPageSettings, not by a page's own settings.</summary>
+		protected override void OnBeginPrint(PrintEventArgs e)
 		{
-			base.OnQueryPageSettings(e);
-			e.PageSettings.Landscape = PageSettings.Landscape;
-			e.PageSettings.Margins = PageSettings.Margins;
+			base.OnBeginPrint(e);
+			DefaultPageSettings.Landscape = PageSettings.Landscape;
+			DefaultPageSettings.Margins = PageSettings.Margins;
 		}
 
 		protected override void OnPrintPage(PrintPageEventArgs e)

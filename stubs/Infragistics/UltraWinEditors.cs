@@ -116,6 +116,9 @@ namespace Infragistics.Win.UltraWinEditors
 		{
 			Minimum = -Limit;
 			Maximum = Limit;
+			// keys typed into the inner text box: Mono's up-down raises KeyDown and KeyPress for them, KeyUp is raised here
+			foreach (Control c in Controls)
+				if (c is TextBox) c.KeyUp += delegate(object s, KeyEventArgs e) { OnKeyUp(e); };
 		}
 
 		public NumericType NumericType
