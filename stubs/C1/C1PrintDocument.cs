@@ -83,10 +83,14 @@ namespace C1.C1PrintDocument
 				{
 					SizeF size = g.MeasureString(text, font);
 					float w = (float)width * k;
+					// placed by a transform: Mono's printed page drops text whose own coordinates lie past its size in points
+					var state = g.Save();
+					g.TranslateTransform((float)x * k, (float)y * k);
 					if (size.Width > w)
-						g.DrawString(text, font, b, new RectangleF((float)x * k, (float)y * k, w, 10000f));
+						g.DrawString(text, font, b, new RectangleF(0, 0, w, 10000f));
 					else
-						g.DrawString(text, font, b, (float)x * k + (align == AlignHorzEnum.Center ? (w - size.Width) / 2 : 0), (float)y * k);
+						g.DrawString(text, font, b, align == AlignHorzEnum.Center ? (w - size.Width) / 2 : 0, 0);
+					g.Restore(state);
 				}
 			});
 		}
