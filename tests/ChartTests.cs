@@ -86,7 +86,9 @@ namespace SELVETIX.Tests
 				pens.SetCellCheck(row, 0, CheckEnum.Unchecked);
 				f.Call("PensGrid_AfterEdit", pens, new RowColEventArgs(row, 0));
 				Assert.False(pen.Checked);
-				int minCol = f.Get<int>("MinValColNum");
+				// the scale columns as their headers name them
+				int minCol = Enumerable.Range(0, pens.Cols.Count).First(c => Equals(pens[0, c], Constants_Enums.MinValLabel));
+				int maxCol = Enumerable.Range(0, pens.Cols.Count).First(c => Equals(pens[0, c], Constants_Enums.MaxValLabel));
 				double oldMin = pen.MinVal;
 				string seen = null;
 				App.AnswerBox(DialogResult.OK, text => seen = text);
@@ -94,6 +96,11 @@ namespace SELVETIX.Tests
 				f.Call("PensGrid_AfterEdit", pens, new RowColEventArgs(row, minCol));
 				Assert.Contains(Constants_Enums.MinShkalHiText, seen);
 				Assert.Equal(oldMin, pen.MinVal);
+				// a new maximum typed under "Max" is the scale's maximum
+				double max = pen.MaxVal + 10;
+				pens.SetData(row, maxCol, max);
+				f.Call("PensGrid_AfterEdit", pens, new RowColEventArgs(row, maxCol));
+				Assert.Equal(max, pen.MaxVal);
 			});
 		}
 

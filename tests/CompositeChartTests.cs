@@ -70,6 +70,15 @@ namespace SELVETIX.Tests
 
 				grid.Call("OnMouseDown", click);
 				Assert.Equal(-1, layer2.Series.IndexOf(pen.INFRAserie));
+
+				// a second archive: on its tab 3 the presets put its pens 7 and 8 on Y2 and Y3, which show
+				App.Open(f, "s69");
+				f.Get<TabControl>("GraphDockingTab").SelectedIndex = 2;
+				App.Wait(300);
+				var pens = f.Get<DeviceVariables>("Device").Pen;
+				Assert.NotEqual(-1, layer2.Series.IndexOf(((PenClass)pens[6]).INFRAserie));
+				Assert.True(layer2.Visible && Axis(f, "axisY2").Visible);
+				Assert.True(f.Get<ChartLayerAppearance>("G3Layer3").Visible);
 			});
 		}
 
@@ -82,6 +91,10 @@ namespace SELVETIX.Tests
 				OpenComposite(f);
 				var chart = f.Get<UltraChart>("ultraChart1");
 				var y2 = Axis(f, "axisY2");
+				// the axes and legend panels stand beside the chart, inside the page
+				var page = f.Get<Control>("c1DockingTabPage1");
+				foreach (string panel in new[] { "AxesTabCntrl", "panel1" })
+					Assert.True(page.ClientRectangle.Contains(f.Get<Control>(panel).Bounds) && chart.Right <= f.Get<Control>(panel).Left, panel);
 				f.Get<TabControl>("AxesTabCntrl").SelectedIndex = 1;
 
 				f.Get<TextBox>("Y2Name").Text = "Расход";

@@ -348,22 +348,22 @@ namespace SELVETIX
 										
 									AxisItem axisY2 = MainCArea.Axes.FromKey("axisY2");
 									{
-										axisY2.Visible = false;
+										axisY2.Visible = Y2chkBox.Checked = false;
 										axisY2.ScrollScale.Visible = false;
 										axisY2.ScrollScale.Width = 10;
 										AxisItem axisY3 = MainCArea.Axes.FromKey("axisY3");
 										{
-											axisY3.Visible = false;
+											axisY3.Visible = Y3chkBox.Checked = false;
 											axisY3.ScrollScale.Visible = false;
 											axisY3.ScrollScale.Width = 10;
 											AxisItem axisY4 = MainCArea.Axes.FromKey("axisY4");
 											{
-												axisY4.Visible = false;
+												axisY4.Visible = Y4chkBox.Checked = false;
 												axisY4.ScrollScale.Visible = false;
 												axisY4.ScrollScale.Width = 10;
 												AxisItem axisY5 = MainCArea.Axes.FromKey("axisY5");
 												{
-													axisY5.Visible = false;
+													axisY5.Visible = Y5chkBox.Checked = false;
 													axisY5.ScrollScale.Visible = false;
 													axisY5.ScrollScale.Width = 10;
 				

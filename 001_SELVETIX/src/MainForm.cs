@@ -565,6 +565,15 @@ namespace SELVETIX
 			InitializeComponent();
 		}
 
+		// Mono's autoscale first fits each tab page to its scaled tab control, which moves the page's anchored
+		// controls by the growth, and then scales those controls too; so the pages lay out after the scaling.
+		protected override void ScaleCore(float dx, float dy)
+		{
+			foreach (TabControl t in new TabControl[] { GraphDockingTab, AxesTabCntrl }) foreach (TabPage p in t.TabPages) p.SuspendLayout();
+			base.ScaleCore(dx, dy);
+			foreach (TabControl t in new TabControl[] { GraphDockingTab, AxesTabCntrl }) foreach (TabPage p in t.TabPages) p.ResumeLayout();
+		}
+
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>

@@ -316,8 +316,8 @@ namespace SELVETIX
                 PensGrid.SetCellImage(r, 6, System.Drawing.Image.FromFile(Constants_Enums.ApplicationDIR + "\\FilterHead.bmp"));
                 PensGrid[r, 7] = "1"; PensGrid[r, 8] = "2"; PensGrid[r, 9] = "3"; PensGrid[r, 10] = "4"; PensGrid[r, 11] = "5";
                 PensGrid[r, 12] = "6"; PensGrid[r, 13] = "7"; PensGrid[r, 14] = "8"; PensGrid[r, 15] = "9"; PensGrid[r, 16] = "10";
-                PensGrid[r, 17] = Constants_Enums.MaxValLabel;
-                PensGrid[r, 18] = Constants_Enums.MinValLabel;
+                PensGrid[r, 17] = Constants_Enums.MinValLabel;
+                PensGrid[r, 18] = Constants_Enums.MaxValLabel;
                 PensGrid[r, 19] = "Y1"; PensGrid[r, 20] = "Y2"; PensGrid[r, 21] = "Y3"; PensGrid[r, 22] = "Y4"; PensGrid[r, 23] = "Y5";
                 PensGrid[r, 24] = Constants_Enums.CommentsLabel;
                 r++;
