@@ -29,8 +29,8 @@ namespace SELVETIX
         public ArhivLoadForm()
         {
             this.InitializeComponent();
-            // Mono brings a form shown and hidden before up under ShowDialog disabled and no longer above its owner: both are set anew
-            this.VisibleChanged += delegate { if (this.Visible && this.Modal) { this.Enabled = true; this.TopMost = false; this.TopMost = true; } };
+            // Mono brings a form shown and hidden before up under ShowDialog disabled
+            this.VisibleChanged += delegate { if (this.Visible && this.Modal) this.Enabled = true; };
         }
 
         private void button1_Click(object sender, EventArgs e)

@@ -65,6 +65,8 @@ namespace SELVETIX
 		public ArhivOpenForm()
 		{
 			InitializeComponent();
+			// the load summary stays above this dialog, which the window manager keeps above the main window
+			ArhLoadForm.Owner = this;
 
 			ValueLabel valueLabel;
 
