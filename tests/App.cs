@@ -225,6 +225,15 @@ namespace SELVETIX.Tests
 			button.Call("OnClick", EventArgs.Empty);
 		}
 
+		// Presses the tool bar's button shown as text, as a user clicks it.
+		public static void Press(ToolBar bar, string text)
+		{
+			Reachable(bar);
+			var button = bar.Buttons.Cast<ToolBarButton>().Single(b => b.Text == text);
+			if (!button.Visible || !button.Enabled) refused = refused ?? new InvalidOperationException(text + " can't be reached by a user");
+			bar.Call("OnButtonClick", new ToolBarButtonClickEventArgs(button));
+		}
+
 		// Chooses the combo's item shown as text, as a user picks it from the list.
 		public static void Choose(ComboBox combo, string text)
 		{

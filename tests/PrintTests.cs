@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
@@ -62,7 +63,8 @@ namespace SELVETIX.Tests
 		}
 
 		// J32: the pens grid prints on a landscape page inside the margins the code sets: its name line, the grid
-		// with a row per pen, the footer above the bottom margin (the pages of the document the preview shows).
+		// with a row per pen, the footer above the bottom margin, on the page the preview shows and on the page
+		// that the preview's Печать and the print dialog's OK send to the default printer (a PDF printer here).
 		// A report page prints through c1PrintDocument1 onto the page the preview shows.
 		[Fact]
 		public void GridAndReportPagePrint()
@@ -71,8 +73,11 @@ namespace SELVETIX.Tests
 			{
 				App.Open(f, "s59");
 				var grid = f.Get<C1.Win.C1FlexGrid.C1FlexGrid>("PensGrid");
-				Bitmap page = null;
+				Bitmap page = null, printed = null;
 				Rectangle m = Rectangle.Empty;
+				string output = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+				Directory.CreateDirectory(output);
+				var before = Directory.GetFiles(output);
 				App.Answer<C1PrintPreviewForm>(d =>
 				{
 					var doc = d.Document;
@@ -83,16 +88,33 @@ namespace SELVETIX.Tests
 					doc.PrintPage += (o, e) => m = e.MarginBounds;
 					doc.Print();
 					page = (Bitmap)controller.GetPreviewPageInfo().Single().Image;
+					App.Answer(x => x.GetType().Name == "DialogForm", x => App.Click(App.AllControls(x).OfType<Button>().Single(b => b.Text == "OK")));
+					App.Press(App.AllControls(d).OfType<ToolBar>().Single(), "Печать");
 					d.Close();
+					string pdf = null;
+					for (int i = 0; i < 60 && pdf == null; i++) { App.Wait(1000); pdf = Directory.GetFiles(output).Except(before).FirstOrDefault(); }
+					Assert.True(pdf != null, "no job reached the printer");
+					// the page at 100 dpi, a pixel for 1/100 inch as on the preview's page
+					string png = Path.Combine(App.Dir, "printed");
+					for (int i = 0; i < 20 && !File.Exists(png + "-1.png"); i++)
+					{
+						App.Wait(1000);
+						Process.Start(new ProcessStartInfo("pdftoppm", "-png -r 100 -f 1 -l 1 \"" + pdf + "\" \"" + png + "\"") { UseShellExecute = false }).WaitForExit();
+					}
+					printed = new Bitmap(png + "-1.png");
 				});
 				App.Tool(f, "PrintPenGridTool");
 				int gridBottom = m.Top + 25 + grid.Rows.Count * grid.Rows.Get<int>("Height");
-				Assert.Equal(0, Inked(page, 0, m.Top, 0, page.Width));
-				Assert.True(Inked(page, m.Top, m.Top + 20, 0, page.Width) > 300, "name line");
-				Assert.True(Inked(page, m.Top + 20, gridBottom, 0, page.Width) > 3000, "grid");
-				Assert.Equal(0, Inked(page, gridBottom, m.Bottom - 20, 0, page.Width));
-				Assert.True(Inked(page, m.Bottom - 20, m.Bottom, 0, page.Width) > 300, "footer");
-				Assert.Equal(0, Inked(page, m.Bottom, page.Height, 0, page.Width));
+				foreach (Bitmap p in new[] { page, printed })
+				{
+					Assert.Equal(0, Inked(p, 0, m.Top, 0, p.Width));
+					Assert.True(Inked(p, m.Top, m.Top + 20, 0, p.Width) > 300, "name line");
+					Assert.True(Inked(p, m.Top + 20, gridBottom, 0, p.Width) > 3000, "grid");
+					Assert.Equal(0, Inked(p, gridBottom, m.Bottom - 20, 0, p.Width));
+					Assert.True(Inked(p, m.Bottom - 20, m.Bottom, 0, p.Width) > 300, "footer");
+					// the printer's font may set the footer's text a few pixels lower
+					Assert.Equal(0, Inked(p, m.Bottom + 5, p.Height, 0, p.Width));
+				}
 
 				var reports = f.Get<C1.Win.C1FlexGrid.C1FlexGrid>("ReportsGrid");
 				reports.Select(Enumerable.Range(1, reports.Rows.Count - 1).First(r => reports.Rows[r].UserData is SELVETIX.Variables.ReportClass.ReportPageClass), 0);

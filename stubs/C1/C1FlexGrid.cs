@@ -299,7 +299,7 @@ namespace C1.Win.C1FlexGrid
 			float y = m.Top;
 			using (Font hf = new Font(grid.Font.FontFamily, grid.Font.Size + 2, FontStyle.Bold))
 			{
-				if (!string.IsNullOrEmpty(Header)) { g.DrawString(Header, hf, Brushes.Black, m.Left, y); y += hf.GetHeight(g) + 4; }
+				if (!string.IsNullOrEmpty(Header)) { DrawAt(g, Header, hf, m.Left, y); y += hf.GetHeight(g) + 4; }
 			}
 			List<int> cols = grid.ShownCols();
 			int total = 0;
@@ -323,9 +323,18 @@ namespace C1.Win.C1FlexGrid
 				yy += grid.rows.Height;
 			}
 			g.Restore(state);
-			if (!string.IsNullOrEmpty(Footer)) g.DrawString(Footer, grid.Font, Brushes.Black, m.Left, m.Bottom - footerH + 2);
+			if (!string.IsNullOrEmpty(Footer)) DrawAt(g, Footer, grid.Font, m.Left, m.Bottom - footerH + 2);
 			nextRow = k;
 			e.HasMorePages = k < rows.Count;
+		}
+
+		// placed by a transform: Mono's printed page misplaces text by its own coordinates
+		static void DrawAt(Graphics g, string text, Font font, float x, float y)
+		{
+			var state = g.Save();
+			g.TranslateTransform(x, y);
+			g.DrawString(text, font, Brushes.Black, 0, 0);
+			g.Restore(state);
 		}
 
 		void PrintRow(Graphics g, int r, List<int> cols, int y)
@@ -788,7 +797,11 @@ namespace C1.Win.C1FlexGrid
 			TextFormatFlags tf = TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix;
 			if (align == TextAlignEnum.CenterCenter) tf |= TextFormatFlags.HorizontalCenter;
 			else if (align == TextAlignEnum.RightCenter) tf |= TextFormatFlags.Right;
-			TextRenderer.DrawText(g, text, f, inner, fore, tf);
+			// placed by a transform: Mono's printed page misplaces text by its own coordinates
+			var state = g.Save();
+			g.TranslateTransform(inner.X, inner.Y);
+			TextRenderer.DrawText(g, text, f, new Rectangle(0, 0, inner.Width, inner.Height), fore, tf);
+			g.Restore(state);
 		}
 
 		static Color Pick(Color a, Color b, Color c) { return !a.IsEmpty ? a : !b.IsEmpty ? b : c; }

@@ -51,7 +51,12 @@ namespace C1.Win.C1PrintPreview
 			{
 				case 0:
 					using (PrintDialog d = new PrintDialog { Document = doc, UseEXDialog = true })
-						if (d.ShowDialog(this) == DialogResult.OK) doc.Print();
+						if (d.ShowDialog(this) == DialogResult.OK)
+						{
+							// the preview left its own controller on the document, which would draw into the preview again
+							doc.PrintController = new StandardPrintController();
+							doc.Print();
+						}
 					break;
 				case 1: view.Zoom = view.Zoom * 1.25; break;
 				case 2: view.Zoom = view.Zoom / 1.25; break;
