@@ -569,9 +569,10 @@ namespace SELVETIX
 		// controls by the growth, and then scales those controls too; so the pages lay out after the scaling.
 		protected override void ScaleCore(float dx, float dy)
 		{
-			foreach (TabControl t in new TabControl[] { GraphDockingTab, AxesTabCntrl }) foreach (TabPage p in t.TabPages) p.SuspendLayout();
+			TabControl[] tabs = { GraphDockingTab, AxesTabCntrl };
+			foreach (TabControl t in tabs) foreach (TabPage p in t.TabPages) p.SuspendLayout();
 			base.ScaleCore(dx, dy);
-			foreach (TabControl t in new TabControl[] { GraphDockingTab, AxesTabCntrl }) foreach (TabPage p in t.TabPages) p.ResumeLayout();
+			foreach (TabControl t in tabs) foreach (TabPage p in t.TabPages) p.ResumeLayout();
 		}
 
 		/// <summary>
