@@ -155,7 +155,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J4: ArhivDelForm lists the devices and their archives and keeps the chosen archive's path.
+		// J4: ArhivDelForm lists the devices and their archives, keeps the chosen archive's path and closes on Ok.
 		[Fact]
 		public void PartDeleteFormKeepsTheChosenPath()
 		{
@@ -168,9 +168,8 @@ namespace SELVETIX.Tests
 					App.Choose(d.Get<ComboBox>("DeviceNameCombo"), "dev");
 					d.Get<ListBox>("ArhList").SelectedItem = "B";
 					App.Click(d.Get<Button>("OkBtn"));
-					App.Click(d.Get<Button>("CancelBtn"));
 				});
-				Assert.False(f.ArhivDelDialog.ShowBrowser());
+				Assert.True(f.ArhivDelDialog.ShowBrowser());
 				Assert.Equal(Path.Combine(App.Store, "dev", "B"), f.ArhivDelDialog.SelectedPath.Replace('\\', '/'));
 				Assert.True(Directory.Exists(Path.Combine(App.Store, "dev", "B")));
 			});

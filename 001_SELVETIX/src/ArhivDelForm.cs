@@ -303,6 +303,11 @@ namespace SELVETIX
 					MessageBox.Show(Constants_Enums.ArhDelErrorLabel,Constants_Enums.WarningCaption);
 					State = false;
 				}
+				else
+				{
+					State = true;
+					this.Close();
+				}
 			}
 			catch(Exception ee)
 			{
