@@ -471,8 +471,8 @@ namespace SELVETIX
 			{
 				// The overall span is the earliest StartTime and latest EndTime found while
 				// walking the pens.
-				MinDate = (Device.Pen[0] as SELVETIX.Variables.PenClass).StartTime;
-				MaxDate = (Device.Pen[0] as SELVETIX.Variables.PenClass).EndTime;
+				MinDate = DateTime.MaxValue;
+				MaxDate = DateTime.MinValue;
 				foreach(SELVETIX.Variables.PenClass ThisPen in Device.Pen)
 				{
 					if (ThisPen.DBPen!=null || ThisPen.DataType==1)
@@ -652,6 +652,7 @@ namespace SELVETIX
 			foreach(SELVETIX.Variables.PenClass ThisPen in Device.Pen)
 			{
 				ArhLoadForm.SetNewPos(ThisPen);
+				ret = "";
 				// Archive pens read the window from the database; other pens with DataType 0 are
 				// computed by CalcFunc, and their series is rebuilt from SerieArray.
 				if (ThisPen.DBPen != null)
@@ -824,6 +825,14 @@ namespace SELVETIX
 			}
 		}
 
+		// Reads the edit text in the edits' own pattern first, then as the current culture reads it.
+		private static DateTime ParseEditText(string text)
+		{
+			DateTime dt;
+			if (DateTime.TryParseExact(text, "dd.MM.yyyy HH:mm:ss", System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out dt)) return dt;
+			return Convert.ToDateTime(text);
+		}
+
 		private void OnTopChBx_CheckedChanged(object sender, System.EventArgs e)
 		{
 			// Controls whether the Y axis, with its draggable labels, is drawn above the chart.
@@ -831,10 +840,10 @@ namespace SELVETIX
 		}
 
 		/// <summary>
-		/// Enter parses the typed text with the current culture and accepts it only from the axis
-		/// minimum up to, but not including, the current max; otherwise the edit reverts. A parse
-		/// failure is swallowed by the catch, and the typed text stays until Leave restores it.
-		/// Escape reverts.
+		/// Enter parses the typed text, in the pattern the shift buttons write or else as the current
+		/// culture reads it, and accepts it only from the axis minimum up to, but not including, the
+		/// current max; otherwise the edit reverts. A parse failure is swallowed by the catch, and
+		/// the typed text stays until Leave restores it. Escape reverts.
 		/// </summary>
 		private void minDateEdit_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
@@ -844,7 +853,7 @@ namespace SELVETIX
 
 				if (e.KeyCode == Keys.Return)
 				{
-					DateTime newTime = Convert.ToDateTime(minDateEdit.Text);
+					DateTime newTime = ParseEditText(minDateEdit.Text);
 					if (newTime.ToOADate() >= GanttChart.ChartArea.AxisY.Min && newTime < vlsCollection["max"].DateTimeValue)
 					{
 						vlsCollection["min"].DateTimeValue = newTime;
@@ -923,7 +932,7 @@ namespace SELVETIX
 
 				if (e.KeyCode == Keys.Return)
 				{
-					DateTime newTime = Convert.ToDateTime(maxDateEdit.Text);
+					DateTime newTime = ParseEditText(maxDateEdit.Text);
 					if (newTime.ToOADate() <= GanttChart.ChartArea.AxisY.Max && newTime > vlsCollection["min"].DateTimeValue)
 					{
 						vlsCollection["max"].DateTimeValue = newTime;
