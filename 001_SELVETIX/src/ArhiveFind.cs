@@ -53,10 +53,10 @@ namespace SELVETIX
 		/// </summary>
 		private bool OkSearch;													// если найдено, то true
 		/// <summary>
-		/// Index taken from valPenCombo and used directly as an index into Device.Pen by both
-		/// FindBtn_Click and ThWork.
+		/// Device.Pen index of the pen selected in valPenCombo, used by both FindBtn_Click and
+		/// ThWork.
 		/// </summary>
-		private int PenID;													// номер пера в списке записанных перьев
+		private int PenID;													// номер пера в Device.Pen
 		/// <summary>
 		/// Filled by reference by Search; set to null before each search so an earlier match is
 		/// never reported again.
@@ -370,10 +370,9 @@ namespace SELVETIX
 			{
 				// установка данных
 				valPenCombo.SelectedIndex	= 0;
-				// The initial time window comes from Device.Pen[0], not from the selected list
-				// item.
-				valMaxTimeCombo.Value		= (Device.Pen[0] as SELVETIX.Variables.PenClass).EndTime;
-				valMinTimeCombo.Value		= (Device.Pen[0] as SELVETIX.Variables.PenClass).StartTime;
+				// The initial time window comes from the first listed pen.
+				valMaxTimeCombo.Value		= (Device.Pen[ListToPenIndex( 0 )] as SELVETIX.Variables.PenClass).EndTime;
+				valMinTimeCombo.Value		= (Device.Pen[ListToPenIndex( 0 )] as SELVETIX.Variables.PenClass).StartTime;
 				valMaxValEdit.Value			= 111111;
 				valMinValEdit.Value			= -111111;
 				valErrCheck.Checked			= false;
@@ -394,7 +393,8 @@ namespace SELVETIX
 		#region Обработчики событий
 		private void FindBtn_Click(object sender, System.EventArgs e)
 		{
-			PenID = valPenCombo.SelectedIndex;
+			if ( ThSearch != null ) return;
+			PenID = ListToPenIndex( valPenCombo.SelectedIndex );
 			if ( PenID < Device.Pen.Count)
 			{
 				if ( ((SELVETIX.Variables.PenClass)Device.Pen[PenID]).DBPen != null )
@@ -473,6 +473,16 @@ namespace SELVETIX
 			}
 		}
 
+		// Индекс пера в Device.Pen по номеру в списке записанных перьев
+		private int ListToPenIndex( int listIndex )
+		{
+			int n = 0;
+			for ( int i = 0; i < Device.Pen.Count; i++ )
+				if ( ((SELVETIX.Variables.PenClass)Device.Pen[i]).DBPen != null )
+					if ( n++ == listIndex ) return i;
+			return Device.Pen.Count;
+		}
+
 		// Поток для осуществления поиска
 		private void ThWork()																
 		{
@@ -482,16 +492,23 @@ namespace SELVETIX
 
 			// Control values are read here on the worker thread; Search gets the current
 			// NextSearch flag and writes its result into fPen.
-			OkSearch = Device.DataBase.Search(
-				((SELVETIX.Variables.PenClass)Device.Pen[PenID]).DBPen,
-				valMinTimeCombo.Value, 
-				valMaxTimeCombo.Value,
-				(Double)valMinValEdit.Value, 
-				(Double)valMaxValEdit.Value,
-				Hst,
-				NextSearch,
-				ref fPen
-				);																	// сам поиск
+			try
+			{
+				OkSearch = Device.DataBase.Search(
+					((SELVETIX.Variables.PenClass)Device.Pen[PenID]).DBPen,
+					valMinTimeCombo.Value, 
+					valMaxTimeCombo.Value,
+					(Double)valMinValEdit.Value, 
+					(Double)valMaxValEdit.Value,
+					Hst,
+					NextSearch,
+					ref fPen
+					);																	// сам поиск
+			}
+			catch ( Exception )
+			{
+				OkSearch = false;
+			}
 
 			// This is the completion signal for the polling loop, so it must stay after OkSearch
 			// and fPen are set.
