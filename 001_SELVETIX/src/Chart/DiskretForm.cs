@@ -620,30 +620,35 @@ namespace Chart
         /// </summary>
         public void ReDraw()
         {
-            this.Refresh();
-
-
-            PaperColor = SELVETIX.Variables.Constants_Enums.ColorList[(int)Screen.Graphic.PaperColor];
-            GridColor = SELVETIX.Variables.Constants_Enums.ColorList[(int)Screen.Graphic.GridColor];
-            FontColor = SELVETIX.Variables.Constants_Enums.ColorList[(int)Screen.Graphic.FontColor];
-
-            BackColor = PaperColor;
-            if (Screen.Graphic.PenEnable == 1)
+            lock (this)
             {
-                PenAreaHeight = 15;
-            }
-            else
-            {
-                PenAreaHeight = 3;
-            }
+                if (UniPen == null || GridPen == null || ErasePen == null || TFont == null || Graphik == null)
+                    return;
 
-            // Setting Color on a PenVALMETRA recreates its native pen, so these assignments
-            // rebuild all three handles.
-            UniPen.Color = CantColor;
-            GridPen.Color = GridColor;
-            ErasePen.Color = PaperColor;
+                PaperColor = SELVETIX.Variables.Constants_Enums.ColorList[(int)Screen.Graphic.PaperColor];
+                GridColor = SELVETIX.Variables.Constants_Enums.ColorList[(int)Screen.Graphic.GridColor];
+                FontColor = SELVETIX.Variables.Constants_Enums.ColorList[(int)Screen.Graphic.FontColor];
 
-            FirstPaint(Align);
+                BackColor = PaperColor;
+                this.Refresh();
+
+                if (Screen.Graphic.PenEnable == 1)
+                {
+                    PenAreaHeight = 15;
+                }
+                else
+                {
+                    PenAreaHeight = 3;
+                }
+
+                // Setting Color on a PenVALMETRA recreates its native pen, so these assignments
+                // rebuild all three handles.
+                UniPen.Color = CantColor;
+                GridPen.Color = GridColor;
+                ErasePen.Color = PaperColor;
+
+                FirstPaint(Align);
+            }
         }
 
 		private void GraphikForm_Paint(object sender, PaintEventArgs e)
