@@ -55,7 +55,8 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J22: the paper colour, grid colour, grid step and grid visibility reach ScreenClass.Graphic and the redrawn paper.
+		// J22: the paper colour, grid colour, grid step and grid visibility reach ScreenClass.Graphic and the redrawn paper;
+		// the common scale is drawn with the first pen off.
 		[Fact]
 		public void LookSettingsRedrawThePaper()
 		{
@@ -78,6 +79,22 @@ namespace SELVETIX.Tests
 				byte grid = scr.Graphic.GridEnable;
 				App.Tool(f, "GridVisBtn");
 				Assert.Equal(1 - grid, scr.Graphic.GridEnable);
+
+				// the common scale is drawn on its line even with the first pen off
+				var pens = f.Get<C1.Win.C1FlexGrid.C1FlexGrid>("PensGrid");
+				int row = Enumerable.Range(0, pens.Rows.Count).First(r => pens.Rows[r].UserData == scr.Pen[0]);
+				pens.SetCellCheck(row, 0, C1.Win.C1FlexGrid.CheckEnum.Unchecked);
+				f.Call("PensGrid_AfterEdit", pens, new C1.Win.C1FlexGrid.RowColEventArgs(row, 0));
+				if (scr.Graphic.Scale != 1) App.Tool(f, "ScaleVisTool");
+				App.Wait(800);
+				Assert.Equal(1, scr.Graphic.Scale);
+				var gr = paper.Get<DrawingVALMETRA.GraphicsVALMETRA>("Graphik");
+				int tp = paper.Get<int>("TPBorder"), lp = paper.Get<int>("LPBorder"), rp = paper.Get<int>("RPBorder");
+				int line = paper.Get<int>("PenAreaHeight") + paper.Get<int>("TimeScaleArea") - 10, along = lp + (rp - lp) / 3 + 2;
+				bool turned = paper.Get<object>("Align").ToString() == "Horizontal";
+				Color c;
+				lock (gr.Get<object>("sync")) c = gr.Get<Bitmap>("buffer").GetPixel(turned ? tp + line : along, turned ? along : tp - line);
+				Assert.Equal(paper.Get<Color>("GridColor").ToArgb(), c.ToArgb());
 			});
 		}
 

@@ -356,10 +356,13 @@ namespace Chart
 		
 		private void WorkPaperMove(object state)
 		{
-			if(Screen.New_ScrollSpeed)
+			lock(this)
 			{
-				this.PMoveThread.Change(0, 105 - Screen.ScrollSpeed);
-				Screen.New_ScrollSpeed = false;
+				if(Screen.New_ScrollSpeed && PMoveThread != null)
+				{
+					this.PMoveThread.Change(0, 105 - Screen.ScrollSpeed);
+					Screen.New_ScrollSpeed = false;
+				}
 			}
 			
 			if(FirstLine)
@@ -397,7 +400,7 @@ namespace Chart
 								n = 6;
 							}
 
-							for(i=0; i<n; i++)									
+							for(int Step = 0, StepCount = n; Step < StepCount; Step++)
 							{
 								DownMoveFlag = false;
 
@@ -1258,7 +1261,7 @@ namespace Chart
                         {
                             if (((PenClass)Screen.Pen[i]).GMode == 1)
                             {
-                                if (i > 0)
+                                if (TempY != PenAreaHeight + TimeScaleArea - PerfHeight)
                                 {
                                     if (Screen.Graphic.Scale == 1)
                                     {
@@ -2262,12 +2265,12 @@ namespace Chart
 			Graphik = GraphicsVALMETRA.FromControl(this);
             #endregion
 
-			FirstPaint(Align);
-
 			if(Screen.Graphic.PaperSpeed >= Pspeed.Length)
 			{
 				Screen.Graphic.PaperSpeed = (byte)(Pspeed.Length - 3);
 			}
+
+			FirstPaint(Align);
 
 			ThreadRunning = true;
 			ReDrawScreen(DTUpBorder);
@@ -2433,12 +2436,12 @@ namespace Chart
 				ErasePen.Color = PaperColor;
 				#endregion
 
-				FirstPaint(Align);
-
 				if(Screen.Graphic.PaperSpeed >= Pspeed.Length)
 				{
 					Screen.Graphic.PaperSpeed = (byte)(Pspeed.Length - 3);
 				}
+
+				FirstPaint(Align);
 
 				FirstLine = false;
 				Screen.New_ScrollSpeed = false;
@@ -2458,6 +2461,7 @@ namespace Chart
 
 		public void SetMouseState(byte mState)
 		{
+			Cursor OldCursor = this.Cursor;
 			MouseState = mState;
 			switch(mState)
 			{
@@ -2467,6 +2471,10 @@ namespace Chart
 					break;
 				case 2: this.Cursor = new Cursor(Constants_Enums.ApplicationDIR + "\\zoom-.cur");
 					break;
+			}
+			if(OldCursor != this.Cursor)
+			{
+				OldCursor.Dispose();
 			}
 		}
 
