@@ -18,6 +18,11 @@ namespace SELVETIX.Tests
 		[InlineData("abs(0-5)", 5)]
 		[InlineData("2*pi", 2 * Math.PI)]   // constants
 		[InlineData("ln(e)", 1)]
+		[InlineData("2>1+0", 1)]            // comparison beside a sum,
+		[InlineData("2*3>5", 1)]            // a product
+		[InlineData("2^2>3", 1)]            // and a power
+		[InlineData("16777217", 16777217)]  // double precision, not single
+		[InlineData("abs(10^30)", 1E+30)]    // abs past the decimal range
 		public void FormulaValue(string formula, double expected)
 		{
 			var fc = new FuncCalc { Function = formula };

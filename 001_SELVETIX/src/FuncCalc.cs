@@ -150,7 +150,7 @@ namespace SELVETIX
 
             try
             {
-                x = Convert.ToSingle(Param);
+                x = Convert.ToDouble(Param);
             }
             catch
             {
@@ -195,6 +195,7 @@ namespace SELVETIX
 
                         CalculateFunc(((TSParam)IOStringParams[j]).Value, out x, out err);
                         if (err) return;
+                        if (knak) x = 0d - x;
                     }
 
                 }
@@ -239,7 +240,8 @@ namespace SELVETIX
                         if (Func[j - 1] == ']' && Func[i] == '[') { StartPos = i; break; }
                         if (Func[j - 1] != ']')
                             if (Func[i - 1] == '+' || Func[i - 1] == '-' || Func[i - 1] == '*' || Func[i - 1] == '/'
-                            || Func[i - 1] == '|' || Func[i - 1] == '&' || Func[i - 1] == '^')
+                            || Func[i - 1] == '|' || Func[i - 1] == '&' || Func[i - 1] == '^'
+                            || Func[i - 1] == '<' || Func[i - 1] == '>' || Func[i - 1] == '=')
                             { StartPos = i; break; }
                     }
 
@@ -248,7 +250,8 @@ namespace SELVETIX
                         if (Func[j + 1] == '[' && Func[i] == ']') { EndPos = i; break; }
                         if (Func[j + 1] != '[')
                             if (Func[i + 1] == '+' || Func[i + 1] == '-' || Func[i + 1] == '*' || Func[i + 1] == '/'
-                            || Func[i + 1] == '|' || Func[i + 1] == '&' || Func[i + 1] == '^')
+                            || Func[i + 1] == '|' || Func[i + 1] == '&' || Func[i + 1] == '^'
+                            || Func[i + 1] == '<' || Func[i + 1] == '>' || Func[i + 1] == '=')
                             { EndPos = i; break; }
                         i++;
                         if (i == Func.Length - 1) EndPos = i;
@@ -283,7 +286,8 @@ namespace SELVETIX
                         if (Func[j - 1] == ']' && Func[i] == '[') { StartPos = i; break; }
                         if (Func[j - 1] != ']')
                             if (Func[i - 1] == '+' || Func[i - 1] == '-' || Func[i - 1] == '*'
-                            || Func[i - 1] == '|' || Func[i - 1] == '&' || Func[i - 1] == '/')
+                            || Func[i - 1] == '|' || Func[i - 1] == '&' || Func[i - 1] == '/'
+                            || Func[i - 1] == '<' || Func[i - 1] == '>' || Func[i - 1] == '=')
                             { StartPos = i; break; }
                     }
 
@@ -292,7 +296,8 @@ namespace SELVETIX
                         if (Func[j + 1] == '[' && Func[i] == ']') { EndPos = i; break; }
                         if (Func[j + 1] != '[')
                             if (Func[i + 1] == '+' || Func[i + 1] == '-' || Func[i + 1] == '*'
-                            || Func[i + 1] == '|' || Func[i + 1] == '&' || Func[i + 1] == '/')
+                            || Func[i + 1] == '|' || Func[i + 1] == '&' || Func[i + 1] == '/'
+                            || Func[i + 1] == '<' || Func[i + 1] == '>' || Func[i + 1] == '=')
                             { EndPos = i; break; }
                         i++;
                         if (i == Func.Length - 1) EndPos = i;
@@ -339,7 +344,8 @@ namespace SELVETIX
                         {
                             if (Func[j - 1] == ']' && Func[i] == '[') { StartPos = i; break; }
                             if (Func[j - 1] != ']')
-                                if (Func[i - 1] == '+' || Func[i - 1] == '|' || Func[i - 1] == '&' || Func[i - 1] == '-')
+                                if (Func[i - 1] == '+' || Func[i - 1] == '|' || Func[i - 1] == '&' || Func[i - 1] == '-'
+                                || Func[i - 1] == '<' || Func[i - 1] == '>' || Func[i - 1] == '=')
                                 { StartPos = i; break; }
                         }
 
@@ -347,7 +353,8 @@ namespace SELVETIX
                         {
                             if (Func[j + 1] == '[' && Func[i] == ']') { EndPos = i; break; }
                             if (Func[j + 1] != '[')
-                                if (Func[i + 1] == '+' || Func[i + 1] == '|' || Func[i + 1] == '&' || Func[i + 1] == '-')
+                                if (Func[i + 1] == '+' || Func[i + 1] == '|' || Func[i + 1] == '&' || Func[i + 1] == '-'
+                                || Func[i + 1] == '<' || Func[i + 1] == '>' || Func[i + 1] == '=')
                                 { EndPos = i; break; }
                             i++;
                             if (i == Func.Length - 1) EndPos = i;
@@ -655,7 +662,7 @@ namespace SELVETIX
 
                         if (Mask == "abs")
                         {
-                            Res = decimal.ToDouble(Math.Abs((decimal)x));
+                            Res = Math.Abs(x);
                             err = false;
                             return;
                         }
@@ -927,7 +934,7 @@ namespace SELVETIX
                     }
                     try
                     {
-                        X = Convert.ToSingle(Func);
+                        X = Convert.ToDouble(Func);
                         Operator = "n";
                     }
                     catch
@@ -938,6 +945,14 @@ namespace SELVETIX
                                 {
                                     Operator = "d";
                                     Param = TP;
+                                    break;
+                                }
+                        if (Operator != "d")
+                            foreach (TSParam TS in FC.IOStringParams)
+                                if (TS.name == Func)
+                                {
+                                    Operator = "s";
+                                    X2 = new OperClass(FC, TS.Value);
                                     break;
                                 }
                     }
@@ -1005,6 +1020,7 @@ namespace SELVETIX
                     double d;
                     if (Operator == "n") return X; //число
                     if (Operator == "d" && Param != null) return Param.Value;
+                    if (Operator == "s" && X2 != null) return X2.Value;
                     if (X2 != null && X1 != null)
                     {
                         switch (Operator[0])
@@ -1097,7 +1113,7 @@ namespace SELVETIX
 
                             if (Operator == "abs")
                             {
-                                res = decimal.ToDouble(Math.Abs((decimal)X2.Value));
+                                res = Math.Abs(X2.Value);
                                 return res;
                             }
 
