@@ -219,6 +219,7 @@ namespace SELVETIX
 					}
 					catch
 					{
+						PensGrid.SetData (e.Row, e.Col, (PensGrid.Rows[e.Row].UserData as PenClass).MinVal);
 					}
 				}
 					// ЕСЛИ ПЕРЕРИСОВАН СТОЛБИК МАКСИМАЛЬНОЕ ЗНАЧЕНИЕ ДИАПАЗОНА
@@ -260,6 +261,7 @@ namespace SELVETIX
 					}
 					catch
 					{
+						PensGrid.SetData (e.Row, e.Col, (PensGrid.Rows[e.Row].UserData as PenClass).MaxVal);
 					}
 				}
 					// ЕСЛИ ПЕРЕРИСОВАН СТОЛБИК Y1
@@ -533,8 +535,9 @@ namespace SELVETIX
 					(PensGrid.Rows[e.Row].UserData as PenClass).Comments = (string)PensGrid.GetData (e.Row, e.Col);
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show (ex.Message, Constants_Enums.WarningCaption);
 			}
 			return;
 		}
