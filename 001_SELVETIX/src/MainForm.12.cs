@@ -158,7 +158,8 @@ namespace SELVETIX
 				rc.Inflate(-4,-2);
 				e.Graphics.FillRectangle(Brushes.Black,rc);
 				rc.Inflate(-1,-1);
-				e.Graphics.FillRectangle(new SolidBrush((((RowCol)this.PensGrid.Rows[e.Row]).UserData as SELVETIX.Variables.PenClass).wPen.Color),rc);
+				using(SolidBrush br=new SolidBrush((((RowCol)this.PensGrid.Rows[e.Row]).UserData as SELVETIX.Variables.PenClass).wPen.Color))
+					e.Graphics.FillRectangle(br,rc);
 				return;
 			}
 			if(e.Col>=7 && e.Col<=16 && ((RowCol)this.PensGrid.Rows[e.Row]).UserData is SELVETIX.Variables.PenClass)
@@ -172,7 +173,8 @@ namespace SELVETIX
 					rc.Width=8;
 					e.Graphics.FillRectangle(Brushes.Black,rc);
 					rc.Inflate(-1,-1);
-					e.Graphics.FillRectangle(new SolidBrush(lbls[e.Col-7].Color),rc);
+					using(SolidBrush br=new SolidBrush(lbls[e.Col-7].Color))
+						e.Graphics.FillRectangle(br,rc);
 					e.DrawCell(DrawCellFlags.Content);
 				}
 			}
@@ -289,7 +291,8 @@ namespace SELVETIX
 				rc.Inflate(-4,-2);
 				e.Graphics.FillRectangle(Brushes.Black,rc);
 				rc.Inflate(-1,-1);
-				e.Graphics.FillRectangle(new SolidBrush((this.EventsGrid.Rows[e.Row].UserData as SELVETIX.Variables.EventClass).Ccolor),rc);
+				using(SolidBrush br=new SolidBrush((this.EventsGrid.Rows[e.Row].UserData as SELVETIX.Variables.EventClass).Ccolor))
+					e.Graphics.FillRectangle(br,rc);
 			}
 		}
 		#endregion
@@ -452,7 +455,8 @@ namespace SELVETIX
 				rc.Inflate(-4,-2);
 				e.Graphics.FillRectangle(Brushes.Black,rc);
 				rc.Inflate(-1,-1);
-				e.Graphics.FillRectangle(new SolidBrush((this.LinesGrid.Rows[e.Row].UserData as ValueLabel).Color),rc);
+				using(SolidBrush br=new SolidBrush((this.LinesGrid.Rows[e.Row].UserData as ValueLabel).Color))
+					e.Graphics.FillRectangle(br,rc);
 			}
 			
 		}
@@ -484,8 +488,11 @@ namespace SELVETIX
 					return;
 				}
 			}
-			catch
-			{}
+			catch(Exception ex)
+			{
+				LinesGridUpdate();
+				MessageBox.Show(ex.Message,SELVETIX.Variables.Constants_Enums.WarningCaption);
+			}
 		}
 
 		// значение во всплывающей подсказке было измененио  - ValueLabel был перемещен
