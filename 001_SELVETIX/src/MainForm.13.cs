@@ -23,6 +23,8 @@ namespace SELVETIX
         {
             // Убираем линию на графике по этой строке в таблице
             int row = LinesGrid.RowSel;
+            if (row < 1 || row >= LinesGrid.Rows.Count)
+                return;
             ValueLabelsCollection lColl = SuperChart.ChartArea.AxisX.ValueLabels;
             if (LinesGrid.Rows[row].UserData is ValueLabel)
             {
