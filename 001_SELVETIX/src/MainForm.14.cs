@@ -278,13 +278,13 @@ namespace SELVETIX
 					this.SuperChart.Interaction.Actions[1].Modifier = Keys.None;
 					this.SuperChart.Interaction.Actions[2].Modifier = Keys.Shift;
 					this.SuperChart.Interaction.Actions[3].Modifier = Keys.Alt;
-					this.SuperChart.Cursor = new Cursor(SELVETIX.Variables.Constants_Enums.ApplicationDIR +"\\zoom.cur");
+					SetChartCursor("\\zoom.cur");
 					#endregion
 				}
 				else
 				{
 					#region ZoomingTool unclick
-					this.SuperChart.Cursor = new Cursor(SELVETIX.Variables.Constants_Enums.ApplicationDIR +"\\3dwarro.cur");
+					SetChartCursor("\\3dwarro.cur");
 					this.SuperChart.Interaction.Actions[0].Modifier = Keys.None;
 					this.SuperChart.Interaction.Actions[1].Modifier = Keys.Control;
 					this.SuperChart.Interaction.Actions[2].Modifier = Keys.Shift;
@@ -304,13 +304,13 @@ namespace SELVETIX
 					this.SuperChart.Interaction.Actions[1].Modifier = Keys.Control;
 					this.SuperChart.Interaction.Actions[2].Modifier = Keys.Shift;
 					this.SuperChart.Interaction.Actions[3].Modifier = Keys.None;
-					this.SuperChart.Cursor = new Cursor(SELVETIX.Variables.Constants_Enums.ApplicationDIR +"\\zoomSQ.cur");
+					SetChartCursor("\\zoomSQ.cur");
 					#endregion
 				}
 				else
 				{
 					#region SqZoomTool unclick
-					this.SuperChart.Cursor = new Cursor(SELVETIX.Variables.Constants_Enums.ApplicationDIR +"\\3dwarro.cur");
+					SetChartCursor("\\3dwarro.cur");
 					this.SuperChart.Interaction.Actions[0].Modifier = Keys.None;
 					this.SuperChart.Interaction.Actions[1].Modifier = Keys.Control;
 					this.SuperChart.Interaction.Actions[2].Modifier = Keys.Shift;
@@ -336,7 +336,7 @@ namespace SELVETIX
 				else
 				{
 					#region PanTool unclick
-					this.SuperChart.Cursor = new Cursor(SELVETIX.Variables.Constants_Enums.ApplicationDIR +"\\3dwarro.cur");
+					SetChartCursor("\\3dwarro.cur");
 					this.SuperChart.Interaction.Actions[0].Modifier = Keys.None;
 					this.SuperChart.Interaction.Actions[1].Modifier = Keys.Control;
 					this.SuperChart.Interaction.Actions[2].Modifier = Keys.Shift;
@@ -360,6 +360,16 @@ namespace SELVETIX
 				SaveToFileGraph();
 			} 
 			#endregion SuperChart
+		}
+
+		private Cursor loadedChartCursor;
+
+		private void SetChartCursor(string fileName)
+		{
+			Cursor old = loadedChartCursor;
+			loadedChartCursor = new Cursor(SELVETIX.Variables.Constants_Enums.ApplicationDIR + fileName);
+			this.SuperChart.Cursor = loadedChartCursor;
+			if (old != null) old.Dispose();
 		}
 
 		private void PaperColorCombo_SelectionChanged(object sender, System.EventArgs e)
