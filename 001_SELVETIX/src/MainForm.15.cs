@@ -78,8 +78,10 @@ namespace SELVETIX
                     {
                         if (minY > 1 || minY < -1)
                             minY = Math.Floor(minY);
+                        if (maxY > 1 || maxY < -1)
+                            maxY = Math.Ceiling(maxY);
                         item.MinVal = minY;
-                        item.MaxVal = minY;
+                        item.MaxVal = maxY;
                     }
                     
                 }
@@ -334,8 +336,10 @@ namespace SELVETIX
                         {
                             if (minY > 1 || minY < -1)
                                 minY = Math.Floor(minY);
+                            if (maxY > 1 || maxY < -1)
+                                maxY = Math.Ceiling(maxY);
                             item.MinVal = minY;
-                            item.MaxVal = minY;
+                            item.MaxVal = maxY;
                         }
 
                     }
@@ -346,6 +350,7 @@ namespace SELVETIX
             }
             catch (Exception exc)
             {
+                SuperChart.Visible = true;
                 MessageBox.Show(Constants_Enums.ErrorCaption + ": " + exc.Message, Constants_Enums.ErrorCaption);
             }
         }
@@ -377,6 +382,8 @@ namespace SELVETIX
                 }
             }
 
+            if (First)
+                return;
             double diap = maxY - minY;
             diap = diap * 0.05;
             maxY += diap;
@@ -407,15 +414,19 @@ namespace SELVETIX
                 System.Drawing.Image image = this.SuperChart.GetImage();
                 if (Device.ScreenType == (byte)Constants_Enums.Screenum.SupperScreen)
                 {
+                    image.Dispose();
                     image = (System.Drawing.Bitmap)ultraChart1.Image.Clone();
                 }
                 this.c1PrintDocument1.RenderDirectImage(0, 0, image, 274, 180, new ImageAlignDef (ImageAlignHorzEnum.Center, ImageAlignVertEnum.Bottom, true, true, true, false, false));
                 if (Device.ScreenType != (byte)Constants_Enums.Screenum.SupperScreen)
                 {
-                    c1PrintDocument1.RenderDirectText(0, 5, Device.Name + "   ( " +
-                        DateTime.FromOADate(SuperChart.ChartArea.AxisX.Min).ToString("dd.MM.yyyy HH:mm:ss") + " ... " +
-                        DateTime.FromOADate(SuperChart.ChartArea.AxisX.Max).ToString("dd.MM.yyyy HH:mm:ss") + " )", 200,
-                        new Font(FontFamily.GenericSansSerif, 12, FontStyle.Bold), Color.Black, AlignHorzEnum.Center);
+                    using (Font titleFont = new Font(FontFamily.GenericSansSerif, 12, FontStyle.Bold))
+                    {
+                        c1PrintDocument1.RenderDirectText(0, 5, Device.Name + "   ( " +
+                            DateTime.FromOADate(SuperChart.ChartArea.AxisX.Min).ToString("dd.MM.yyyy HH:mm:ss") + " ... " +
+                            DateTime.FromOADate(SuperChart.ChartArea.AxisX.Max).ToString("dd.MM.yyyy HH:mm:ss") + " )", 200,
+                            titleFont, Color.Black, AlignHorzEnum.Center);
+                    }
                 }
                 else
                 {
@@ -423,18 +434,25 @@ namespace SELVETIX
 
                     chartArea.Axes.FromKey("axisX");
 
-                    c1PrintDocument1.RenderDirectText(0, 185, Device.Name + "   ( " +
-                        DateTime.FromOADate(SuperChart.ChartArea.AxisX.Min).ToString("dd.MM.yyyy HH:mm:ss") + " ... " +
-                        DateTime.FromOADate(SuperChart.ChartArea.AxisX.Max).ToString("dd.MM.yyyy HH:mm:ss") + " )", 200,
-                        new Font(FontFamily.GenericSansSerif, 10, FontStyle.Bold), Color.Black, AlignHorzEnum.Center);
+                    using (Font titleFont = new Font(FontFamily.GenericSansSerif, 10, FontStyle.Bold))
+                    {
+                        c1PrintDocument1.RenderDirectText(0, 185, Device.Name + "   ( " +
+                            DateTime.FromOADate(SuperChart.ChartArea.AxisX.Min).ToString("dd.MM.yyyy HH:mm:ss") + " ... " +
+                            DateTime.FromOADate(SuperChart.ChartArea.AxisX.Max).ToString("dd.MM.yyyy HH:mm:ss") + " )", 200,
+                            titleFont, Color.Black, AlignHorzEnum.Center);
+                    }
                 }
 
-                c1PrintDocument1.RenderDirectText(0, 190,
-                            "Zalvorio DataViewStudio            " +  Constants_Enums.PrintDateText + ": " +
-                            DateTime.Now.ToString("dd.MM.yyyy") +
-                            "                                                              www.zalvorio.example",
-                            200, new Font(FontFamily.GenericSansSerif, 8, FontStyle.Regular), System.Drawing.Color.Black, AlignHorzEnum.Left);
+                using (Font footerFont = new Font(FontFamily.GenericSansSerif, 8, FontStyle.Regular))
+                {
+                    c1PrintDocument1.RenderDirectText(0, 190,
+                                "Zalvorio DataViewStudio            " +  Constants_Enums.PrintDateText + ": " +
+                                DateTime.Now.ToString("dd.MM.yyyy") +
+                                "                                                              www.zalvorio.example",
+                                200, footerFont, System.Drawing.Color.Black, AlignHorzEnum.Left);
+                }
                 this.c1PrintDocument1.EndDoc();
+                image.Dispose();
 
                 PrintPreviewForm.Text = Constants_Enums.PrintGraphText;
                 PrintPreviewForm.Document = this.c1PrintDocument1;
@@ -468,8 +486,10 @@ namespace SELVETIX
                 }
                 else
                 {
-                    System.Drawing.Bitmap bmp = (System.Drawing.Bitmap)ultraChart1.Image.Clone();
-                    bmp.Save(this.SaveFileDialog.FileName, this.getImageFormatFromDlg(this.SaveFileDialog.FilterIndex));
+                    using (System.Drawing.Bitmap bmp = (System.Drawing.Bitmap)ultraChart1.Image.Clone())
+                    {
+                        bmp.Save(this.SaveFileDialog.FileName, this.getImageFormatFromDlg(this.SaveFileDialog.FilterIndex));
+                    }
                 }
             }
         }

@@ -77,6 +77,7 @@ namespace C1.C1PrintDocument
 		/// <summary>Text at (x, y) mm in a column width mm wide, wrapped and aligned within it.</summary>
 		public void RenderDirectText(double x, double y, string text, double width, Font font, Color color, AlignHorzEnum align)
 		{
+			font = (Font)font.Clone();
 			items.Add((g, k) =>
 			{
 				using (SolidBrush b = new SolidBrush(color))
