@@ -365,7 +365,7 @@ namespace SELVETIX
 					if (yv==-11111)
 					{
 						int j=ri;
-						while (ri>-1)
+						while (j>-1)
 						{
 							if ((double)((PenClass)Device.Pen[ci]).Serie.Y[j]>-11111)
 							{
