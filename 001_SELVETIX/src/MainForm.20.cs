@@ -270,9 +270,8 @@ namespace SELVETIX
 						{
 							// With dTime at 10:00, a point at 10:30 on the same day becomes 30
 							// minutes after DateTime.MinValue, shown as 00:30. A point earlier
-							// than dTime gives negative ticks, which the DateTime constructor
-							// rejects with an exception.
-							element.TimeValue = new DateTime(element.TimeValue.Ticks - dTime.Ticks);
+							// than dTime would give negative ticks, so it is placed at 00:00.
+							element.TimeValue = new DateTime(Math.Max(0L, element.TimeValue.Ticks - dTime.Ticks));
 						}
 					}
 
