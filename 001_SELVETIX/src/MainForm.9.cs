@@ -307,7 +307,7 @@ namespace SELVETIX
 									MinYVal = Math.Floor(MinYVal);
 
 								P.MinVal = MinYVal;
-								P.MaxVal = MinYVal;
+								P.MaxVal = MaxYVal;
 							}
 
 						}
