@@ -26,7 +26,7 @@ namespace SELVETIX
 				DeviceVariables device;
 				FileInfo fi = new FileInfo(PrjFile);
 				if (!fi.Exists) {
-                    MessageBox.Show(Constants_Enums.ErrorCaption, Constants_Enums.ErrorCaption);
+                    MessageBox.Show(Constants_Enums.WarningOpenPrjText + ": " + PrjFile, Constants_Enums.ErrorCaption);
 					return false;
 				}
 				using (StreamReader sr = fi.OpenText()) {
@@ -158,7 +158,7 @@ namespace SELVETIX
 									MinY = Math.Floor(MinY);
 								}
 								pen.MinVal = MinY;
-								pen.MaxVal = MinY;
+								pen.MaxVal = MaxY;
 							}
 						}
 
@@ -177,6 +177,7 @@ namespace SELVETIX
 				}
 
 			} catch(Exception e) {
+				UpdateDialog.Hide();
                 MessageBox.Show(Constants_Enums.ErrorCaption + ": " + e.Message, Constants_Enums.ErrorCaption);
 				return false;
 			}
