@@ -174,10 +174,11 @@ namespace SELVETIX
                         if (!Device.HideScreen())
                             return;
 
-                    // -1 only hides the data tabs, the general panel and dock area 1; no refresh
-                    // is done for it.
+                    // -1 clears the index and hides the data tabs, the general panel and dock
+                    // area 1; no refresh is done for it.
                     if (value == -1)
                     {
+                        pCurDevIndex = value;
                         DataArrTabCntrl.Visible = false;
                         GeneralViewPnl.Visible = false;
                         MForm.ultraDockManager1.DockAreas[1].Closed = true;
