@@ -18,6 +18,8 @@ namespace SELVETIX
 	{
         #region Обработка данных перед вызовом диалога обновления данных
 
+        private System.Drawing.Image filterHeadImage; // заголовок столбца фильтра, загружается один раз
+
         public void GeneralTabRefresh()
         {
             // Обновление данных, выводимых на панели "Данные графиков
@@ -313,7 +315,14 @@ namespace SELVETIX
                 PensGrid[r, 3] = Constants_Enums.PenTreeColorLabel;
                 PensGrid.SetCellImage(r, 4, SingleImgsList.Images[1]);
                 PensGrid[r, 5] = Constants_Enums.PenTreeStyleLabel;
-                PensGrid.SetCellImage(r, 6, System.Drawing.Image.FromFile(Constants_Enums.ApplicationDIR + "\\FilterHead.bmp"));
+                if (filterHeadImage == null)
+                {
+                    using (System.Drawing.Image img = System.Drawing.Image.FromFile(Constants_Enums.ApplicationDIR + "\\FilterHead.bmp"))
+                    {
+                        filterHeadImage = new Bitmap(img);
+                    }
+                }
+                PensGrid.SetCellImage(r, 6, filterHeadImage);
                 PensGrid[r, 7] = "1"; PensGrid[r, 8] = "2"; PensGrid[r, 9] = "3"; PensGrid[r, 10] = "4"; PensGrid[r, 11] = "5";
                 PensGrid[r, 12] = "6"; PensGrid[r, 13] = "7"; PensGrid[r, 14] = "8"; PensGrid[r, 15] = "9"; PensGrid[r, 16] = "10";
                 PensGrid[r, 17] = Constants_Enums.MinValLabel;
