@@ -749,8 +749,8 @@ namespace SELVETIX
                                                                 // writes two rows, earlier extreme first, and ccc
                                                                 // returns to 0 so the next valid point starts a new
                                                                 // group. Example: 25 valid points give rows for
-                                                                // points 1-11 and 12-22, four rows in all; the last
-                                                                // three points add none.
+                                                                // points 1-11 and 12-22; the last three points are
+                                                                // written as a partial group after the loop.
                                                                 if (ccc >= 11)
                                                                 {
                                                                         if (mindatytime < maxdatytime)
@@ -776,6 +776,20 @@ namespace SELVETIX
                                                 // paint element in the pen colour.
                                                 Pen.INFRAserie.DataBind(Pen.workTable, "Time", "Value");
                                                 Pen.INFRAserie.PEs.Add(new Infragistics.UltraChart.Resources.Appearance.PaintElement(Pen.wPen.Color));
+                                        }
+                                        if (ccc > 0)
+                                        {
+                                                if (mindatytime < maxdatytime)
+                                                {
+                                                        Pen.workTable.Rows.Add(new object[] { mindatytime, max });
+                                                        Pen.workTable.Rows.Add(new object[] { maxdatytime, min });
+                                                }
+                                                else
+                                                {
+                                                        Pen.workTable.Rows.Add(new object[] { maxdatytime, min });
+                                                        Pen.workTable.Rows.Add(new object[] { mindatytime, max });
+                                                }
+                                                Pen.INFRAserie.DataBind(Pen.workTable, "Time", "Value");
                                         }
                                 }
                         }
@@ -948,7 +962,8 @@ namespace SELVETIX
 
                 /// <summary>
                 /// Fills a new grid row before it is added. The new point copies the time and value
-                /// of row e.Row - 1, or uses the current time and 0 for the first data row, and
+                /// of row e.Row - 1 (value 0 if that row shows an error label), or uses the current
+                /// time and 0 for the first data row, and
                 /// gets Error 0. It is appended to Pen.SerieArray and to the preview and linked to
                 /// the row through UserData. Failures are ignored.
                 /// </summary>
@@ -961,7 +976,8 @@ namespace SELVETIX
                                 if (e.Row > 1)
                                 {
                                         dt = (DateTime)ValuesGrid.GetData(e.Row - 1, 1);
-                                        val = (double)ValuesGrid.GetData(e.Row - 1, 2);
+                                        object o = ValuesGrid.GetData(e.Row - 1, 2);
+                                        val = o is double ? (double)o : 0;
                                 }
                                 else
                                 {
