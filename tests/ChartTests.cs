@@ -225,6 +225,29 @@ namespace SELVETIX.Tests
 			});
 		}
 
+		// J20: an event still on at the window's end has its alarm zone up to that end.
+		[Fact]
+		public void EventOnAtWindowEndHasZone()
+		{
+			App.Run(f =>
+			{
+				var on = new DateTime(2024, 3, 15, 12, 1, 40);
+				var end = new DateTime(2024, 3, 15, 12, 2, 30);
+				App.Answer<ArhivOpenForm>(d =>
+				{
+					var window = d.Get<C1Chart>("GanttChart").ChartArea.AxisY.ValueLabels;
+					window["min"].DateTimeValue = new DateTime(2024, 3, 15, 12, 0, 0);
+					window["max"].DateTimeValue = end;
+					App.Click(d.Get<Button>("OpenBtn"));
+				});
+				App.Open(f, "s59");
+				var door = f.Get<DeviceVariables>("Device").Event.Cast<EventClass>().Single(ev => ev.Name == "Door");
+				var zone = (AlarmZone)Assert.Single(door.AlZones);
+				Assert.Equal(on, DateTime.FromOADate(zone.NearExtent));
+				Assert.Equal(end, DateTime.FromOADate(zone.FarExtent));
+			});
+		}
+
 		// J20: EventsGrid edits change the event; the events' alarm zones are on the chart.
 		[Fact]
 		public void EventsGridEdits()

@@ -375,8 +375,11 @@ namespace SELVETIX.Variables
                     if (tmpList.Count > 0)
                     {
                         minT = ((DB.SetData)tmpList[tmpList.Count - 1]).DT;
-                        SerieArray.Add(((DB.SetData)tmpList[0]));
-                        EvState = ((DB.SetData)tmpList[0]).State;
+                        if (SerieArray.Count == 0)
+                        {
+                            SerieArray.Add(((DB.SetData)tmpList[0]));
+                            EvState = ((DB.SetData)tmpList[0]).State;
+                        }
                     }
 
                     foreach (DB.SetData _set in tmpList)
@@ -416,7 +419,7 @@ namespace SELVETIX.Variables
                             ZoneNear = _set.DT;
                             ZoneFound = true;
                         }
-                        else if (ZoneFound)
+                        else if (ZoneFound || _set.State)
                         {
                             ZoneFound = false;
                             if (_set.State)
