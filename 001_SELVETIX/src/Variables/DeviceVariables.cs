@@ -453,7 +453,7 @@ namespace SELVETIX.Variables
                         if ((object)report.DBRep == null) report.SaveSettings();
             }
             catch
-            { }
+            { return false; }
             finally
             {
                 if(sw != null) { sw.Flush(); sw.Close(); }
@@ -570,6 +570,7 @@ namespace SELVETIX.Variables
             }
             catch
             {
+                return false;
             }
             return true;
         }
