@@ -414,8 +414,11 @@ namespace SELVETIX.Variables
 						Set_width(sr.ReadLine());
 						DataType = StrToByte(sr.ReadLine(), out err);
 						Set_zn(sr.ReadLine());
-						Set_MaxVal(sr.ReadLine());
-						Set_MinVal(sr.ReadLine());
+						str = sr.ReadLine();
+						string strMin = sr.ReadLine();
+						Set_MinVal(strMin);
+						Set_MaxVal(str);
+						Set_MinVal(strMin);
 						Set_GMode(StrToByte(sr.ReadLine(), out err));
 						Func.Function = sr.ReadLine();
 						str = sr.ReadLine();
