@@ -15,7 +15,7 @@ namespace SELVETIX.Tests
 {
 	public class ReportTests
 	{
-		// J28: a report added through ReportAddForm shows a page whose average, min and max are those of the pen's points.
+		// J28: a report added through ReportAddForm shows a page whose average, min, max and integral are those of the pen's points.
 		[Fact]
 		public void AddedReportPageHoldsPenStatistics()
 		{
@@ -43,6 +43,10 @@ namespace SELVETIX.Tests
 				Assert.Equal(min.DT.ToString("dd.MM.yyyy HH:mm:ss"), grid[row, 5]);
 				Assert.Equal(max.Value.ToString("#.0000") + " " + rep.Razm, grid[row, 6]);
 				Assert.Equal(max.DT.ToString("dd.MM.yyyy HH:mm:ss"), grid[row, 7]);
+				// the integral holds each point's value up to the next point, the first one's too
+				double integr = 0;
+				for (int i = 0; i + 1 < points.Count; i++) integr += points[i].Value * (points[i + 1].DT - points[i].DT).TotalHours;
+				Assert.Equal(integr, ((ReportClass.ReportPageClass)grid.Rows[row].UserData).Integr, 6);
 			});
 		}
 

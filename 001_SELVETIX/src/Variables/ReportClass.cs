@@ -264,11 +264,12 @@ namespace SELVETIX.Variables
 								MaxVal = System.Double.MinValue;
 								Breaks = 1;
 							}
-							MinTime = offEvent;
-							MaxTime = offEvent;
+							MinTime = pd.DT;
+							MaxTime = pd.DT;
 							integr = 0;
 							LastValue = 0;
-							LastValueTime = offEvent;
+							if ((pd.Error == 0) && ((IntegrNegFlow == 1) || (pd.Value >= 0))) LastValue = pd.Value;
+							LastValueTime = pd.DT;
 							CurContDT = offEvent;
 							onEvent = offEvent;
 							syncTimeStart = offEvent.Date.Add(SyncTime);
