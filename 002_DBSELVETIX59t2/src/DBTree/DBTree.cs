@@ -372,11 +372,11 @@ namespace DBTree
 				{
 					page=PageList[PageList.Add(new ReportPage_Class(this))] as ReportPage_Class;
 
-					ReadReport(i,ref page.onEvent,ref page.offEvent,ref Summ,ref AveragePC,
+					bool readOk=ReadReport(i,ref page.onEvent,ref page.offEvent,ref Summ,ref AveragePC,
 						ref page.MaxVal,ref page.MaxValTime,ref page.MinVal,ref page.MinValTime,
 						ref page.SummIntegr,ref page.BreaksCount);
 
-					if(AveragePC>0)
+					if(readOk && AveragePC>0)
 					{
 						page.Average=(Summ/AveragePC);
 					}
