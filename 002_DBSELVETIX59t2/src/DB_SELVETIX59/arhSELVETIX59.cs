@@ -2510,6 +2510,7 @@ namespace DB_SELVETIX59
                 
                 if ((k2 - k1) < L_pen)
                 {
+                    readStream.Close();
                     return false;
                 }
 
@@ -2517,6 +2518,7 @@ namespace DB_SELVETIX59
 
                 if (!GetDT(readStream, 0, out DT1))
                 {
+                    readStream.Close();
                     return false;
                 }
 
@@ -2536,6 +2538,7 @@ namespace DB_SELVETIX59
                 {
                     if (!CheckDT(readStream, i, DT1, out DT2, out flag1))
                     {
+                        readStream.Close();
                         return false;
                     }
 
@@ -2710,6 +2713,11 @@ namespace DB_SELVETIX59
                 {
                     if (this.BreakFlag || myPen.iR == -1)
                     {
+                        if (readStream != null)
+                        {
+                            readStream.Close();
+                        }
+
                         return true; //Обрыв
                     }
 
@@ -2717,6 +2725,11 @@ namespace DB_SELVETIX59
 
                     if (File.Exists(strFileName))
                     {
+                        if (readStream != null)
+                        {
+                            readStream.Close();
+                        }
+
                         readStream = new FileStream(strFileName, FileMode.Open, FileAccess.Read);
 
                         if (readStream == null)
@@ -3016,6 +3029,11 @@ namespace DB_SELVETIX59
                 {
                     if (this.BreakFlag || mySet.iR == -1)
                     {
+                        if (readStream != null)
+                        {
+                            readStream.Close();
+                        }
+
                         return true; //Обрыв
                     }
 
@@ -3024,6 +3042,11 @@ namespace DB_SELVETIX59
 
                     if (File.Exists(strFileName))
                     {
+                        if (readStream != null)
+                        {
+                            readStream.Close();
+                        }
+
                         readStream = new FileStream(strFileName, FileMode.Open, FileAccess.Read);
 
                         if (readStream == null)
@@ -3283,7 +3306,7 @@ namespace DB_SELVETIX59
                     }
                     catch (Exception eRead)
                     {
-                        _Count--;
+                        continue;
                     }
                 }
 
@@ -3324,6 +3347,11 @@ namespace DB_SELVETIX59
                 {
                     if (this.BreakFlag || mySet.iR == -1)
                     {
+                        if (readStream != null)
+                        {
+                            readStream.Close();
+                        }
+
                         return true; //Обрыв
                     }
 
@@ -3332,6 +3360,11 @@ namespace DB_SELVETIX59
 
                     if (File.Exists(strFileName))
                     {
+                        if (readStream != null)
+                        {
+                            readStream.Close();
+                        }
+
                         readStream = new FileStream(strFileName, FileMode.Open, FileAccess.Read);
 
                         if (readStream == null)
@@ -3631,6 +3664,11 @@ namespace DB_SELVETIX59
                 {
                     if (this.BreakFlag || mySet.iR == -1)
                     {
+                        if (readStream != null)
+                        {
+                            readStream.Close();
+                        }
+
                         return true; //Обрыв
                     }
 
@@ -3639,6 +3677,11 @@ namespace DB_SELVETIX59
 
                     if (File.Exists(strFileName))
                     {
+                        if (readStream != null)
+                        {
+                            readStream.Close();
+                        }
+
                         readStream = new FileStream(strFileName, FileMode.Open, FileAccess.Read);
 
                         if (readStream == null)
@@ -3930,6 +3973,11 @@ namespace DB_SELVETIX59
                 {
                     if (this.BreakFlag || mySet.iR == -1)
                     {
+                        if (readStream != null)
+                        {
+                            readStream.Close();
+                        }
+
                         return true; //Обрыв
                     }
 
@@ -3938,6 +3986,11 @@ namespace DB_SELVETIX59
 
                     if (File.Exists(strFileName))
                     {
+                        if (readStream != null)
+                        {
+                            readStream.Close();
+                        }
+
                         readStream = new FileStream(strFileName, FileMode.Open, FileAccess.Read);
 
                         if (readStream == null)
@@ -5132,6 +5185,7 @@ namespace DB_SELVETIX59
 
                     if (this.BreakFlag)
                     {
+                        readStream.Close();
                         return this.BreakFlag;    //Обрыв
                     }
 
@@ -5549,6 +5603,7 @@ namespace DB_SELVETIX59
 
                     if (this.BreakFlag)
                     {
+                        readStream.Close();
                         return this.BreakFlag;    //Обрыв
                     }
 
@@ -5758,6 +5813,7 @@ namespace DB_SELVETIX59
 
                     if (this.BreakFlag)
                     {
+                        readStream.Close();
                         return this.BreakFlag;    //Обрыв
                     }
 
