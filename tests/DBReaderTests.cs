@@ -105,6 +105,21 @@ namespace SELVETIX.Tests
 			}
 		}
 
+		// After a read further on, a window that starts a day before the data (a day folder s59t2 lacks) starts at the first record.
+		[Fact]
+		public void T2WindowFromDayBeforeStartsAtFirstRecord()
+		{
+			BD bd;
+			Device_Variables dev = Open("s59t2", out bd);
+			Pen_Class pen = (Pen_Class)dev.Pen[0];
+			List<string[]> points = Rows("s59t2", "point");
+			var ar = new ArrayList();
+			Assert.True(bd.SetIndex(pen, Time(points[points.Count - 1][2]), 1));
+			Assert.True(bd.SetIndex(pen, Time(points[0][2]).AddDays(-1), 1));
+			Assert.True(bd.GetBlock(pen, 1, ref ar));
+			Assert.Equal(Time(points[0][2]), ((PenData)ar[0]).DT);
+		}
+
 		// Over the exact span, and from before the data up to the last record; the pen's own count.
 		[Theory]
 		[InlineData("s59")]

@@ -178,9 +178,9 @@ namespace DB_SELVETIX59_t2
                                             try
                                             {
                                                 cUst = cPen.AddUst(Sr.ReadLine());
-                                                cUst.Value = Convert.ToDouble(Sr.ReadLine().Replace('.', ','));
+                                                cUst.Value = Convert.ToDouble(Sr.ReadLine().Replace(',', '.'), nfi);
                                                 cUst.Type = Convert.ToByte(Sr.ReadLine());
-                                                cUst.Gister = Convert.ToDouble(Sr.ReadLine().Replace('.', ','));
+                                                cUst.Gister = Convert.ToDouble(Sr.ReadLine().Replace(',', '.'), nfi);
                                                 cUst.Major = Convert.ToByte(Sr.ReadLine());
                                                 cUst.TimeOut = Convert.ToInt32(Sr.ReadLine());
                                             }
@@ -192,7 +192,7 @@ namespace DB_SELVETIX59_t2
                                             try
                                             {
                                                 cTrend = cPen.AddTrend(Sr.ReadLine());
-                                                cTrend.Value = Convert.ToDouble(Sr.ReadLine().Replace('.', ','));
+                                                cTrend.Value = Convert.ToDouble(Sr.ReadLine().Replace(',', '.'), nfi);
                                                 cTrend.Type = Convert.ToByte(Sr.ReadLine());
                                                 cTrend.TimeTrend = Convert.ToInt32(Sr.ReadLine());
                                             }
@@ -273,7 +273,7 @@ namespace DB_SELVETIX59_t2
                                 return false;
                         }
                     }
-                    if (SortedDates[0] > DTInt)
+                    if (SortedDates[0] > DTInt && IndexType != 1)
                         return false;
 
                     for (int i = StInt; i < arD.Length; i++)
@@ -289,7 +289,7 @@ namespace DB_SELVETIX59_t2
                             LastFile = new FileStream(arD[i] + "\\" + filenameData, FileMode.Open, FileAccess.Read);
                             if (!GetIndex(LastFile, L_pen, DT_index, IndexType, out myPen.iR))
                             {
-                                if (myPen.iR == -1) { myPen.iR = 0; LastiR = myPen.iR; break; }
+                                if (myPen.iR == -1 || (IndexType == 1 && SortedDates[i] > DTInt)) { myPen.iR = 0; LastiR = myPen.iR; break; }
                                 else { continue; }
                             }
                             else
@@ -395,6 +395,8 @@ namespace DB_SELVETIX59_t2
                     while (EndFlag !=0 || Err==190 || Err == 191)
                     {
                         if (BreakFlag) return BreakFlag;
+                        g = 0;
+                        BreakF = false;
 
                         for (; g < 301; g++)
                         {
@@ -1031,7 +1033,7 @@ namespace DB_SELVETIX59_t2
                     if (CountResidue > 0)
                     {
                         ArrayList arDB2;
-                        GetBlock(mySet, (Count / Math.Abs(Count)) * CountResidue, out arDB2);
+                        GetBlockOld(mySet, (Count / Math.Abs(Count)) * CountResidue, out arDB2);
                         if (arDB2.Count > 0)
                         {
                             if (Count > 0)
