@@ -121,6 +121,8 @@ namespace DVlauncher
         {
             try
             {
+                if (ArhList.SelectedIndex < 0)
+                    return;
                 if (MessageBox.Show(Constants_Enums.AreUSureDelArhCaption, Constants_Enums.WarningCaption, MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     // Recursive, so the archive goes with all its contents.
