@@ -272,6 +272,8 @@ namespace SELVETIX
 
 			try
 			{
+				if(ArhList.SelectedIndex<0)
+					return;
 				if(MessageBox.Show(Constants_Enums.AreUSureDelArhCaption,Constants_Enums.WarningCaption,MessageBoxButtons.YesNo)==DialogResult.Yes)
 				{					
 					// The delete is recursive, so the folder's files and subfolders go too; if it
