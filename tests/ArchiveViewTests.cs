@@ -13,7 +13,7 @@ namespace SELVETIX.Tests
 {
 	public class ArchiveViewTests
 	{
-		// J5: the archive opens into a tab; the pens grid lists its pens, the values grid and the chart hold their points.
+		// The archive opens into a tab; the pens grid lists its pens, the values grid and the chart hold their points.
 		[Theory]
 		[InlineData("s59", "Pen1|Pen2|Pen3")]
 		[InlineData("s69", "Канал 1|Канал 2|Канал 3|Канал 4|Канал 5|Канал 6|Тренд 1|Тренд 2|Тренд 3|Тренд 4|Тренд 5|Тренд 6")]
@@ -36,7 +36,7 @@ namespace SELVETIX.Tests
 				Assert.Equal(pens, string.Join("|", names));
 
 				var pen0 = dev.Pen[0] as PenClass;
-				// (TM51xx: the reader ends the pen at the first point of its last frame, README F5)
+				// (TM51xx: the reader ends the pen at the first point of its last frame)
 				var points = Points(sample).Where(p => p.Key <= pen0.EndTime).ToList();
 				Assert.True(points.Count >= 63);
 				var values = f.Get<C1FlexGrid>("ValuesGrid");
@@ -53,7 +53,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J6: a narrower window typed in the open dialog loads fewer points; Cancel in the analysis box keeps the
+		// A narrower window typed in the open dialog loads fewer points; Cancel in the analysis box keeps the
 		// dialog open; MoveTimeTool brings the dialog back with the current window, and its shift button loads the next one.
 		[Fact]
 		public void WindowChoiceLimitsPoints()
@@ -90,7 +90,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J6: dragging the "min" label of the open dialog moves the view zone and the date edit with it and loads from
+		// Dragging the "min" label of the open dialog moves the view zone and the date edit with it and loads from
 		// there; a drag past "max" is undone.
 		[Fact]
 		public void DraggedBoundLimitsPoints()
@@ -131,7 +131,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J8: with three archives open a tab click switches the view; DelArhBtn closes the current one after Yes and
+		// With three archives open a tab click switches the view; DelArhBtn closes the current one after Yes and
 		// the view shows the tab that takes its place (the next one, then the one before); closing the last hides the data tabs.
 		[Fact]
 		public void SwitchAndCloseArchives()
@@ -173,7 +173,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J5's checks: an empty store gives ArhSSelNoDataLabel, the same archive twice WarningOpenDBText, and a folder
+		// The checks on opening: an empty store gives ArhSSelNoDataLabel, the same archive twice WarningOpenDBText, and a folder
 		// with no archive an error; none of them adds a device.
 		[Fact]
 		public void OpenChecks()

@@ -11,7 +11,7 @@ namespace SELVETIX.Tests
 {
 	public class ChartTests
 	{
-		// J14: the chart tabs switch the chart type with its toolbars and pens-grid columns; tab 2 is off for TM51xx.
+		// The chart tabs switch the chart type with its toolbars and pens-grid columns; tab 2 is off for TM51xx.
 		[Fact]
 		public void TabsSwitchChartType()
 		{
@@ -40,7 +40,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J15: zoom-all sets the Y axis to the checked pens' range ±5 %; legend, turn and graph type change the chart.
+		// Zoom-all sets the Y axis to the checked pens' range ±5 %; legend, turn and graph type change the chart.
 		[Fact]
 		public void ZoomAllLegendAlignType()
 		{
@@ -70,7 +70,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J18: pens-grid edits change the pen; a scale minimum above the maximum is refused with MinShkalHiText.
+		// Pens-grid edits change the pen; a scale minimum above the maximum is refused with MinShkalHiText.
 		[Fact]
 		public void PensGridEdits()
 		{
@@ -114,7 +114,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J19: ruler lines are added, read the pens' values, and the 11th is refused with LinAddErrText.
+		// Ruler lines are added, read the pens' values, and the 11th is refused with LinAddErrText.
 		[Fact]
 		public void RulerLines()
 		{
@@ -171,7 +171,7 @@ namespace SELVETIX.Tests
 			return new System.Drawing.Point((int)Math.Round(100 + (x - ax) / (bx - ax) * 200), (int)Math.Round(100 + (y - ay) / (by - ay) * 200));
 		}
 
-		// J16: the cursor label shows the value and time under the mouse; a click on a point selects it,
+		// The cursor label shows the value and time under the mouse; a click on a point selects it,
 		// "Найти точку в таблице" selects it in ValuesGrid, "Снять выделение" clears it.
 		[Fact]
 		public void CursorAndPointSelect()
@@ -205,7 +205,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J17: ValuesGrid holds every point per pen; "Найти на графике" centres the zoomed chart on the chosen point.
+		// ValuesGrid holds every point per pen; "Найти на графике" centres the zoomed chart on the chosen point.
 		[Fact]
 		public void FindValueOnChart()
 		{
@@ -225,7 +225,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J20: an event still on at the window's end has its alarm zone up to that end.
+		// An event still on at the window's end has its alarm zone up to that end.
 		[Fact]
 		public void EventOnAtWindowEndHasZone()
 		{
@@ -248,7 +248,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J20: EventsGrid edits change the event; the events' alarm zones are on the chart.
+		// EventsGrid edits change the event; the events' alarm zones are on the chart.
 		[Fact]
 		public void EventsGridEdits()
 		{

@@ -37,7 +37,7 @@ namespace SELVETIX.Tests
 			text.Call("OnKeyUp", new KeyEventArgs(Keys.Return));
 		}
 
-		// J24: entering the tab applies the presets; a click on a pen's Y2 check puts its series on layer 2
+		// Entering the tab applies the presets; a click on a pen's Y2 check puts its series on layer 2
 		// (and the auto range follows the pen's points), a second click takes it off.
 		[Fact]
 		public void Y2CheckMovesThePenOntoTheSecondLayer()
@@ -84,7 +84,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J25: the Y2 page's name, side, visibility, tick mode and range (Enter) reach axisY2; a min >= max is ignored.
+		// The Y2 page's name, side, visibility, tick mode and range (Enter) reach axisY2; a min >= max is ignored.
 		[Fact]
 		public void AxesPanelEditsReachTheAxis()
 		{
@@ -122,7 +122,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J26: relative time on entering the tab and back to dates, legend off and on, scrollbars, title, and the
+		// Relative time on entering the tab and back to dates, legend off and on, scrollbars, title, and the
 		// wheel: the first turn starts from the ranges entered in the panel and narrows each Y range by 5 %
 		// about the value under the cursor.
 		[Fact]

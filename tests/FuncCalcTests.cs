@@ -3,7 +3,7 @@ using Xunit;
 
 namespace SELVETIX.Tests
 {
-	// The formula rules the calculated pens (J27) rest on: FuncCalc.GetFuncResult works a formula out
+	// The formula rules the calculated pens rest on: FuncCalc.GetFuncResult works a formula out
 	// by text on its first call and through the parsed tree (OperClass) on later calls; both must agree.
 	public class FuncCalcTests
 	{

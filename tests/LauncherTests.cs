@@ -91,7 +91,7 @@ namespace SELVETIX.Tests
 		}
 
 		// The folder is typed with no trailing separator; besides ARHrep it holds the upper-case device
-		// layouts of the viewer's J1 (TM51xx, KP140, PMT69), which land in the same store tree.
+		// layouts of the viewer's load tool (TM51xx, KP140, PMT69), which land in the same store tree.
 		[Fact]
 		public void LoadingAFolderInManualModeCopiesItsArchivesIntoTheStore()
 		{

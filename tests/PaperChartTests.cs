@@ -22,7 +22,7 @@ namespace SELVETIX.Tests
 		}
 
 		// Lets the paper's timer and the message loop run for ms milliseconds.
-		// J21: the speed bar sets the scroll speed the paper's timer takes up; back scrolls the paper into
+		// The speed bar sets the scroll speed the paper's timer takes up; back scrolls the paper into
 		// older data (read through DB.BD), stop holds it, forward moves it on.
 		[Fact]
 		public void ScrollToolsMoveThePaperThroughTheArchive()
@@ -55,7 +55,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J22: the paper colour, grid colour, grid step and grid visibility reach ScreenClass.Graphic and the redrawn paper;
+		// The paper colour, grid colour, grid step and grid visibility reach ScreenClass.Graphic and the redrawn paper;
 		// the common scale is drawn with the first pen off.
 		[Fact]
 		public void LookSettingsRedrawThePaper()
@@ -98,7 +98,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J23: zoom+ then a click on the paper's upper half raises each pen's minimum by 20 % of its range,
+		// Zoom+ then a click on the paper's upper half raises each pen's minimum by 20 % of its range,
 		// zoom- then a click on the lower half lowers it again by 20 %; zoom all fits each pen's range to its points
 		// (5 % margin, whole numbers); GoToTime + Enter shows the typed moment.
 		[Fact]

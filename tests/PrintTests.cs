@@ -12,7 +12,7 @@ namespace SELVETIX.Tests
 {
 	public class PrintTests
 	{
-		// J33: ImageFileTool saves the chart into ImagesDIR as an image of the chart's size; the chart menu copies it.
+		// ImageFileTool saves the chart into ImagesDIR as an image of the chart's size; the chart menu copies it.
 		[Fact]
 		public void ChartImageSavedWithChartSize()
 		{
@@ -38,7 +38,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J31: PrintGraph renders the chart's image, the device's name and the footer onto the page the preview shows.
+		// PrintGraph renders the chart's image, the device's name and the footer onto the page the preview shows.
 		[Fact]
 		public void ChartPrintShowsPage()
 		{
@@ -62,7 +62,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J32: the pens grid prints on a landscape page inside the margins the code sets: its name line, the grid
+		// The pens grid prints on a landscape page inside the margins the code sets: its name line, the grid
 		// with a row per pen, the footer above the bottom margin, on the page the preview shows and on the page
 		// that the preview's Печать and the print dialog's OK send to the default printer (a PDF printer here).
 		// A report page prints through c1PrintDocument1 onto the page the preview shows.

@@ -25,7 +25,7 @@ namespace SELVETIX.Tests
 			return f.Get<C1.Win.C1Chart.C1Chart>("SuperChart").ChartArea.AxisX.ValueLabels;
 		}
 
-		// J10 + J11: a saved project, opened after a restart, brings back the device, its window, the pen look and the ruler lines.
+		// A saved project, opened after a restart, brings back the device, its window, the pen look and the ruler lines.
 		[Fact]
 		public void SaveThenOpenAfterRestart()
 		{
@@ -74,7 +74,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J11: a .prj whose first line is not the project header is refused with WarningOpenPrjText.
+		// A .prj whose first line is not the project header is refused with WarningOpenPrjText.
 		[Fact]
 		public void OpenRefusesForeignFile()
 		{
@@ -91,7 +91,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J9: with an archive open, New asks Yes/No, clears the view and goes on to open an archive.
+		// With an archive open, New asks Yes/No, clears the view and goes on to open an archive.
 		[Fact]
 		public void NewClearsAndOffersArchive()
 		{
@@ -116,7 +116,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J12: the settings edited in SettingsForm are written to Settings.ini beside the exe and read back at the next start.
+		// The settings edited in SettingsForm are written to Settings.ini beside the exe and read back at the next start.
 		[Fact]
 		public void SettingsSurviveRestart()
 		{
@@ -153,7 +153,7 @@ namespace SELVETIX.Tests
 			}
 		}
 
-		// J13: About shows the window with the text it is given.
+		// About shows the window with the text it is given.
 		[Fact]
 		public void AboutShowsText()
 		{

@@ -15,7 +15,7 @@ namespace SELVETIX.Tests
 {
 	public class ReportTests
 	{
-		// J28: a report added through ReportAddForm shows a page whose average, min, max and integral are those of the pen's points.
+		// A report added through ReportAddForm shows a page whose average, min, max and integral are those of the pen's points.
 		[Fact]
 		public void AddedReportPageHoldsPenStatistics()
 		{
@@ -50,7 +50,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J28: the archive's own report is shown with its pages and can't be edited.
+		// The archive's own report is shown with its pages and can't be edited.
 		[Fact]
 		public void ArchiveReportNotEditable()
 		{
@@ -68,7 +68,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J30: ExcelTool writes one sheet per pen whose cells hold the pen's points.
+		// ExcelTool writes one sheet per pen whose cells hold the pen's points.
 		[Fact]
 		public void ExcelExportHoldsPenPoints()
 		{
@@ -97,7 +97,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J29: RepExcelTool writes a sheet per report whose rows hold its pages.
+		// RepExcelTool writes a sheet per report whose rows hold its pages.
 		[Fact]
 		public void ReportExcelExportHoldsPages()
 		{

@@ -10,7 +10,7 @@ namespace SELVETIX.Tests
 {
 	public class SearchTests
 	{
-		// J7: "Поиск" in the open dialog: a range with no match gives ArhNoFindText; Find gives the first planted
+		// "Поиск" in the open dialog: a range with no match gives ArhNoFindText; Find gives the first planted
 		// value, "Найти далее" the second, whose Yes moves the dialog's time marker there. A calculated pen added
 		// after the archive pens does not shift the searched pen.
 		[Theory]

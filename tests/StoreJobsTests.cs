@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SELVETIX.Tests
 {
-	// Jobs on the archive store (J1-J4): load new archives, copy them out, delete an archive, pick part of one.
+	// Jobs on the archive store: load new archives, copy them out, delete an archive, pick part of one.
 	public class StoreJobsTests
 	{
 		static string NewFolder(string name)
@@ -32,7 +32,7 @@ namespace SELVETIX.Tests
 			App.Click(d.Get<Button>("OkBtn"));
 		}
 
-		// J1: a drive folder with an ARHrep tree of two archives, a TM51xx TM??????.??? folder, a
+		// A drive folder with an ARHrep tree of two archives, a TM51xx TM??????.??? folder, a
 		// KP140.Arh folder and a SLOW_DAT/FAST_DAT pair (its path typed with no trailing separator),
 		// named in upper case as a device writes them, is copied into the store, and the imported
 		// TM51xx and PMT69 archives open with their pens;
@@ -82,8 +82,8 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J2: tool CopyArhTool copies one archive into <folder>\ARHrep\<device>\<archive>, and the whole
-		// store into another folder's ARHrep; the single copy loads back through J1.
+		// The tool CopyArhTool copies one archive into <folder>\ARHrep\<device>\<archive>, and the whole
+		// store into another folder's ARHrep; the single copy loads back through the load tool.
 		[Fact]
 		public void CopyWritesArhrepThatLoadsBack()
 		{
@@ -127,7 +127,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J3: "Удалить" in the open-archive picker keeps the archive on No and deletes it on Yes.
+		// "Удалить" in the open-archive picker keeps the archive on No and deletes it on Yes.
 		[Fact]
 		public void DeleteRemovesTheArchiveOnlyAfterYes()
 		{
@@ -155,7 +155,7 @@ namespace SELVETIX.Tests
 			});
 		}
 
-		// J4: ArhivDelForm lists the devices and their archives, keeps the chosen archive's path and closes on Ok.
+		// ArhivDelForm lists the devices and their archives, keeps the chosen archive's path and closes on Ok.
 		[Fact]
 		public void PartDeleteFormKeepsTheChosenPath()
 		{
