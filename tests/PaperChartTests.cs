@@ -21,7 +21,6 @@ namespace SELVETIX.Tests
 			return f.Get<DeviceVariables>("Device").SelectedScreen();
 		}
 
-		// Lets the paper's timer and the message loop run for ms milliseconds.
 		// The speed bar sets the scroll speed the paper's timer takes up; back scrolls the paper into
 		// older data (read through DB.BD), stop holds it, forward moves it on.
 		[Fact]
