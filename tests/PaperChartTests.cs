@@ -89,7 +89,7 @@ namespace SELVETIX.Tests
 				Assert.Equal(1, scr.Graphic.Scale);
 				var gr = paper.Get<DrawingVALMETRA.GraphicsVALMETRA>("Graphik");
 				int tp = paper.Get<int>("TPBorder"), lp = paper.Get<int>("LPBorder"), rp = paper.Get<int>("RPBorder");
-				int line = paper.Get<int>("PenAreaHeight") + paper.Get<int>("TimeScaleArea") - 10, along = lp + (rp - lp) / 3 + 2;
+				int line = paper.Get<int>("PenAreaHeight") + paper.Get<int>("TimeScaleArea") - paper.Get<int>("PerfHeight"), along = lp + (rp - lp) / 3 + 2;
 				bool turned = paper.Get<object>("Align").ToString() == "Horizontal";
 				Color c;
 				lock (gr.Get<object>("sync")) c = gr.Get<Bitmap>("buffer").GetPixel(turned ? tp + line : along, turned ? along : tp - line);
