@@ -1,5 +1,5 @@
 /*
- * Stand-in for the C1.Win.C1Chart chart, written from the calls in 001_SELVETIX only.
+ * Stand-in for the C1.Win.C1Chart chart, written from the calls in SELVETIX only.
  * C1Chart keeps what the code gives it (chart groups, series with X/Y/Y1 values and styles, axes with
  * Min/Max and a scroll bar, alarm zones, value labels, chart labels, point styles) and paints it
  * plainly: series as polylines (steps, filled areas or Gantt bars by chart type), symbols, zones,

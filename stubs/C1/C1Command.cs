@@ -1,5 +1,5 @@
 /*
- * Stand-in for the C1.Win.C1Command docking tabs, written from the calls in 001_SELVETIX only:
+ * Stand-in for the C1.Win.C1Command docking tabs, written from the calls in SELVETIX only:
  * a Windows Forms tab control and its tab pages.
  */
 using System.ComponentModel;

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the C1.C1Excel workbook, written from the calls in 001_SELVETIX only.
+ * Stand-in for the C1.C1Excel workbook, written from the calls in SELVETIX only.
  * It keeps the sheets, cells and styles the code sets and writes a real .xls file (BIFF8) through
  * the NPOI package.
  */

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the C1.Win.C1FlexGrid grid, written from the calls in 001_SELVETIX only.
+ * Stand-in for the C1.Win.C1FlexGrid grid, written from the calls in SELVETIX only.
  * C1FlexGrid paints a plain grid itself: fixed header rows, tree nodes with +/- symbols, check boxes,
  * images, named cell styles, owner drawing, a text or list editor, added/deleted rows and printing.
  *

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the C1.Win.C1Input editors, written from the calls in 001_SELVETIX only:
+ * Stand-in for the C1.Win.C1Input editors, written from the calls in SELVETIX only:
  * C1TextBox is a TextBox, C1DateEdit a DateTimePicker (with its drop-down calendar) and C1NumericEdit
  * a text box whose Value is the typed number.
  */

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the C1.C1PrintDocument document, written from the calls in 001_SELVETIX only.
+ * Stand-in for the C1.C1PrintDocument document, written from the calls in SELVETIX only.
  * It collects what the code renders directly (text and pictures placed in millimetres from the
  * top-left corner of the margins) between StartDoc and EndDoc, and prints it as one page of a
  * System.Drawing.Printing.PrintDocument, so a print preview shows it. RenderPage draws that page

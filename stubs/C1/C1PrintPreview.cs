@@ -1,5 +1,5 @@
 /*
- * Stand-in for the C1.Win.C1PrintPreview preview control, written from the calls in 001_SELVETIX
+ * Stand-in for the C1.Win.C1PrintPreview preview control, written from the calls in SELVETIX
  * only. A PrintPreviewControl shows the document's pages; the tool bar above it has the buttons
  *   [0] Печать  [1] Увеличить  [2] Уменьшить  [3] Параметры страницы  [4] Предыдущая  [5] Следующая
  * which the program may hide or show. A C1PrintDocument's page is shown as the image it renders

@@ -1,6 +1,7 @@
 // Stand-in for the vendor's print preview dialog (Infragistics.Win.Printing) and the designer base
-// class that 004_InfragisticsWinPrinting's UltraPrintPreviewDialogDesigner derives from; written
-// from the callers in 001_SELVETIX and 004 only. 004's Delegates.cs supplies the event delegates.
+// class that InfragisticsWinPrinting's UltraPrintPreviewDialogDesigner derives from; written
+// from the callers in SELVETIX and InfragisticsWinPrinting only; the latter's Delegates.cs supplies the
+// event delegates.
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;

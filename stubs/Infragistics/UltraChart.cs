@@ -1,5 +1,5 @@
 // Stand-in for the vendor's chart (Infragistics.Win.UltraWinChart + Infragistics.UltraChart.*),
-// written from the callers in 001_SELVETIX only. It keeps what the code gives it and paints the
+// written from the callers in SELVETIX only. It keeps what the code gives it and paints the
 // composite chart plainly: the first chart area's axes (Y axes at the distance Extent from the left
 // or right edge, the X axis at the bottom), the line series of its visible layers, the legend,
 // the visible box annotations and the top title.

@@ -1,5 +1,5 @@
 // Stand-in for the vendor's dock manager (Infragistics.Win.UltraWinDock), written from the callers in
-// 001_SELVETIX only. At EndInit each DockAreaPane becomes a panel docked on the host control at its
+// SELVETIX only. At EndInit each DockAreaPane becomes a panel docked on the host control at its
 // side (its panes as tabs when it is a tab group), with a splitter that raises AfterSplitterDrag.
 using System;
 using System.Collections;

@@ -1,5 +1,5 @@
 // Stand-in for the vendor's editors (Infragistics.Win.UltraWinEditors): thin subclasses of the
-// Windows Forms combo box, numeric up-down and text box, written from the callers in 001/003 only.
+// Windows Forms combo box, numeric up-down and text box, written from the callers in SELVETIX/DVlauncher only.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,5 +1,5 @@
 // Stand-in for the vendor's toolbars manager (Infragistics.Win.UltraWinToolbars), written from the
-// callers in 001_SELVETIX only. Each UltraToolbar becomes a ToolStrip in the dock area of its side;
+// callers in SELVETIX only. Each UltraToolbar becomes a ToolStrip in the dock area of its side;
 // each tool on it a ToolStrip item. Tools on toolbars and in menus are instances: their caption,
 // image, visibility, state and the ToolClick they raise come from the manager's tool of the same key.
 using System;

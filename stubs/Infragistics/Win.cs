@@ -1,5 +1,5 @@
 // Stand-in for the vendor's Infragistics.Win assembly part (appearance, value lists, enums, tooltip,
-// progress bar, tab style), written from the callers in 001_SELVETIX and 003_DVlauncher only.
+// progress bar, tab style), written from the callers in SELVETIX and DVlauncher only.
 using System;
 using System.Collections;
 using System.Collections.Generic;

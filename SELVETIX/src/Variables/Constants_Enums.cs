@@ -6,7 +6,7 @@ namespace SELVETIX.Variables
 	/// <summary>
 	/// Константы, перечисления, папки и надписи просмотрщика.
 	/// CopyDir, ApplicationDIR, ArhivesDIR, SELVETIX69DIRname и общие с загрузчиком надписи
-	/// объявлены в DVlauncher.Constants_Enums (003_DVlauncher/src/Constants_enums.cs).
+	/// объявлены в DVlauncher.Constants_Enums (DVlauncher/src/Constants_enums.cs).
 	/// </summary>
 	public class Constants_Enums : DVlauncher.Constants_Enums
 	{
