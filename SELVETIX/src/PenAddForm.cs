@@ -963,9 +963,9 @@ namespace SELVETIX
                 /// <summary>
                 /// Fills a new grid row before it is added. The new point copies the time and value
                 /// of row e.Row - 1 (value 0 if that row shows an error label), or uses the current
-                /// time and 0 for the first data row, and
-                /// gets Error 0. It is appended to Pen.SerieArray and to the preview and linked to
-                /// the row through UserData. Failures are ignored.
+                /// time and 0 for the first data row, and gets Error 0. It is appended to
+                /// Pen.SerieArray and to the preview and linked to the row through UserData. Other
+                /// failures are ignored.
                 /// </summary>
                 private void ValuesGrid_BeforeAddRow(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
                 {

@@ -483,7 +483,7 @@ namespace Chart
             this.Screen = Screen;
 
             // With no channels the discrete chart is switched off and nothing is created, so
-            // neither the drawing methods nor ReDraw may follow.
+            // the drawing methods may not follow.
             if (Screen.DPen.Count == 0)
             {
                 Screen.Graphic.Set_DiskrEnable(0);
@@ -565,7 +565,7 @@ namespace Chart
         /// Releases the native pens, font and graphics and hides the panel, under the same lock as
         /// the drawing methods so none of them is mid-draw. It returns true either way; while Show
         /// is still painting it releases nothing. The fields are nulled, so no drawing may run
-        /// afterwards without a new Show.
+        /// afterwards without a new Show; ReDraw then returns without drawing.
         /// </summary>
         public bool End()
         {
