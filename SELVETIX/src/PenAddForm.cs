@@ -753,16 +753,7 @@ namespace SELVETIX
                                                                 // written as a partial group after the loop.
                                                                 if (ccc >= 11)
                                                                 {
-                                                                        if (mindatytime < maxdatytime)
-                                                                        {
-                                                                                Pen.workTable.Rows.Add(new object[] { mindatytime, max });
-                                                                                Pen.workTable.Rows.Add(new object[] { maxdatytime, min });
-                                                                        }
-                                                                        else
-                                                                        {
-                                                                                Pen.workTable.Rows.Add(new object[] { maxdatytime, min });
-                                                                                Pen.workTable.Rows.Add(new object[] { mindatytime, max });
-                                                                        }
+                                                                        AddGroupRows(mindatytime, max, maxdatytime, min);
                                                                         ccc = 0;
                                                                 }
                                                         }
@@ -779,16 +770,7 @@ namespace SELVETIX
                                         }
                                         if (ccc > 0)
                                         {
-                                                if (mindatytime < maxdatytime)
-                                                {
-                                                        Pen.workTable.Rows.Add(new object[] { mindatytime, max });
-                                                        Pen.workTable.Rows.Add(new object[] { maxdatytime, min });
-                                                }
-                                                else
-                                                {
-                                                        Pen.workTable.Rows.Add(new object[] { maxdatytime, min });
-                                                        Pen.workTable.Rows.Add(new object[] { mindatytime, max });
-                                                }
+                                                AddGroupRows(mindatytime, max, maxdatytime, min);
                                                 Pen.INFRAserie.DataBind(Pen.workTable, "Time", "Value");
                                         }
                                 }
@@ -801,6 +783,23 @@ namespace SELVETIX
                         // through the catch block, closes the dialog with true.
                         RetVal = true;
                         Close();
+                }
+
+                /// <summary>
+                /// Writes a group's two extremes into Pen.workTable, the earlier one first.
+                /// </summary>
+                private void AddGroupRows(DateTime lowTime, double low, DateTime highTime, double high)
+                {
+                        if (lowTime < highTime)
+                        {
+                                Pen.workTable.Rows.Add(new object[] { lowTime, low });
+                                Pen.workTable.Rows.Add(new object[] { highTime, high });
+                        }
+                        else
+                        {
+                                Pen.workTable.Rows.Add(new object[] { highTime, high });
+                                Pen.workTable.Rows.Add(new object[] { lowTime, low });
+                        }
                 }
 
                 /// <summary>
