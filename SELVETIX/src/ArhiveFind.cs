@@ -371,8 +371,9 @@ namespace SELVETIX
 				// установка данных
 				valPenCombo.SelectedIndex	= 0;
 				// The initial time window comes from the first listed pen.
-				valMaxTimeCombo.Value		= (Device.Pen[ListToPenIndex( 0 )] as SELVETIX.Variables.PenClass).EndTime;
-				valMinTimeCombo.Value		= (Device.Pen[ListToPenIndex( 0 )] as SELVETIX.Variables.PenClass).StartTime;
+				SELVETIX.Variables.PenClass firstPen = (SELVETIX.Variables.PenClass)Device.Pen[ListToPenIndex( 0 )];
+				valMaxTimeCombo.Value		= firstPen.EndTime;
+				valMinTimeCombo.Value		= firstPen.StartTime;
 				valMaxValEdit.Value			= 111111;
 				valMinValEdit.Value			= -111111;
 				valErrCheck.Checked			= false;
