@@ -11,6 +11,18 @@ namespace SELVETIX.Tests
 {
 	public class ChartTests
 	{
+		// The open dialog, when it comes, loads the window min..max.
+		static void OpenWindow(DateTime min, DateTime max)
+		{
+			App.Answer<ArhivOpenForm>(d =>
+			{
+				var window = d.Get<C1Chart>("GanttChart").ChartArea.AxisY.ValueLabels;
+				window["min"].DateTimeValue = min;
+				window["max"].DateTimeValue = max;
+				App.Click(d.Get<Button>("OpenBtn"));
+			});
+		}
+
 		// The chart tabs switch the chart type with its toolbars and pens-grid columns; tab 2 is off for TM51xx.
 		[Fact]
 		public void TabsSwitchChartType()
@@ -233,13 +245,7 @@ namespace SELVETIX.Tests
 			{
 				var on = new DateTime(2024, 3, 15, 12, 1, 40);
 				var end = new DateTime(2024, 3, 15, 12, 2, 30);
-				App.Answer<ArhivOpenForm>(d =>
-				{
-					var window = d.Get<C1Chart>("GanttChart").ChartArea.AxisY.ValueLabels;
-					window["min"].DateTimeValue = new DateTime(2024, 3, 15, 12, 0, 0);
-					window["max"].DateTimeValue = end;
-					App.Click(d.Get<Button>("OpenBtn"));
-				});
+				OpenWindow(new DateTime(2024, 3, 15, 12, 0, 0), end);
 				App.Open(f, "s59");
 				var door = f.Get<DeviceVariables>("Device").Event.Cast<EventClass>().Single(ev => ev.Name == "Door");
 				var zone = (AlarmZone)Assert.Single(door.AlZones);
@@ -255,13 +261,7 @@ namespace SELVETIX.Tests
 			App.Run(f =>
 			{
 				// the whole archive, where the event is on
-				App.Answer<ArhivOpenForm>(d =>
-				{
-					var window = d.Get<C1Chart>("GanttChart").ChartArea.AxisY.ValueLabels;
-					window["min"].DateTimeValue = new DateTime(2024, 3, 15, 12, 0, 0);
-					window["max"].DateTimeValue = new DateTime(2024, 3, 15, 12, 12, 0);
-					App.Click(d.Get<Button>("OpenBtn"));
-				});
+				OpenWindow(new DateTime(2024, 3, 15, 12, 0, 0), new DateTime(2024, 3, 15, 12, 12, 0));
 				App.Open(f, "s69");
 				var chart = f.Get<C1Chart>("SuperChart");
 				var events = f.Get<C1FlexGrid>("EventsGrid");
