@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using DB;
 using DBTree;
@@ -120,6 +121,70 @@ namespace SELVETIX.Tests
 			Assert.Equal(Time(points[0][2]), ((PenData)ar[0]).DT);
 		}
 
+		// A sample copied into a new folder, to be changed there; returns the copy's Initiate path.
+		static string CopySample(string sample)
+		{
+			string to = Path.Combine(Path.GetTempPath(), "selvetix-" + sample + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+			App.CopyTree(Path.Combine(Samples.Root, sample), to);
+			return Path.Combine(to, "DEV", "CFG");
+		}
+
+		// ТМ51хх: a read with a negative count gives the frames before the pointer and moves the pointer back over them.
+		[Fact]
+		public void Tm51ReadsBackwardFromThePointer()
+		{
+			BD bd;
+			Device_Variables dev = Open("tm51", out bd);
+			Pen_Class pen = (Pen_Class)dev.Pen[0];
+			List<string[]> points = Rows("tm51", "point");
+			var ar = new ArrayList();
+			Assert.True(bd.SetIndex(pen, Time(points[36][2]), 1));
+			for (int from = 18; from >= 0; from -= 18)
+			{
+				Assert.True(bd.GetBlock(pen, -18, ref ar));
+				Assert.Equal(points.Skip(from).Take(18).Select(r => Time(r[2])), ar.Cast<PenData>().Select(d => d.DT));
+			}
+		}
+
+		// ТМ51хх over two folders: the first cut to 4 frames, the second the whole sample a day later;
+		// each folder is counted over its own frames.
+		[Fact]
+		public void Tm51CountsOverTwoFolders()
+		{
+			string path = CopySample("tm51"), db = Path.Combine(path, "DB");
+			string first = Path.Combine(db, "000000", "ARH0001.AR4");
+			byte[] data = File.ReadAllBytes(first);
+			byte[] later = (byte[])data.Clone();
+			for (int frame = 256; frame + 256 <= later.Length; frame += 256)
+				for (int at = frame + 2; at < frame + 9 * 26; at += 26)
+					if (BitConverter.ToUInt32(later, at) != 0)
+						BitConverter.GetBytes(BitConverter.ToUInt32(later, at) + (1u << 17)).CopyTo(later, at);
+			Directory.CreateDirectory(Path.Combine(db, "000001"));
+			File.WriteAllBytes(Path.Combine(db, "000001", "ARH0001.AR4"), later);
+			File.WriteAllBytes(first, data.Take(256 + 4 * 256 + 4).ToArray());
+			var bd = new BD();
+			Device_Variables dev = bd.Initiate(path);
+			List<string[]> points = Rows("tm51", "point");
+			Assert.Equal(36 + 61, bd.GetPointCount((Pen_Class)dev.Pen[0], Time(points[0][2]), Time(points[60][2]).AddDays(1)));
+		}
+
+		// PMT69: an archive whose only session has no readable date in its first record (month 13, checksum kept) opens, and does not hang.
+		[Fact]
+		public void S69OpensSessionWithUnreadableFirstDate()
+		{
+			string path = CopySample("s69");
+			string fast = Directory.GetFiles(path, "fast_dat.selvetix", SearchOption.AllDirectories)[0];
+			byte[] data = File.ReadAllBytes(fast);
+			data[1024 + 59] = 13;
+			int sum = 0;
+			for (int i = 1024; i < 1024 + 8 * 61; i++) sum += data[i];
+			Array.Copy(BitConverter.GetBytes(sum), 0, data, 1024 + 509, 3);
+			File.WriteAllBytes(fast, data);
+			var open = System.Threading.Tasks.Task.Run(() => new BD().Initiate(path));
+			Assert.True(open.Wait(30000));
+			Assert.NotNull(open.Result);
+		}
+
 		// Over the exact span, and from before the data up to the last record; the pen's own count.
 		[Theory]
 		[InlineData("s59")]
@@ -159,7 +224,7 @@ namespace SELVETIX.Tests
 			Assert.Equal(0, bd.GetPointCount(pen, min, min.AddSeconds(5)));
 		}
 
-		// The first search finds 88.25, the next one 99.5 (record 50, on a later page or frame).
+		// The first search finds 88.25, the next one 99.5 (record 50, on a later page or frame); a search that ends before the last record finds 88.25 too.
 		[Theory]
 		[InlineData("s59")]
 		[InlineData("s69")]
@@ -172,6 +237,9 @@ namespace SELVETIX.Tests
 			Pen_Class pen = (Pen_Class)dev.Pen[0];
 			List<string[]> points = Rows(sample, "point");
 			bool next = false;
+			PenData early = null;
+			Assert.True(bd.Search(pen, Time(points[0][2]), Time(points[60][2]), 80, 100, 0, next, ref early));
+			Assert.Equal(Rows(sample, "search")[0][1], early.Value.ToString(CultureInfo.InvariantCulture));
 			foreach (string[] r in Rows(sample, "search"))
 			{
 				PenData pd = null;

@@ -339,11 +339,12 @@ namespace DB_SELVETIX69
 					while(arFastSet.Count < arFastDT1.Count)
 					{
 						DateTime minDT = DateTime.MaxValue;
+						MinIFP = -1;
 						for (int ifp = 0; ifp < arFastDT2.Count; ifp++)
 						{
 							if ((ar_iW[0][ifp]!=-1)||(ar_iW[1][ifp]!=-1))
 							{
-								if ((arFastStr.IndexOf(System.Convert.ToString(ifp))==-1)&&((DateTime) arFastDT2[ifp]<minDT))
+								if ((arFastStr.IndexOf(System.Convert.ToString(ifp))==-1)&&((DateTime) arFastDT2[ifp]<minDT||MinIFP==-1))
 								{
 									minDT = (DateTime) arFastDT2[ifp];
 									MinIFP = ifp;
@@ -1623,7 +1624,7 @@ namespace DB_SELVETIX69
 						{
 							for (int iw = 0; iw < arFN.Length ; iw++) // fast i slow
 							{
-								if (ar_iW[iw][idsSequ]>=0&&DT_finish>=myPen.arDT1[idsSequ]&&DT_finish<=myPen.arDT2[idsSequ])
+								if (ar_iW[iw][idsSequ]>=0&&DT_finish>=arDT1[iw][idsSequ]&&DT_finish<=arDT2[iw][idsSequ])
 								{
 									st_file_dat = arD[idsSequ]+@"\"+arFN[iw];
 									if (System.IO.File.Exists(st_file_dat))

@@ -414,7 +414,7 @@ namespace DB_TM51xx
 					long skip = (myPen.iR - 256) % 256 / L_pen;
 					myPen.iR -= (myPen.iR - 256) % 256;
 
-					Count = (long)Math.Ceiling((double)Math.Abs(Count)/(double)C_pnt);
+					Count = Math.Sign(Count) * (long)Math.Ceiling((double)Math.Abs(Count)/(double)C_pnt);
 					long N1 = Math.Abs(Count);
 					long N2 = 0;
 					long N3 = 0;
@@ -478,7 +478,7 @@ namespace DB_TM51xx
 								N3 = Count - N1 - N2;
 							}
 						}
-						readStream.Seek(myPen.iR, SeekOrigin.Begin);
+						readStream.Seek(myPen.iR - N1 * 256, SeekOrigin.Begin);
 					}
 
 					byte[] fb = new byte[N1*256 + N2*256];
@@ -518,7 +518,7 @@ namespace DB_TM51xx
 					byte devRazm = 0;
 
 					for(int i = 0; i < N1*256; i+=256)
-						for(int iT = (i == 0 ? (int)skip : 0) ; iT < C_pnt; iT++)
+						for(int iT = (i == 0 && Count >= 0 ? (int)skip : 0) ; iT < C_pnt; iT++)
 						{
 							for(int j= 0;j < L_pen;j++)
 								data[j] = fb[i + j + iT * L_pen];
@@ -982,6 +982,7 @@ namespace DB_TM51xx
 				this.Pcount = 0;
 
 			FileStream readStream = null;
+			int iDir = this.DirIntId;	// границы данных берутся по каталогу, каталог чтения после подсчёта восстанавливается
 			try
 			{
 				long pCount = 0;
@@ -995,6 +996,7 @@ namespace DB_TM51xx
 					if(readStream != null)
 						readStream.Close();
 
+					this.DirIntId = NewDev.DirsAr.IndexOf(DO);
 					if(File.Exists(DO.File))
 					{
 						readStream = new FileStream(DO.File,FileMode.Open,FileAccess.Read);
@@ -1056,6 +1058,7 @@ namespace DB_TM51xx
 				{
 					readStream.Close();
 				}
+				this.DirIntId = iDir;
 			}
 			}
 		}
