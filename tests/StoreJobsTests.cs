@@ -83,7 +83,8 @@ namespace SELVETIX.Tests
 		}
 
 		// The tool CopyArhTool copies one archive into <folder>\ARHrep\<device>\<archive>, and the whole
-		// store into another folder's ARHrep; the single copy loads back through the load tool.
+		// store into another folder's ARHrep (with an instrument without archives chosen); the single
+		// copy loads back through the load tool.
 		[Fact]
 		public void CopyWritesArhrepThatLoadsBack()
 		{
@@ -93,6 +94,7 @@ namespace SELVETIX.Tests
 			{
 				App.CopyTree(Cfg("s59"), Path.Combine(App.Store, "dev", "A"));
 				App.CopyTree(Cfg("s59t2"), Path.Combine(App.Store, "dev", "B"));
+				Directory.CreateDirectory(Path.Combine(App.Store, "empty"));
 				App.Answer<ArhivCopyForm>(d =>
 				{
 					d.Get<CheckBox>("DirCheckBox").Checked = true;
@@ -102,6 +104,7 @@ namespace SELVETIX.Tests
 					App.AnswerBox(DialogResult.OK, seen.Add);
 					App.Click(d.Get<Button>("OkBtn"));
 					d.Get<Control>("ArhPathEditor").Text = all;
+					App.Choose(d.Get<ComboBox>("DeviceNameCombo"), "empty");
 					d.Get<CheckBox>("CopyAllCB").Checked = true;
 					App.AnswerBox(DialogResult.OK, seen.Add);
 					App.Click(d.Get<Button>("OkBtn"));

@@ -482,9 +482,9 @@ namespace SELVETIX
 		{
 			try
 			{
-				// With no archive selected SelectedIndex is -1, so this indexing throws and the
-				// catch shows the message, even when all archives are to be copied.
-				SelectedPath = ArhMass[ArhList.SelectedIndex].FullName;
+				// Copying everything takes the whole store as the source, so no archive has to be
+				// selected; otherwise SelectedIndex -1 throws and the catch shows the message.
+				SelectedPath = CopyAllCB.Checked ? Variables.Constants_Enums.ArhivesDIR : ArhMass[ArhList.SelectedIndex].FullName;
 
 				string D = "";
 				if(CopyAllCB.Checked)
@@ -514,7 +514,7 @@ namespace SELVETIX
 				if(!Directory.Exists(D))
 					Directory.CreateDirectory(D);
 				
-				// Checks that the archive folder still exists, since it may have been removed
+				// Checks that the source folder still exists, since it may have been removed
 				// after the list was filled.
 				if(Directory.Exists(SelectedPath))
 				{
