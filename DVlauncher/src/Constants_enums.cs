@@ -9,7 +9,7 @@ namespace DVlauncher
     {
         public static bool CopyDir(string SourceDir, string DestDir, bool Move, bool Overwrite, ListBox LoadList)
         {
-            bool tf=false;
+            bool tf=false, copied=true;
             try
             {
                 if (SourceDir == DestDir) { return true; }
@@ -51,6 +51,7 @@ namespace DVlauncher
                          }
                          catch
                          {
+                             copied=false;
                              if(LoadList!=null){LoadList.SelectedIndex=LoadList.Items.Add(file.FullName +@" - "+tf.ToString()+Constants_Enums.ArhAAlreadyExistsLabel);}
                          }
                       }
@@ -64,7 +65,8 @@ namespace DVlauncher
                          CopyDir(dir.FullName,DestDir+@"\"+dir.Name,Move,Overwrite,LoadList);
                       }
                    }
-                   if (Move)
+                   // a file left uncopied, here or in a subfolder (which then stays), keeps the source
+                   if (Move && copied && source.GetDirectories().Length == 0)
                        source.Delete(true);
                    return true;
                 }
