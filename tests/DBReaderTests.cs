@@ -124,7 +124,7 @@ namespace SELVETIX.Tests
 		// A sample copied into a new folder, to be changed there; returns the copy's Initiate path.
 		static string CopySample(string sample)
 		{
-			string to = Path.Combine(Path.GetTempPath(), "selvetix-" + sample + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+			string to = StoreJobsTests.NewFolder(sample);
 			App.CopyTree(Path.Combine(Samples.Root, sample), to);
 			return Path.Combine(to, "DEV", "CFG");
 		}

@@ -10,7 +10,7 @@ namespace SELVETIX.Tests
 	// Jobs on the archive store: load new archives, copy them out, delete an archive, pick part of one.
 	public class StoreJobsTests
 	{
-		static string NewFolder(string name)
+		internal static string NewFolder(string name)
 		{
 			string d = Path.Combine(Path.GetTempPath(), "selvetix-" + name + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));
 			Directory.CreateDirectory(d);
